@@ -1,0 +1,15 @@
+/// <summary>
+/// Unity serializes enum fields by integer, so renumbering changes the meaning of saved settings.
+/// </summary>
+public enum AudioPickSubItemMode
+{
+    Disabled = 0,
+    Random = 1,
+    RandomNotSameTwice = 2,
+    Sequence = 3,
+    SequenceWithRandomStart = 4,
+    AllSimultaneously = 5,
+    TwoSimultaneously = 6,
+    StartLoopSequenceWithFirst = 7,
+    RandomNotSameTwiceOddsEvens = 8,
+}

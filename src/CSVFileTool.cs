@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Declares no fields or methods, so it holds no state.
+/// </summary>
+public class CSVFileTool
+{
+   
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Monster using MonsterBase unchanged.
+/// </summary>
+public class HaMaObs : MonsterBase {}

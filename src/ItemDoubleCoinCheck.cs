@@ -1,0 +1,22 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class ItemDoubleCoinCheck:MonoBehaviour
+{
+	private PropBase propBase = null;
+	void OnTriggerEnter(Collider col)
+	{
+		if(col.CompareTag("Item"))
+		{
+			propBase = col.transform.parent.GetComponent<PropBase>();
+			// Only coins with a model transform are enlarged to 1.5 times over 0.2 seconds.
+			if (propBase == null 
+			    || propBase.itemType != ItemType.Coin 
+			    || propBase.modelTran == null)
+			{
+				return ;
+			}
+			propBase.modelTran.DOScale(Vector3.one*1.5f, 0.2f);
+		}
+	}
+}

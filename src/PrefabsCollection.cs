@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component that also runs in edit mode.
+/// </summary>
+[ExecuteInEditMode]
+public class PrefabsCollection : MonoBehaviour
+{
+    
+}
