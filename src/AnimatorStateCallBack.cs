@@ -33,7 +33,7 @@ public class AnimatorStateCallBack : StateMachineBehaviour
 			return;
 		}
         // In the main scene only the show state is handled; gameplay state is left untouched.
-        if (GlobalConst.SceneName == SceneName.MainScene)
+        if (GlobalConst.SceneName == SceneStyle.UIScene)
         {
             if (stateInfo.IsName(AnimatorNameDefine.ShowState))
             {
@@ -76,6 +76,7 @@ public class AnimatorStateCallBack : StateMachineBehaviour
 				GameData.Instance.CurPlayerState = PlayerState.Jump;
 				animatorController.isJumping = true;
 				PlayerCamera.Instance.isJump = true;
+				GameData.Instance.isJump = true;
 			}
 		}
 		else
@@ -91,7 +92,7 @@ public class AnimatorStateCallBack : StateMachineBehaviour
 		{
 			return;
 		}
-        if (GlobalConst.SceneName == SceneName.MainScene)
+        if (GlobalConst.SceneName == SceneStyle.UIScene)
         {
             return;
         }

@@ -537,7 +537,7 @@ public class CharacterDetailBox : UIBoxBase
         allModelState[modelIndex] = IDTool.GetMaxModelId(modelType, maxLevel);
         SingletonBase<PlayerData>.Instance.UpdateModelState(allModelState[modelIndex]);
 
-        if (GlobalConst.SceneName == SceneStyle.MainScene)
+        if (GlobalConst.SceneName == SceneStyle.UIScene)
             SetInfo();
     }
 

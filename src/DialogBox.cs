@@ -100,7 +100,7 @@ public class DialogBox : UIBoxBase {
     {
         base.Hide();
 
-        if (GlobalConst.SceneName == SceneType.Loading)
+        if (GlobalConst.SceneName == SceneStyle.UIScene)
         {
             UIManager.Instance.Hide(UIBoxType.DialogBox);
         }
@@ -119,7 +119,7 @@ public class DialogBox : UIBoxBase {
         middleDialogIndex = 1;
 
         // The Loading scene uses the current challenge level; other scenes use the selected level.
-        if (GlobalConst.SceneName == SceneType.Loading)
+        if (GlobalConst.SceneName == SceneStyle.UIScene)
         {
             curLevel = SingletonBase<PlayerData>.Instance.GetCurrentChallengeLevel();    
         }

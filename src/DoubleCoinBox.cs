@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using DG.Tweening;
-using CollectInfoEvent = CollectEventTypes.EventTypes;
 
 /// <summary>
 /// Popup offering a one-time purchase of permanent double coins. Init stores this instance in the

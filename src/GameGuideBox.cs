@@ -154,7 +154,7 @@ public class GameGuideBox : UIBoxBase
     public void ShowAnim(UIGuideType guideType) {
         // The box is registered with a different manager depending on the scene. Show and Hide
         // must both use the same rule.
-        if (GlobalConst.SceneName == SceneName.MainMenuScene) {
+        if (GlobalConst.SceneName == SceneStyle.UIScene) {
             UIManager.Instance.Show(UIBoxType.GameGuideBox);
         }
         else {
@@ -247,7 +247,7 @@ public class GameGuideBox : UIBoxBase
     }
 
     public override void Hide() {
-        if (GlobalConst.SceneName == SceneName.MainMenuScene) {
+        if (GlobalConst.SceneName == SceneStyle.UIScene) {
             UIManager.Instance.Hide(UIBoxType.GameGuideBox);
         }
         else {
@@ -268,7 +268,7 @@ public class GameGuideBox : UIBoxBase
     /// <param name="guideType">界面引导类型</param>
     /// <param name="gameGuideType">游戏引导类型</param>
     public void Show(UIGuideType guideType, GameGuideType gameGuideType = GameGuideType.Null) {
-        if (GlobalConst.SceneName == SceneName.MainMenuScene) {
+        if (GlobalConst.SceneName == SceneStyle.UIScene) {
             UIManager.Instance.Show(UIBoxType.GameGuideBox);
         }
         else {

@@ -1,4 +1,3 @@
-using EventCommon;
 using UnityEngine;
 
 /// <summary>

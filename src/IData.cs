@@ -43,7 +43,7 @@ public class IData
 		// Row 0 is the header and sets the column count. A shorter data row throws.
 		int collen = levelArray[0].Length;
 		DataRow = rowlen - 1;
-		for(int i = 1; i < rowlen; i++)
+		for(int i = 1; i < levelArray.Length; i++)
 		{
 			// Blank lines are skipped and not counted in DataRow.
 			if (levelArray[i][0] == "\n" || levelArray[i][0] == string.Empty)

@@ -2,7 +2,6 @@ using DG.Tweening;
 using PayBuild;
 using System;
 using System.Collections;
-using Ultility;
 using UnityEngine;
 
 public class NewPlayerGiftBox : UIBoxBase

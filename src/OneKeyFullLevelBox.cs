@@ -76,7 +76,7 @@ public class OneKeyFullLevelBox : UIBoxBase {
 		base.Hide ();
 		// The box is registered with a different UI manager depending on the scene it was opened
 		// from.
-		if (GlobalConst.SceneName == SceneNameType.MainScene)
+		if (GlobalConst.SceneName == SceneStyle.UIScene)
 		{
 			UIManager.Instance.Hide(UIBoxType.OneKeyFullLevelBox);
 		}

@@ -10,4 +10,5 @@ public enum PayVersionItemType
     XiaoMiShenHe = 4,
     XiaoMiTuiGuang = 5,
     GuangDian = 6,
+    Normal = 7,
 }

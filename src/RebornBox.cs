@@ -1,6 +1,5 @@
 using UnityEngine;
 using PayBuild;
-using Utils;
 
 /// <summary>
 /// Revive dialog shown on death. It lists the items collected in the level and offers a free guided

@@ -12,4 +12,5 @@ public enum RoadType
     Cliff = 6,
     SpaceRoad = 7,
     BridgeRoad = 8,
+    NormalRoad = StraightRoad,
 }

@@ -472,6 +472,7 @@ public class UIManager : MonoBehaviour
         tranAwardItemBox = CreateUIBox(UIBoxType.AwardItemBox.ToString(), ThirdCanvas);
         hAwardItemBoxControllor = tranAwardItemBox.GetComponent<AwardItemBoxControllor>();
         hAwardItemBoxControllor.Init();
+        systemAwardBox = hAwardItemBoxControllor;
         yield return new WaitForEndOfFrame();
         //宠物奖励展示界面
         tranPetGiftBox = CreateUIBox(UIBoxType.PetGiftBox.ToString(), ThirdCanvas);

@@ -1,0 +1,213 @@
+// The level scene "GameScene" as the scene file would hold it (the project has no scene files): its root
+// objects, the pools with the prefabs that need a script, and the player with its check colliders. Roots whose
+// contents the first commit doesn't show are blank placeholders; the game's code does the rest.
+using System;
+using PathologicalGames;
+using UnityEngine;
+
+public static class GameScene
+{
+    /// <summary>Length of the track's road prefabs, from StartPoint to EndPoint.</summary>
+    public const float RoadLength = 30f;
+
+    public static void Build()
+    {
+        // GameData first: the HUD and the player's shadow reach it as they wake.
+        Root<GameData>("GameData");
+        Root<PublicSceneObject>("PublicSceneObject");
+        Root<AudioManger>("AudioManger");
+        Root<EventLayerController>("EventLayerController");
+        Root<ItemHelpManager>("ItemHelpManager");
+        Root<SceneParticleController>("SceneParticleController");
+        Root<FogController>("FogController");
+        Root<GameMaterialsController>("GameMaterialsController");
+        Root<BossModelBulletManager>("BossModelBulletManager");
+        Root<PlayerInputControllor>("PlayerInputControllor");
+        EngineHost.RegisterPrefab("UIScene/PlatformSetting", Prefab<PlatformSetting>("PlatformSetting"));
+
+        BuildPools();
+
+        GameObject ui = new GameObject("GameUIManager");
+        new GameObject("UICamera").AddComponent<Camera>().transform.SetParent(ui.transform);
+        GameUIManager uiManager = ui.AddComponent<GameUIManager>();
+        uiManager.FirstCanvas = Child(ui.transform, "FirstCanvas", Vector3.zero);
+        uiManager.SecondCanvas = Child(ui.transform, "SecondCanvas", Vector3.zero);
+        uiManager.ThirdCanvas = Child(ui.transform, "ThirdCanvas", Vector3.zero);
+        uiManager.FourthCanvas = Child(ui.transform, "FourthCanvas", Vector3.zero);
+        Root<DropItemManager>("DropItemManager");
+
+        Manager<CreateSectionManage>("CreateSectionManage").setionPrefab = Prefab<Section>("Section").transform;
+        Manager<CreateSkySectionManage>("CreateSkySectionManage").setionPrefab = Prefab<Section>("Section").transform;
+        Manager<CreateSpaceSectionManager>("CreateSpaceSectionManager").setionPrefab = Prefab<Section>("Section").transform;
+
+        BuildPlayer();
+
+        // The camera rig: PlayerCamera follows the player and carries the game camera.
+        GameObject rig = new GameObject("PlayerCamera");
+        rig.AddComponent<PlayerCamera>();
+        GameObject cam = new GameObject("MainCamera");
+        cam.tag = "MainCamera";
+        cam.transform.SetParent(rig.transform, false);
+        cam.transform.localPosition = new Vector3(0, 4, -7);
+        cam.AddComponent<Camera>();
+        cam.AddComponent<CameraFollow>();
+        cam.AddComponent<CameraController>();
+
+        // The space stage: its objects stay awake for SpaceGameController.Init; SpaceGameObj is what it shows.
+        Root<SpaceGameData>("SpaceGameData");
+        Root<SpacePlayerController>("SpacePlayerController");
+        Root<SpacePlayerParticleController>("SpacePlayerParticleController");
+        Root<SpacePlayerMoveController>("SpacePlayerMoveController");
+        SpaceGameController space = Root<SpaceGameController>("SpaceGameController");
+        space.SpaceGameObj.SetActive(false);
+    }
+
+    static void BuildPools()
+    {
+        SpawnPool boxPool = Pool("BoxPrefabPool");
+        boxPool.Add(Prefab<BlackBGControl>("BlackMask"));
+        GameObject playerUI = Prefab<PlayerUI>(UIBoxType.GamePlayerUI.ToString());
+        Prefab<CoinCount>("CoinCount").transform.SetParent(playerUI.transform, false);
+        Prefab<ScoreCount>("ScoreCount").transform.SetParent(playerUI.transform, false);
+        Prefab<RunDistance>("RunDistance").transform.SetParent(playerUI.transform, false);
+        PlayerInfo info = Prefab<PlayerInfo>("PlayerInfo").GetComponent<PlayerInfo>();
+        info.transform.SetParent(playerUI.transform, false);
+        Slots(info.hpFront, 5);
+        info.FruitCountArr = new FruitCount[5];
+        for (int i = 0; i < 5; i++)
+        {
+            info.FruitCountArr[i] = Prefab<FruitCount>("FruitCount" + i).GetComponent<FruitCount>();
+            info.FruitCountArr[i].transform.SetParent(info.transform, false);
+        }
+        boxPool.Add(playerUI);
+        boxPool.Add(Prefab<DialogBox>(UIBoxType.DialogBox.ToString()));
+        boxPool.Add(Prefab<GameGuideBox>(UIBoxType.GameGuideBox.ToString()));
+        boxPool.Add(Prefab<PauseBox>(UIBoxType.GamePauseBox.ToString()));
+        boxPool.Add(Prefab<GameResumeBox>(UIBoxType.GameResumeBox.ToString()));
+        boxPool.Add(Prefab<LevelGiftBox>(UIBoxType.LevelGiftBox.ToString()));
+        GameObject reborn = Prefab<RebornBox>(UIBoxType.GameRebornBox.ToString());
+        Slots(reborn.GetComponent<RebornBox>().LevelGetObjectContain, 5);
+        boxPool.Add(reborn);
+        GameObject score = Prefab<ScoreBox>(UIBoxType.ScoreBox.ToString());
+        Slots(score.GetComponent<ScoreBox>().LevelGetObjectContain, 5);
+        boxPool.Add(score);
+        GameObject wujin = Prefab<WujinScoreBox>(UIBoxType.WujinScoreBox.ToString());
+        Slots(wujin.GetComponent<WujinScoreBox>().LevelGetObjectContain, 5);
+        boxPool.Add(wujin);
+        boxPool.Add(Prefab<TiaoZhanScoreBox>(UIBoxType.TiaozhanScoreBox.ToString()));
+        boxPool.Add(Prefab<OneKeyFullLevelBox>(UIBoxType.OneKeyFullLevelBox.ToString()));
+        boxPool.Add(Prefab<GameRewardBox>(UIBoxType.GameRewardBox.ToString()));
+        boxPool.Add(Prefab<GiftBox>(UIBoxType.GiftBox.ToString()));
+
+        SpawnPool roadPool = Pool("RoadPool");
+        roadPool.Add(Road("Road_Straight", RoadType.StraightRoad));
+        roadPool.Add(Road("Road_Sky", RoadType.SkyRoad));
+        roadPool.Add(Road("Road_Space", RoadType.SpaceRoad));
+
+        SpawnPool itemPool = Pool("ItemPool");
+        foreach (string name in new string[] { "coin", "Score" })
+        {
+            itemPool.Add(Prefab<DropItem>(name));
+        }
+        itemPool.Add(Prefab<DropDisappear>("DropDisappear"));
+        itemPool.Add(Prefab<ShowLabel>("ShowLabel"));
+
+        Pool("ParticlePool");
+        Pool("ModelPool");
+    }
+
+    /// <summary>A straight road: StartPoint at its origin, EndPoint RoadLength ahead, and the trigger colliders
+    /// the player's SectionCheck meets on entering and leaving it.</summary>
+    static GameObject Road(string name, RoadType roadType)
+    {
+        GameObject road = EngineHost.CreatePrefab(name);
+        Child(road.transform, "StartPoint", Vector3.zero);
+        Child(road.transform, "EndPoint", new Vector3(0, 0, RoadLength));
+        Child(road.transform, "RoadSafeRebornPoint", new Vector3(0, 0, RoadLength / 2));
+        Box(road.transform, "EnterRoadCollider", "EnterRoadCollider", Vector3.zero, new Vector3(10, 50, 2));
+        Box(road.transform, "LeaveRoadCollider", "LeaveRoadCollider", new Vector3(0, 0, RoadLength), new Vector3(10, 50, 2));
+        road.AddComponent<RoadBase>().roadType = roadType;
+        return road;
+    }
+
+    /// <summary>The player: its collider, controller and lanes, and the children whose colliders check what it
+    /// meets.</summary>
+    static void BuildPlayer()
+    {
+        GameObject player = new GameObject("Player");
+        player.tag = "Player";
+        BoxCollider body = player.AddComponent<BoxCollider>();
+        body.center = new Vector3(0, 1, 0);
+        body.size = new Vector3(1, 2, 1);
+        Box(player.transform, "SectionCheck", "Untagged", new Vector3(0, 1, 0), new Vector3(0.5f, 1, 0.5f)).gameObject.AddComponent<SectionCheck>();
+        Box(player.transform, "ItemAnimationCheck", "Untagged", new Vector3(0, 1, 35), new Vector3(10, 4, 70)).gameObject.AddComponent<ItemAnimationCheck>();
+        Box(player.transform, "ItemTypeCheck", "Untagged", new Vector3(0, 1, -2), new Vector3(6, 4, 1)).gameObject.AddComponent<ItemTypeCheck>();
+        Box(player.transform, "ItemDoubleCoinCheck", "Untagged", new Vector3(0, 1, 10), new Vector3(10, 4, 10)).gameObject.AddComponent<ItemDoubleCoinCheck>();
+        Box(player.transform, "ItemDoubleScoreCheck", "Untagged", new Vector3(0, 1, 10), new Vector3(10, 4, 10)).gameObject.AddComponent<ItemDoubleScoreCheck>();
+        MagnetCheck magnet = Box(player.transform, "MagnetCheck", "Untagged", new Vector3(0, 1, 10), new Vector3(12, 6, 20)).gameObject.AddComponent<MagnetCheck>();
+        EnlargeCheck enlarge = Box(player.transform, "EnlargeCheck", "Untagged", new Vector3(0, 2, 1), new Vector3(6, 4, 3)).gameObject.AddComponent<EnlargeCheck>();
+        ClearCheck clear = Box(player.transform, "ClearCheck", "Untagged", new Vector3(0, 1, 2), new Vector3(6, 4, 4)).gameObject.AddComponent<ClearCheck>();
+        clear.clearPS = Child(clear.transform, "ClearPS", Vector3.zero).gameObject.AddComponent<ParticleSystem>();
+        magnet.gameObject.SetActive(false);
+        enlarge.gameObject.SetActive(false);
+        clear.gameObject.SetActive(false);
+        Child(player.transform, "PlayerParticleController", Vector3.zero).gameObject.AddComponent<PlayerParticleController>();
+        player.AddComponent<ShadowController>().shadow = Child(player.transform, "Shadow", Vector3.zero).gameObject;
+        player.AddComponent<PlayerTurnController>();
+        PlayerController controller = player.AddComponent<PlayerController>();
+        controller.magnetCheck = magnet;
+        controller.enlargeCheck = enlarge;
+        controller.clearCheck = clear;
+    }
+
+    static T Root<T>(string name) where T : Component
+    {
+        return EngineHost.CreatePlaceholder(name).AddComponent<T>();
+    }
+
+    /// <summary>A manager whose prefab reference the builder sets, so it gets no placeholder for it.</summary>
+    static T Manager<T>(string name) where T : Component
+    {
+        return new GameObject(name).AddComponent<T>();
+    }
+
+    /// <summary>A prefab asset with its script; its unset references are blank placeholders.</summary>
+    static GameObject Prefab<T>(string name) where T : Component
+    {
+        GameObject go = EngineHost.CreatePlaceholder(name, true);
+        go.AddComponent<T>();
+        return go;
+    }
+
+    static SpawnPool Pool(string name)
+    {
+        return new GameObject(name).AddComponent<SpawnPool>();
+    }
+
+    static Transform Child(Transform parent, string name, Vector3 localPosition)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent, false);
+        go.transform.localPosition = localPosition;
+        return go.transform;
+    }
+
+    static BoxCollider Box(Transform parent, string name, string tag, Vector3 center, Vector3 size)
+    {
+        Transform tran = Child(parent, name, Vector3.zero);
+        tran.gameObject.tag = tag;
+        BoxCollider box = tran.gameObject.AddComponent<BoxCollider>();
+        box.center = center;
+        box.size = size;
+        return box;
+    }
+
+    /// <summary>Slot children the panels index with GetChild (fruit slots, HP hearts).</summary>
+    static void Slots(Transform parent, int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            EngineHost.CreatePlaceholder("Slot" + i, true).transform.SetParent(parent, false);
+        }
+    }
+}

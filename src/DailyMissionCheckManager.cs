@@ -1,0 +1,49 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Counts today's progress for each DailyMissionType and keeps the claim state of the three reward
+/// chests (GetState, 1 = claimed), both in PlayerPrefs. A new day starts both over.
+/// </summary>
+public class DailyMissionCheckManager : MonoSingletonBase<DailyMissionCheckManager>
+{
+    /// <summary>
+    /// Claim state of reward chest i+1; 1 means claimed (DailyMissionRewardItem).
+    /// </summary>
+    public int[] GetState = new int[3];
+
+    public override void Init()
+    {
+        string today = DateTime.Now.ToString("yyyyMMdd");
+        if (PlayerPrefs.GetString("DailyMissionDate", "") != today)
+        {
+            PlayerPrefs.SetString("DailyMissionDate", today);
+            foreach (DailyMissionType type in Enum.GetValues(typeof(DailyMissionType)))
+            {
+                PlayerPrefs.DeleteKey("DailyMission_" + type);
+            }
+            SaveState();
+        }
+        for (int i = 0; i < GetState.Length; i++)
+        {
+            GetState[i] = PlayerPrefs.GetInt("DailyMissionReward_" + i, 0);
+        }
+    }
+
+    /// <summary>
+    /// Adds count to today's progress of the mission type.
+    /// </summary>
+    public void Check(DailyMissionType type, int count)
+    {
+        PlayerPrefs.SetInt("DailyMission_" + type, PlayerPrefs.GetInt("DailyMission_" + type, 0) + count);
+    }
+
+    public void SaveState()
+    {
+        for (int i = 0; i < GetState.Length; i++)
+        {
+            PlayerPrefs.SetInt("DailyMissionReward_" + i, GetState[i]);
+        }
+        PlayerPrefs.Save();
+    }
+}

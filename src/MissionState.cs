@@ -1,0 +1,83 @@
+using UnityEngine;
+
+/// <summary>
+/// 关卡任务状态 on the HUD. The level's mission (LevelData Mission → MissionData CheckType) is
+/// counted against the level's MissionStepNum steps: each step reached is one star, and reaching
+/// the level's end earns at least one.
+/// </summary>
+public class MissionState : MonoBehaviour
+{
+    public static MissionState Instance;
+
+    /// <summary>
+    /// 已获得的星数, set by Win for ScoreBox.
+    /// </summary>
+    public int MissionAlreadyGet;
+
+    private int checkType;
+    private int[] targetCountArr;
+    private bool isEndOneStar;
+
+    public void Init()
+    {
+        Instance = this;
+        MissionAlreadyGet = 0;
+        isEndOneStar = false;
+        int level = PlayerData.Instance.GetSelectedLevel();
+        checkType = MissionData.Instance.GetCheckType(LevelData.Instance.GetMissionId(level));
+        targetCountArr = LevelData.Instance.GetLevelTargetCountArr(level);
+
+        // The in-game banner uses the inner description, with '|' standing for the last step as
+        // in the level info box.
+        string[] strs = LevelData.Instance.GetLevelTargetStr(level).Split(':');
+        ShowMission.Instance.SetMissionIcon(strs[0]);
+        ShowMission.Instance.SetMissionText(strs[2].Replace("|", targetCountArr[targetCountArr.Length - 1].ToString()));
+        ShowMission.Instance.Show();
+    }
+
+    /// <summary>
+    /// 到达终点至少一星
+    /// </summary>
+    public void SetGameEneOneStart()
+    {
+        isEndOneStar = true;
+    }
+
+    public void Win()
+    {
+        GameData.Instance.isWin = true;
+        float count = GetMissionCount();
+        MissionAlreadyGet = 0;
+        for (int i = 0; i < targetCountArr.Length; i++)
+        {
+            if (count >= targetCountArr[i])
+            {
+                MissionAlreadyGet++;
+            }
+        }
+        if (isEndOneStar && MissionAlreadyGet < 1)
+        {
+            MissionAlreadyGet = 1;
+        }
+        GameData.Instance.IsPause = true;
+        GameUIManager.Instance.Show(UIBoxType.ScoreBox);
+    }
+
+    /// <summary>
+    /// CheckType 1 counts coins, 2 score, 3 distance, 4 enemies killed.
+    /// </summary>
+    private float GetMissionCount()
+    {
+        switch (checkType)
+        {
+            case 2:
+                return GameData.Instance.ScoreCount;
+            case 3:
+                return GameData.Instance.RunDistance;
+            case 4:
+                return GameData.Instance.KillLittleCount + GameData.Instance.KillBigCount;
+            default:
+                return GameData.Instance.CollectCoin;
+        }
+    }
+}

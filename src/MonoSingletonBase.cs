@@ -1,0 +1,41 @@
+using UnityEngine;
+
+/// <summary>
+/// MonoBehaviour singleton base, so T.Instance and MonoSingletonBase&lt;T&gt;.Instance are one
+/// object. The first T to wake becomes the instance and runs Init. When no T exists yet (or it has
+/// been destroyed with its scene), Instance creates one on a new object in the current scene.
+/// </summary>
+public class MonoSingletonBase<T> : MonoBehaviour where T : MonoSingletonBase<T>
+{
+    private static T instance;
+
+    public static T Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                GameObject go = new GameObject(typeof(T).Name);
+                // Awake below sets instance and runs Init.
+                go.AddComponent<T>();
+            }
+            return instance;
+        }
+    }
+
+    /// <summary>
+    /// A subclass that needs its own Awake must override this one and call base.Awake().
+    /// </summary>
+    protected virtual void Awake()
+    {
+        if (instance == null)
+        {
+            instance = (T)this;
+            Init();
+        }
+    }
+
+    public virtual void Init()
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// The new player's in-run hint (left, right, jump or roll) that GameGuideBox shows when an
+/// obstacle comes near (NewPlayerGuideCheck). Each hint closes the guide box after showTime
+/// seconds (GameGuideBox.HideInvoke).
+/// </summary>
+public class NewPlayerGuide : MonoBehaviour
+{
+    /// <summary>
+    /// Set by NewPlayerGuideCheck when the level's guide steps are done.
+    /// </summary>
+    public bool isFinishNewPlayerGuide;
+
+    public GameGuideType curGuideType;
+
+    public float showTime = 1f;
+
+    private Coroutine hideCoroutine;
+
+    public void Show(GameGuideType gameGuideType)
+    {
+        curGuideType = gameGuideType;
+        // A newer hint restarts the wait, so the box stays up showTime seconds after the last hint.
+        if (hideCoroutine != null)
+        {
+            GameGuideBox.Instance.StopCoroutine(hideCoroutine);
+        }
+        hideCoroutine = GameGuideBox.Instance.StartCoroutine(GameGuideBox.Instance.HideInvoke(showTime, UIGuideType.NewPlayerGuide));
+    }
+}
