@@ -55,7 +55,8 @@ public static class GameScene
 
         // The space stage: its objects stay awake for SpaceGameController.Init; SpaceGameObj is what it shows.
         Root<SpaceGameData>("SpaceGameData");
-        Root<SpacePlayerController>("SpacePlayerController");
+        // The ship gets what it flies into through a check collider, as the player's EnlargeCheck does.
+        Box(Root<SpacePlayerController>("SpacePlayerController").transform, "ItemCheck", "Untagged", Vector3.zero, new Vector3(2, 2, 2)).gameObject.AddComponent<EnlargeCheck>();
         Root<SpacePlayerParticleController>("SpacePlayerParticleController");
         Root<SpacePlayerMoveController>("SpacePlayerMoveController");
         SpaceGameController space = Root<SpaceGameController>("SpaceGameController");
@@ -73,12 +74,8 @@ public static class GameScene
         PlayerInfo info = Prefab<PlayerInfo>("PlayerInfo").GetComponent<PlayerInfo>();
         info.transform.SetParent(playerUI.transform, false);
         Slots(info.hpFront, 5);
-        info.FruitCountArr = new FruitCount[5];
-        for (int i = 0; i < 5; i++)
-        {
-            info.FruitCountArr[i] = Prefab<FruitCount>("FruitCount" + i).GetComponent<FruitCount>();
-            info.FruitCountArr[i].transform.SetParent(info.transform, false);
-        }
+        Slots(info.mustKillHandGuide, 1);
+        info.FruitCountArr = Parts<FruitCount>(info.transform, 5);
         boxPool.Add(playerUI);
         boxPool.Add(Prefab<DialogBox>(UIBoxType.DialogBox.ToString()));
         boxPool.Add(Prefab<GameGuideBox>(UIBoxType.GameGuideBox.ToString()));
@@ -94,26 +91,50 @@ public static class GameScene
         GameObject wujin = Prefab<WujinScoreBox>(UIBoxType.WujinScoreBox.ToString());
         Slots(wujin.GetComponent<WujinScoreBox>().LevelGetObjectContain, 5);
         boxPool.Add(wujin);
-        boxPool.Add(Prefab<TiaoZhanScoreBox>(UIBoxType.TiaozhanScoreBox.ToString()));
+        GameObject tiaozhan = Prefab<TiaoZhanScoreBox>(UIBoxType.TiaozhanScoreBox.ToString());
+        TiaoZhanScoreBox tiaozhanBox = tiaozhan.GetComponent<TiaoZhanScoreBox>();
+        tiaozhanBox.propSpriteArray = Parts<tk2dSprite>(tiaozhan.transform, 3);
+        tiaozhanBox.propCountArray = Parts<tk2dTextMesh>(tiaozhan.transform, 3);
+        boxPool.Add(tiaozhan);
         boxPool.Add(Prefab<OneKeyFullLevelBox>(UIBoxType.OneKeyFullLevelBox.ToString()));
         boxPool.Add(Prefab<GameRewardBox>(UIBoxType.GameRewardBox.ToString()));
         boxPool.Add(Prefab<GiftBox>(UIBoxType.GiftBox.ToString()));
 
+        // The roads the sections of LevelRoadData name; WinRoad ends a level with its finish.
         SpawnPool roadPool = Pool("RoadPool");
-        roadPool.Add(Road("Road_Straight", RoadType.StraightRoad));
-        roadPool.Add(Road("Road_Sky", RoadType.SkyRoad));
-        roadPool.Add(Road("Road_Space", RoadType.SpaceRoad));
+        roadPool.Add(Road("StraightRoad", RoadType.StraightRoad));
+        roadPool.Add(Road("SkyRoad", RoadType.SkyRoad));
+        roadPool.Add(Road("SpaceRoad", RoadType.SpaceRoad));
+        GameObject winRoad = Road("WinRoad", RoadType.StraightRoad);
+        Box(winRoad.transform, "PreWinTriggerPoint", "Untagged", new Vector3(0, 1, 5), new Vector3(10, 4, 1)).gameObject.AddComponent<PreWinTriggerPoint>();
+        Transform finish = Item("WinItem", typeof(WinItem)).transform;
+        finish.SetParent(winRoad.transform, false);
+        finish.localPosition = new Vector3(0, 0, RoadLength - 5);
+        roadPool.Add(winRoad);
 
+        // Every item ItemData names, by its prefab (script) name, and the pop-ups DropItemManager shows.
         SpawnPool itemPool = Pool("ItemPool");
-        foreach (string name in new string[] { "coin", "Score" })
+        for (int id = 1; id <= ItemData.Instance.GetDataRow(); id++)
         {
-            itemPool.Add(Prefab<DropItem>(name));
+            string name = ItemData.Instance.GetPrefabName(id);
+            itemPool.Add(Item(name, typeof(ItemBase).Assembly.GetType(name)));
         }
+        itemPool.Add(Prefab<DropItem>("coin"));
+        itemPool.Add(Prefab<DropItem>("Score"));
         itemPool.Add(Prefab<DropDisappear>("DropDisappear"));
         itemPool.Add(Prefab<ShowLabel>("ShowLabel"));
+        for (PlayerData.ItemType fruit = PlayerData.ItemType.Apple; fruit <= PlayerData.ItemType.Radish; fruit++)
+        {
+            itemPool.Add(Prefab<DropFruit>(fruit.ToString().ToLower()));
+        }
 
         Pool("ParticlePool");
-        Pool("ModelPool");
+        // One model per hero (its five levels share the prefab), with the skin SpacePlayerController reads.
+        SpawnPool modelPool = Pool("ModelPool");
+        for (int id = 101; ModelData.Instance.GetPrefabName(id) != string.Empty; id += 100)
+        {
+            modelPool.Add(Model(ModelData.Instance.GetPrefabName(id)));
+        }
     }
 
     /// <summary>A straight road: StartPoint at its origin, EndPoint RoadLength ahead, and the trigger colliders
@@ -128,6 +149,25 @@ public static class GameScene
         Box(road.transform, "LeaveRoadCollider", "LeaveRoadCollider", new Vector3(0, 0, RoadLength), new Vector3(10, 50, 2));
         road.AddComponent<RoadBase>().roadType = roadType;
         return road;
+    }
+
+    /// <summary>An item: its script on the root and, on a child, the collider tagged "Item" that the player's
+    /// checks meet.</summary>
+    static GameObject Item(string name, Type script)
+    {
+        GameObject item = EngineHost.CreatePrefab(name);
+        Box(item.transform, "Collider", "Item", new Vector3(0, 0.5f, 0), new Vector3(1.5f, 1.5f, 1.5f));
+        item.AddComponent(script);
+        return item;
+    }
+
+    static GameObject Model(string name)
+    {
+        GameObject model = EngineHost.CreatePrefab(name);
+        model.AddComponent<Animator>();
+        model.AddComponent<AnimatorManager>();
+        Child(model.transform, name, Vector3.zero).gameObject.AddComponent<SkinnedMeshRenderer>().sharedMaterial = new Material((Material)null);
+        return model;
     }
 
     /// <summary>The player: its collider, controller and lanes, and the children whose colliders check what it
@@ -200,6 +240,18 @@ public static class GameScene
         box.center = center;
         box.size = size;
         return box;
+    }
+
+    /// <summary>Slot children holding the script that a panel's array refers to.</summary>
+    static T[] Parts<T>(Transform parent, int count) where T : Component
+    {
+        T[] parts = new T[count];
+        for (int i = 0; i < count; i++)
+        {
+            parts[i] = Prefab<T>(typeof(T).Name + i).GetComponent<T>();
+            parts[i].transform.SetParent(parent, false);
+        }
+        return parts;
     }
 
     /// <summary>Slot children the panels index with GetChild (fruit slots, HP hearts).</summary>

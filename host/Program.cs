@@ -111,6 +111,7 @@ public static class Program
         string shown = "";
         float runStart;
         float nextFigures;
+        string lastFigures;
 
         public float RunTime { get { return Time.time - runStart; } }
 
@@ -144,14 +145,16 @@ public static class Program
             if (scene == "GameScene" && GameData.Instance != null && Time.time >= nextFigures)
             {
                 nextFigures = Time.time + 1f;
-                Console.WriteLine(Figures());
+                string figures = Figures();
+                if (figures != lastFigures) Console.WriteLine(string.Format("t={0:F0}s ", RunTime) + figures);
+                lastFigures = figures;
             }
         }
 
         static string Figures()
         {
             GameData d = GameData.Instance;
-            return string.Format("t={0:F0}s coins={1} score={2} hp={3} distance={4:F0}", Time.time, d.CollectCoin, d.ScoreCount, d.PlayerHP, d.RunDistance);
+            return string.Format("coins={0} score={1} hp={2} distance={3:F0}", d.CollectCoin, d.ScoreCount, d.PlayerHP, d.RunDistance);
         }
 
         public void Summary()

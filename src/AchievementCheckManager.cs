@@ -6,6 +6,14 @@ using UnityEngine;
 /// </summary>
 public class AchievementCheckManager : MonoSingletonBase<AchievementCheckManager>
 {
+    /// <summary>
+    /// Kept across scene loads, as the levels report to it.
+    /// </summary>
+    public override void Init()
+    {
+        DontDestroyOnLoad(gameObject);
+    }
+
     public void Check(AchievementType type, int value)
     {
         string key = "Achievement_" + type;

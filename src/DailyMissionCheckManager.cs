@@ -12,8 +12,12 @@ public class DailyMissionCheckManager : MonoSingletonBase<DailyMissionCheckManag
     /// </summary>
     public int[] GetState = new int[3];
 
+    /// <summary>
+    /// Kept across scene loads: the menu and the levels both count and claim.
+    /// </summary>
     public override void Init()
     {
+        DontDestroyOnLoad(gameObject);
         string today = DateTime.Now.ToString("yyyyMMdd");
         if (PlayerPrefs.GetString("DailyMissionDate", "") != today)
         {

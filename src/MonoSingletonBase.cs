@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// MonoBehaviour singleton base, so T.Instance and MonoSingletonBase&lt;T&gt;.Instance are one
-/// object. The first T to wake becomes the instance and runs Init. When no T exists yet (or it has
-/// been destroyed with its scene), Instance creates one on a new object in the current scene.
+/// object. The first T to wake becomes the instance and runs Init; after the instance is destroyed
+/// with its scene, the next T to wake takes its place. When no T has woken yet, Instance creates one
+/// on a new object in the current scene.
 /// </summary>
 public class MonoSingletonBase<T> : MonoBehaviour where T : MonoSingletonBase<T>
 {
@@ -13,7 +14,9 @@ public class MonoSingletonBase<T> : MonoBehaviour where T : MonoSingletonBase<T>
     {
         get
         {
-            if (instance == null)
+            // A destroyed instance is still returned until a new T wakes, so code that unsubscribes
+            // while its scene is torn down (OnDisable) does not create a new object.
+            if ((object)instance == null)
             {
                 GameObject go = new GameObject(typeof(T).Name);
                 // Awake below sets instance and runs Init.

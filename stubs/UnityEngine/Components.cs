@@ -95,7 +95,7 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        Material shared;
+        [SerializeField] Material shared;
         Material instance;
 
         public bool enabled { get; set; } = true;

@@ -40,6 +40,7 @@ public static class TestEnv
     public static void Load(string scene, Func<bool> ready, int maxFrames = 600)
     {
         SceneManager.LoadScene(scene);
+        EngineHost.Step();
         RunUntil(ready, maxFrames);
     }
 

@@ -1,0 +1,121 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A level run through the scene "GameScene" as the host builds it: GameData starts it from the selected level
+/// (level 1 for a new player).
+/// </summary>
+[Collection("Engine")]
+public class RunTests
+{
+    static GameData StartRun()
+    {
+        TestEnv.Fresh();
+        // The run starts once the HUD is up; the last box (GiftBox) is built a few frames later.
+        TestEnv.Load("GameScene", () => GameUIManager.Instance != null && GameData.Instance.isStartRun && GiftBox.Instance != null);
+        return GameData.Instance;
+    }
+
+    [Fact]
+    public void RunLaysSectionsFromLevelRoadDataAndStreamsThemAsRoadsAreLeft()
+    {
+        StartRun();
+        // Level 1 starts with section 3001: two StraightRoads laid end to end from z = -50.
+        RoadBase[] first = Object.FindObjectsOfType<RoadBase>();
+        Assert.Equal(new[] { "StraightRoad", "StraightRoad" }, first.Select(r => r.name));
+        Assert.Equal(-50f, first.Min(r => r.transform.position.z));
+        Section firstSection = Object.FindObjectOfType<Section>();
+
+        Transform player = PlayerController.Instance.transform;
+        TestEnv.RunUntil(() => player.position.z > 150f, 900);
+        RoadBase[] roads = Object.FindObjectsOfType<RoadBase>();
+        Assert.True(roads.Max(r => r.endPointTran.position.z) > player.position.z + 30f);
+        Assert.DoesNotContain(roads, r => r.transform.position.z < 0f);
+        Assert.True(firstSection == null);
+    }
+
+    [Fact]
+    public void ItemAddsCoinsAndScoreWithTheMultipliersAndTheHudFollows()
+    {
+        GameData data = StartRun();
+        data.IsPause = true;
+        data.IsItemDoubleCoinState = true;
+        CoinProp coin = Object.FindObjectsOfType<CoinProp>().First();
+
+        coin.GetItem();
+
+        // ItemData coin: 1 coin and 10 score, coins doubled.
+        Assert.Equal(2f, data.CollectCoin);
+        Assert.Equal(10f, data.ScoreCount);
+        EngineHost.Run(40);
+        Assert.Equal("2", Object.FindObjectOfType<CoinCount>().coinCountText.text);
+        Assert.Equal("10", Object.FindObjectOfType<ScoreCount>().scoreCountText.text);
+    }
+
+    [Fact]
+    public void ObstacleHitTakesHp()
+    {
+        GameData data = StartRun();
+        float hp = data.PlayerHP;
+
+        Object.FindObjectsOfType<CommonObstacle>().First().GetItem();
+
+        Assert.Equal(hp - 1f, data.PlayerHP);
+        Assert.Equal((int)hp - 1, PlayerInfo.Instance.hpFront.Cast<Transform>().Count(t => t.gameObject.activeSelf));
+    }
+
+    [Fact]
+    public void DeathShowsReviveBoxAndLossShowsResultBoxThatCreditsCoins()
+    {
+        GameData data = StartRun();
+        int coins = PlayerData.Instance.GetItemNum(PlayerData.ItemType.Coin);
+        data.CollectCoin = 10f;
+
+        data.ReducePlayerHP(data.PlayerHP, false);
+        Assert.True(data.IsDead);
+        // A first death also shows the revive guide over the box.
+        Assert.True(RebornBox.Instance.gameObject.activeSelf);
+
+        RebornBox.Instance.SendMessage("CancelOnClick");
+        Assert.Equal(UIBoxType.ScoreBox, GameUIManager.Instance.curBoxType);
+        Assert.True(ScoreBox.Instance.gameObject.activeSelf);
+        Assert.Equal(coins + Mathf.RoundToInt(10f * (1f + data.coinAddPercent)), PlayerData.Instance.GetItemNum(PlayerData.ItemType.Coin));
+    }
+
+    [Fact]
+    public void WinRecordsTheStarsEarned()
+    {
+        GameData data = StartRun();
+        // Level 1's mission counts coins in steps of 100|200|300.
+        data.CollectCoin = 250f;
+
+        MissionState.Instance.Win();
+        EngineHost.Run(30);
+
+        Assert.True(data.isWin);
+        Assert.Equal(2, PlayerData.Instance.GetLevelStarState(1));
+    }
+
+    [Fact]
+    public void PauseStopsTheRunAndResumeRestartsIt()
+    {
+        GameData data = StartRun();
+        Transform player = PlayerController.Instance.transform;
+        EngineHost.Run(5);
+
+        PlayerUI.Instance.SendMessage("PauseOnClick");
+        float distance = data.RunDistance;
+        float z = player.position.z;
+        EngineHost.Run(30);
+        Assert.True(data.IsPause);
+        Assert.Equal(distance, data.RunDistance);
+        Assert.Equal(z, player.position.z);
+
+        Object.FindObjectOfType<PauseBox>().SendMessage("ResumeOnClick");
+        TestEnv.RunUntil(() => !data.IsPause, 120);
+        EngineHost.Run(10);
+        Assert.True(data.RunDistance > distance);
+        Assert.True(player.position.z > z);
+    }
+}
