@@ -117,7 +117,10 @@ public static class GameScene
         for (int id = 1; id <= ItemData.Instance.GetDataRow(); id++)
         {
             string name = ItemData.Instance.GetPrefabName(id);
-            itemPool.Add(Item(name, typeof(ItemBase).Assembly.GetType(name)));
+            GameObject item = Item(name, typeof(ItemBase).Assembly.GetType(name));
+            // The prefab carries its item id, which code that spawns an item reads (DropItemManager's boss coins).
+            item.GetComponent<ItemBase>().id = id;
+            itemPool.Add(item);
         }
         itemPool.Add(Prefab<DropItem>("coin"));
         itemPool.Add(Prefab<DropItem>("Score"));
@@ -129,8 +132,12 @@ public static class GameScene
         }
 
         Pool("ParticlePool");
-        // One model per hero (its five levels share the prefab), with the skin SpacePlayerController reads.
-        SpawnPool modelPool = Pool("ModelPool");
+        ModelPool(Pool("ModelPool"));
+    }
+
+    /// <summary>One model per hero (its five levels share the prefab); the menu's hero panels spawn them too.</summary>
+    public static void ModelPool(SpawnPool modelPool)
+    {
         for (int id = 101; ModelData.Instance.GetPrefabName(id) != string.Empty; id += 100)
         {
             modelPool.Add(Model(ModelData.Instance.GetPrefabName(id)));
@@ -163,8 +170,9 @@ public static class GameScene
 
     static GameObject Model(string name)
     {
-        GameObject model = EngineHost.CreatePrefab(name);
-        model.AddComponent<Animator>();
+        GameObject model = EngineHost.CreatePlaceholder(name, true);
+        // The animator controller holds the state callbacks; the skin is what SpacePlayerController reads.
+        model.AddComponent<Animator>().AddBehaviour<AnimatorStateCallBack>();
         model.AddComponent<AnimatorManager>();
         Child(model.transform, name, Vector3.zero).gameObject.AddComponent<SkinnedMeshRenderer>().sharedMaterial = new Material((Material)null);
         return model;

@@ -89,9 +89,9 @@ public static class UIScene
         Panel<LockWuJinBoxControl>(uiModules, UIBoxType.LockWuJinBox);
         Panel<MonthCardInfo>(uiModules, UIBoxType.MonthCardInfo);
 
-        // StrengthBoxManage spawns its rows here, CharacterDetailBox its hero models; both are placeholders.
+        // StrengthBoxManage spawns its rows here (placeholders), CharacterDetailBox its hero models.
         Pool("ItemPrefabPool");
-        Pool("ModelPool");
+        GameScene.ModelPool(Pool("ModelPool"));
     }
 
     static T Root<T>(string name) where T : Component

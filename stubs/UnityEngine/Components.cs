@@ -165,7 +165,7 @@ namespace UnityEngine
         /// <summary>Not a Unity API: how long one loop of any state lasts here, in seconds.</summary>
         public static float StateLength = 1f;
 
-        readonly List<StateMachineBehaviour> stateBehaviours = new List<StateMachineBehaviour>();
+        internal readonly List<StateMachineBehaviour> stateBehaviours = new List<StateMachineBehaviour>();
         readonly HashSet<string> triggers = new HashSet<string>();
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         AnimatorStateInfo state;

@@ -106,6 +106,7 @@ namespace UnityEngine
             Time.Advance(deltaTime);
             if (pendingScene != null) DoLoadScene();
             Input.NextFrame();
+            CallAll("FixedUpdate");
             CheckTriggers();
             foreach (Behaviour b in behaviours.ToArray())
             {
@@ -354,9 +355,10 @@ namespace UnityEngine
                 copy.transform.localPosition = pose.Value.position;
                 copy.transform.localRotation = pose.Value.rotation;
             }
-            foreach (KeyValuePair<Object, Object> p in map)
+            foreach (KeyValuePair<Object, Object> p in new List<KeyValuePair<Object, Object>>(map))
             {
-                if (p.Key is Component && !(p.Key is Transform)) Serialization.Copy((Component)p.Key, (Component)p.Value, map);
+                if (p.Key is Component && !(p.Key is Transform)) Serialization.Copy(p.Key, p.Value, map);
+                if (p.Key is Animator) CopyStateBehaviours((Animator)p.Key, (Animator)p.Value, map);
             }
             if (parent != null)
             {
@@ -380,6 +382,17 @@ namespace UnityEngine
             }
             EngineHost.Refresh(copy);
             return original is GameObject ? copy : map[original];
+        }
+
+        /// <summary>Each animator gets its own instances of its controller's state machine behaviours, as in Unity.</summary>
+        static void CopyStateBehaviours(Animator from, Animator to, Dictionary<Object, Object> map)
+        {
+            foreach (StateMachineBehaviour b in from.stateBehaviours)
+            {
+                StateMachineBehaviour n = (StateMachineBehaviour)Activator.CreateInstance(b.GetType(), true);
+                Serialization.Copy(b, n, map);
+                to.stateBehaviours.Add(n);
+            }
         }
 
         static GameObject CopyTree(GameObject src, Dictionary<Object, Object> map)
@@ -424,7 +437,7 @@ namespace UnityEngine
             List<FieldInfo> list;
             if (cache.TryGetValue(type, out list)) return list;
             list = new List<FieldInfo>();
-            for (Type t = type; t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+            for (Type t = type; t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(StateMachineBehaviour); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
@@ -451,7 +464,7 @@ namespace UnityEngine
             }
         }
 
-        internal static void Copy(Component from, Component to, Dictionary<Object, Object> map)
+        internal static void Copy(Object from, Object to, Dictionary<Object, Object> map)
         {
             foreach (FieldInfo f in Fields(from.GetType())) f.SetValue(to, Value(f.GetValue(from), map));
         }
