@@ -8,7 +8,7 @@ using UnityEngine;
 public static class GameScene
 {
     /// <summary>Length of the track's road prefabs, from StartPoint to EndPoint.</summary>
-    public const float RoadLength = 30f;
+    const float RoadLength = 30f;
 
     public static void Build()
     {

@@ -28,17 +28,10 @@ public class AnimatorManager : MonoBehaviour
     public void Init(bool isLinkCallBack, bool isShowModel)
     {
         anim = GetComponent<Animator>();
-        anim.speed = 1f;
         this.isShowModel = isShowModel;
-        isJumping = false;
-        canDoLittleAction = false;
         if (isLinkCallBack)
         {
-            AnimatorStateCallBack callBack = anim.GetBehaviour<AnimatorStateCallBack>();
-            if (callBack != null)
-            {
-                callBack.animatorController = this;
-            }
+            anim.GetBehaviour<AnimatorStateCallBack>().animatorController = this;
         }
     }
 

@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Shows a reward that has already been granted (奖励展示): its icon, name and count. Closing it
-/// runs the callback given to InitData, if any.
+/// Shows a reward that has already been granted (奖励展示): its icon, name and count. Its only
+/// caller (DailyMissionRewardItem) passes no callback.
 /// </summary>
 public class AwardItemBoxControllor : UIBoxBase
 {
@@ -13,8 +13,6 @@ public class AwardItemBoxControllor : UIBoxBase
     public EasyFontTextMesh nameText;
     public EasyFontTextMesh countText;
 
-    private Action closeCallBack;
-
     public override void Init()
     {
         Instance = this;
@@ -22,7 +20,6 @@ public class AwardItemBoxControllor : UIBoxBase
 
     public void InitData(int rewardId, int rewardCount, Action callBack)
     {
-        closeCallBack = callBack;
         icon.SetSprite(RewardData.Instance.GetIconName(rewardId));
         nameText.text = RewardData.Instance.GetName(rewardId);
         countText.text = "X" + rewardCount;
@@ -32,12 +29,6 @@ public class AwardItemBoxControllor : UIBoxBase
     {
         base.Hide();
         UIManager.Instance.Hide(UIBoxType.AwardItemBox);
-        if (closeCallBack != null)
-        {
-            Action callBack = closeCallBack;
-            closeCallBack = null;
-            callBack();
-        }
     }
 
     public override void Back()

@@ -13,11 +13,6 @@ public class BlackBGControl : MonoBehaviour
     /// </summary>
     public tk2dSprite maskSprite;
 
-    /// <summary>
-    /// The panel the mask was last shown for.
-    /// </summary>
-    public UIBoxType curBoxType;
-
     public void Init()
     {
         Instance = this;
@@ -29,7 +24,6 @@ public class BlackBGControl : MonoBehaviour
     /// </summary>
     public void Show(UIBoxType boxType, float alpha)
     {
-        curBoxType = boxType;
         if (boxType == UIBoxType.MainInterface || boxType == UIBoxType.GamePlayerUI)
         {
             gameObject.SetActive(false);

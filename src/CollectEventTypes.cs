@@ -57,9 +57,7 @@ namespace CollectEventTypes
         /// </summary>
         public static void SendEventWithCount(EventType eventType, params string[] args)
         {
-            string[] rest = new string[args.Length - 1];
-            System.Array.Copy(args, 1, rest, 0, rest.Length);
-            Debug.Log("Event " + eventType + args[0] + Join(rest));
+            Debug.Log("Event " + eventType + string.Join(" ", args));
         }
 
         public static void FinishLevel(int level)
@@ -74,11 +72,7 @@ namespace CollectEventTypes
 
         private static string Join(string[] args)
         {
-            if (args == null || args.Length == 0)
-            {
-                return string.Empty;
-            }
-            return " " + string.Join(" ", args);
+            return args.Length == 0 ? string.Empty : " " + string.Join(" ", args);
         }
     }
 }

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Common gift panel (通用礼包界面). The first commit names this panel but does not show its content, so it only
-/// closes: Hide tells UIManager, and the back key hides it.
+/// Common gift panel (通用礼包界面).
+/// The first commit does not show its content, so it only closes: Hide tells UIManager, and
+/// the back key hides it.
 /// </summary>
 public class CommonGift : UIBoxBase
 {

@@ -1,9 +1,8 @@
-using System;
 using UnityEngine;
 
 /// <summary>
-/// Counts today's progress for each DailyMissionType and keeps the claim state of the three reward
-/// chests (GetState, 1 = claimed), both in PlayerPrefs. A new day starts both over.
+/// Counts the progress of each DailyMissionType and keeps the claim state of the three reward
+/// chests (GetState, 1 = claimed), both in PlayerPrefs.
 /// </summary>
 public class DailyMissionCheckManager : MonoSingletonBase<DailyMissionCheckManager>
 {
@@ -18,16 +17,6 @@ public class DailyMissionCheckManager : MonoSingletonBase<DailyMissionCheckManag
     public override void Init()
     {
         DontDestroyOnLoad(gameObject);
-        string today = DateTime.Now.ToString("yyyyMMdd");
-        if (PlayerPrefs.GetString("DailyMissionDate", "") != today)
-        {
-            PlayerPrefs.SetString("DailyMissionDate", today);
-            foreach (DailyMissionType type in Enum.GetValues(typeof(DailyMissionType)))
-            {
-                PlayerPrefs.DeleteKey("DailyMission_" + type);
-            }
-            SaveState();
-        }
         for (int i = 0; i < GetState.Length; i++)
         {
             GetState[i] = PlayerPrefs.GetInt("DailyMissionReward_" + i, 0);

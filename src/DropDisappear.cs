@@ -12,7 +12,6 @@ public class DropDisappear : MonoBehaviour
 
     public void Show()
     {
-        gameObject.SetActive(true);
         disappearPS.Play();
         StartCoroutine(Recycle());
     }

@@ -9,14 +9,12 @@ public class DropFruit : MonoBehaviour
 {
     public void Move(Vector3 startPos, Vector3 targetPos)
     {
-        gameObject.SetActive(true);
         transform.position = startPos;
         transform.DOMove(targetPos, 0.5f).SetEase(Ease.OutBounce).OnComplete(Recycle);
     }
 
     void Recycle()
     {
-        gameObject.SetActive(false);
         DropItemManager.Instance.Recycle(transform);
     }
 }

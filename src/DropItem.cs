@@ -19,7 +19,6 @@ public class DropItem : MonoBehaviour
     public void Show(int count)
     {
         isShowing = true;
-        gameObject.SetActive(true);
         countText.text = "+" + count;
         transform.position = showPos;
         transform.DOMove(showPos + new Vector3(0f, 100f, 0f), 0.8f).SetEase(Ease.Linear).OnComplete(Recycle);
@@ -28,7 +27,6 @@ public class DropItem : MonoBehaviour
     void Recycle()
     {
         isShowing = false;
-        gameObject.SetActive(false);
         DropItemManager.Instance.Recycle(transform);
     }
 }

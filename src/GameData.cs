@@ -102,8 +102,6 @@ public class GameData : MonoSingletonBase<GameData>
     private PlayerState curPlayerState;
     private float collectCoin;
     private float scoreCount;
-    private int coinMultiple = 1;
-    private int scoreMultiple = 1;
     private float curEnergyNum;
     private float playerHP;
     private float maxPlayerHP;
@@ -114,61 +112,37 @@ public class GameData : MonoSingletonBase<GameData>
     public bool IsPause
     {
         get { return isPause; }
-        set
-        {
-            isPause = value;
-            if (GameStateChangeEvent != null) GameStateChangeEvent(value, IsDead || isWin);
-        }
+        set { isPause = value; if (GameStateChangeEvent != null) GameStateChangeEvent(value, IsDead || isWin); }
     }
 
     public PlayerState CurPlayerState
     {
         get { return curPlayerState; }
-        set
-        {
-            curPlayerState = value;
-            if (PlayerStateChangeEvent != null) PlayerStateChangeEvent(value);
-        }
+        set { curPlayerState = value; if (PlayerStateChangeEvent != null) PlayerStateChangeEvent(value); }
     }
 
     public float CollectCoin
     {
         get { return collectCoin; }
-        set
-        {
-            collectCoin = value;
-            if (CollectCoinEvent != null) CollectCoinEvent(value);
-        }
+        set { collectCoin = value; if (CollectCoinEvent != null) CollectCoinEvent(value); }
     }
 
     public float ScoreCount
     {
         get { return scoreCount; }
-        set
-        {
-            scoreCount = value;
-            if (ScoreCountEvent != null) ScoreCountEvent(value);
-        }
+        set { scoreCount = value; if (ScoreCountEvent != null) ScoreCountEvent(value); }
     }
 
-    public int CoinMultiple
+    public float PlayerHP
     {
-        get { return coinMultiple; }
-        set
-        {
-            coinMultiple = value;
-            if (CoinMultipleEvent != null) CoinMultipleEvent(value);
-        }
+        get { return playerHP; }
+        set { playerHP = value; if (PlayerHPEvent != null) PlayerHPEvent(value); }
     }
 
-    public int ScoreMultiple
+    public float RunDistance
     {
-        get { return scoreMultiple; }
-        set
-        {
-            scoreMultiple = value;
-            if (ScoreMultipleEvent != null) ScoreMultipleEvent(value);
-        }
+        get { return runDistance; }
+        set { runDistance = value; if (RunDistanceEvent != null) RunDistanceEvent(value); }
     }
 
     /// <summary>
@@ -177,55 +151,26 @@ public class GameData : MonoSingletonBase<GameData>
     public float CurEnergyNum
     {
         get { return curEnergyNum; }
-        set
-        {
-            curEnergyNum = Mathf.Min(value, maxEnergyNum);
-            if (PlayerEnergyEvent != null) PlayerEnergyEvent(curEnergyNum / maxEnergyNum);
-        }
-    }
-
-    public float PlayerHP
-    {
-        get { return playerHP; }
-        set
-        {
-            playerHP = value;
-            if (PlayerHPEvent != null) PlayerHPEvent(value);
-        }
-    }
-
-    public float RunDistance
-    {
-        get { return runDistance; }
-        set
-        {
-            runDistance = value;
-            if (RunDistanceEvent != null) RunDistanceEvent(value);
-        }
+        set { curEnergyNum = Mathf.Min(value, maxEnergyNum); if (PlayerEnergyEvent != null) PlayerEnergyEvent(curEnergyNum / maxEnergyNum); }
     }
 
     /// <summary>
-    /// Double coins (and double score below) last for the rest of the run.
+    /// Double coins (and double score below) last for the rest of the run and make the multiplier 2.
     /// </summary>
     public bool IsItemDoubleCoinState
     {
         get { return isItemDoubleCoinState; }
-        set
-        {
-            isItemDoubleCoinState = value;
-            CoinMultiple = value ? 2 : 1;
-        }
+        set { isItemDoubleCoinState = value; if (CoinMultipleEvent != null) CoinMultipleEvent(CoinMultiple); }
     }
 
     public bool IsItemDoubleScoreState
     {
         get { return isItemDoubleScoreState; }
-        set
-        {
-            isItemDoubleScoreState = value;
-            ScoreMultiple = value ? 2 : 1;
-        }
+        set { isItemDoubleScoreState = value; if (ScoreMultipleEvent != null) ScoreMultipleEvent(ScoreMultiple); }
     }
+
+    public int CoinMultiple { get { return isItemDoubleCoinState ? 2 : 1; } }
+    public int ScoreMultiple { get { return isItemDoubleScoreState ? 2 : 1; } }
 
     /// <summary>
     /// 重置本局数据 from the selected hero, level and mode; MonoSingletonBase runs it in Awake.

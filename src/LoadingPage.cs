@@ -19,7 +19,6 @@ public class LoadingPage : MonoBehaviour
     public void InitScene()
     {
         DontDestroyOnLoad(gameObject);
-        StopCoroutine("WaitUIReadyIE");
         StartCoroutine("WaitUIReadyIE");
     }
 

@@ -12,12 +12,6 @@ public class MainInterfaceControl : UIBoxBase
         Instance = this;
     }
 
-    public override void Hide()
-    {
-        base.Hide();
-        UIManager.Instance.Hide(UIBoxType.MainInterface);
-    }
-
     public override void Back()
     {
         AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// 关卡任务状态 on the HUD. The level's mission (LevelData Mission → MissionData CheckType) is
-/// counted against the level's MissionStepNum steps: each step reached is one star, and reaching
-/// the level's end earns at least one.
+/// 关卡任务状态 on the HUD. The level's mission (LevelData Mission → MissionData CheckType: 1 coins,
+/// 2 score) is counted against the level's MissionStepNum steps: each step reached is one star, and
+/// reaching the level's end earns at least one.
 /// </summary>
 public class MissionState : MonoBehaviour
 {
@@ -21,17 +21,14 @@ public class MissionState : MonoBehaviour
     public void Init()
     {
         Instance = this;
-        MissionAlreadyGet = 0;
-        isEndOneStar = false;
         int level = PlayerData.Instance.GetSelectedLevel();
         checkType = MissionData.Instance.GetCheckType(LevelData.Instance.GetMissionId(level));
         targetCountArr = LevelData.Instance.GetLevelTargetCountArr(level);
 
-        // The in-game banner uses the inner description, with '|' standing for the last step as
-        // in the level info box.
+        // The in-game banner shows the mission's icon and inner description.
         string[] strs = LevelData.Instance.GetLevelTargetStr(level).Split(':');
         ShowMission.Instance.SetMissionIcon(strs[0]);
-        ShowMission.Instance.SetMissionText(strs[2].Replace("|", targetCountArr[targetCountArr.Length - 1].ToString()));
+        ShowMission.Instance.SetMissionText(strs[2]);
         ShowMission.Instance.Show();
     }
 
@@ -46,7 +43,7 @@ public class MissionState : MonoBehaviour
     public void Win()
     {
         GameData.Instance.isWin = true;
-        float count = GetMissionCount();
+        float count = checkType == 2 ? GameData.Instance.ScoreCount : GameData.Instance.CollectCoin;
         MissionAlreadyGet = 0;
         for (int i = 0; i < targetCountArr.Length; i++)
         {
@@ -61,23 +58,5 @@ public class MissionState : MonoBehaviour
         }
         GameData.Instance.IsPause = true;
         GameUIManager.Instance.Show(UIBoxType.ScoreBox);
-    }
-
-    /// <summary>
-    /// CheckType 1 counts coins, 2 score, 3 distance, 4 enemies killed.
-    /// </summary>
-    private float GetMissionCount()
-    {
-        switch (checkType)
-        {
-            case 2:
-                return GameData.Instance.ScoreCount;
-            case 3:
-                return GameData.Instance.RunDistance;
-            case 4:
-                return GameData.Instance.KillLittleCount + GameData.Instance.KillBigCount;
-            default:
-                return GameData.Instance.CollectCoin;
-        }
     }
 }

@@ -13,12 +13,6 @@ public class MoneyBox : UIBoxBase
         Instance = this;
     }
 
-    public override void Hide()
-    {
-        base.Hide();
-        UIManager.Instance.Hide(UIBoxType.MoneyBox);
-    }
-
     /// <summary>
     /// Sends UIManager the back key's own message, so the current panel's Back runs.
     /// </summary>

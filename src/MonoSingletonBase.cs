@@ -4,7 +4,7 @@ using UnityEngine;
 /// MonoBehaviour singleton base, so T.Instance and MonoSingletonBase&lt;T&gt;.Instance are one
 /// object. The first T to wake becomes the instance and runs Init; after the instance is destroyed
 /// with its scene, the next T to wake takes its place. When no T has woken yet, Instance creates one
-/// on a new object in the current scene.
+/// on a new object: no scene holds DailyMissionCheckManager or AchievementCheckManager.
 /// </summary>
 public class MonoSingletonBase<T> : MonoBehaviour where T : MonoSingletonBase<T>
 {
@@ -15,7 +15,7 @@ public class MonoSingletonBase<T> : MonoBehaviour where T : MonoSingletonBase<T>
         get
         {
             // A destroyed instance is still returned until a new T wakes, so code that unsubscribes
-            // while its scene is torn down (OnDisable) does not create a new object.
+            // while its scene is torn down does not create a new object.
             if ((object)instance == null)
             {
                 GameObject go = new GameObject(typeof(T).Name);

@@ -12,20 +12,10 @@ public class NewPlayerGuide : MonoBehaviour
     /// </summary>
     public bool isFinishNewPlayerGuide;
 
-    public GameGuideType curGuideType;
-
     public float showTime = 1f;
-
-    private Coroutine hideCoroutine;
 
     public void Show(GameGuideType gameGuideType)
     {
-        curGuideType = gameGuideType;
-        // A newer hint restarts the wait, so the box stays up showTime seconds after the last hint.
-        if (hideCoroutine != null)
-        {
-            GameGuideBox.Instance.StopCoroutine(hideCoroutine);
-        }
-        hideCoroutine = GameGuideBox.Instance.StartCoroutine(GameGuideBox.Instance.HideInvoke(showTime, UIGuideType.NewPlayerGuide));
+        GameGuideBox.Instance.StartCoroutine(GameGuideBox.Instance.HideInvoke(showTime, UIGuideType.NewPlayerGuide));
     }
 }

@@ -21,12 +21,7 @@ public class PayJsonData : SingletonBase<PayJsonData>
         }
     }
 
-    private PayTable table;
-
-    public PayJsonData()
-    {
-        table = new PayTable();
-    }
+    private PayTable table = new PayTable();
 
     public string GetContent(PayType payType)
     {

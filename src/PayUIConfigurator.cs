@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Lays out a paid offer's popup for its PayType: the title and which hint and description texts
-/// show come from PayJsonData, and the button layout from the pay version. Any text may be null.
+/// show come from PayJsonData, and the button layout from the pay version. The description texts
+/// may be null.
 /// </summary>
 public static class PayUIConfigurator
 {
@@ -16,14 +17,8 @@ public static class PayUIConfigurator
         Action<bool> setCancelBtn)
     {
         PayJsonData payData = SingletonBase<PayJsonData>.Instance;
-        if (title != null)
-        {
-            title.text = payData.GetGiftTitle(payType);
-        }
-        if (hint1 != null)
-        {
-            hint1.gameObject.SetActive(payData.GetHintText1ActiveState(payType));
-        }
+        title.text = payData.GetGiftTitle(payType);
+        hint1.gameObject.SetActive(payData.GetHintText1ActiveState(payType));
         if (desc1 != null)
         {
             desc1.gameObject.SetActive(payData.GetDescText1ActiveState(payType));
@@ -32,9 +27,6 @@ public static class PayUIConfigurator
         {
             desc2.gameObject.SetActive(payData.GetDescText2ActiveState(payType));
         }
-        if (setCancelBtn != null)
-        {
-            setCancelBtn(PlatformSetting.Instance.PayVersionType != PayVersionItemType.LiBaoHei);
-        }
+        setCancelBtn(PlatformSetting.Instance.PayVersionType != PayVersionItemType.LiBaoHei);
     }
 }

@@ -34,10 +34,6 @@ public class PetBox : UIBoxBase
     public void UpgradeOnClick()
     {
         AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
-        if (IDTool.GetModelLevel(petId) >= PetData.Instance.GetMaxLevel(petId))
-        {
-            return;
-        }
         int cost = PetData.Instance.GetCostCount(petId);
         if (PetData.Instance.GetCostType(petId).CompareTo("Coin") == 0)
         {

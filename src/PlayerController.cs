@@ -184,7 +184,7 @@ public class PlayerController : MonoBehaviour
     bool IsBusyState()
     {
         PlayerState state = GameData.Instance.CurPlayerState;
-        return isFlying || isStay || isGoToTarget || state == PlayerState.Hang || state == PlayerState.PreSpringJump || state == PlayerState.SpringJump || state == PlayerState.SpringBed;
+        return isFlying || isStay || isGoToTarget || state == PlayerState.Hang || state == PlayerState.SpringJump;
     }
 
     void Jump()
@@ -199,10 +199,6 @@ public class PlayerController : MonoBehaviour
             RestoreCollider();
         }
         StartJump(jumpHeight, jumpTime);
-        if (GameData.Instance.CurPlayerState != PlayerState.Enlarge)
-        {
-            GameData.Instance.CurPlayerState = PlayerState.Jump;
-        }
         animatorManager.Jump();
     }
 
@@ -218,9 +214,8 @@ public class PlayerController : MonoBehaviour
     {
         isJumping = false;
         PlayerState state = GameData.Instance.CurPlayerState;
-        if (state == PlayerState.Jump || state == PlayerState.SpringJump || state == PlayerState.PreSpringJump)
+        if (state == PlayerState.Jump || state == PlayerState.SpringJump)
         {
-            GameData.Instance.CurPlayerState = PlayerState.Null;
             animatorManager.Run();
         }
     }
@@ -242,10 +237,6 @@ public class PlayerController : MonoBehaviour
         rollCount = rollTime;
         playerCollider.size = new Vector3(colliderSize.x, colliderSize.y * 0.5f, colliderSize.z);
         playerCollider.center = new Vector3(colliderCenter.x, colliderCenter.y - colliderSize.y * 0.25f, colliderCenter.z);
-        if (GameData.Instance.CurPlayerState != PlayerState.Enlarge)
-        {
-            GameData.Instance.CurPlayerState = PlayerState.Roll;
-        }
         animatorManager.Roll();
         PlayerParticleController.Instance.ShowParticle(PlayerParticleType.Roll, true, rollTime);
     }
@@ -255,7 +246,6 @@ public class PlayerController : MonoBehaviour
         RestoreCollider();
         if (GameData.Instance.CurPlayerState == PlayerState.Roll)
         {
-            GameData.Instance.CurPlayerState = PlayerState.Null;
             animatorManager.Run();
         }
     }
@@ -514,8 +504,11 @@ public class PlayerController : MonoBehaviour
         }
         isJumping = false;
         isGoToTarget = true;
-        GameData.Instance.CurPlayerState = isSpringVeryShort ? PlayerState.Jump : PlayerState.SpringBed;
         animatorManager.Jump();
+        if (!isSpringVeryShort)
+        {
+            GameData.Instance.CurPlayerState = PlayerState.SpringBed;
+        }
         goToTargetCoroutine = StartCoroutine(GoToTargetIE(laneType, target, curveValue, useTime, isSpringForward));
     }
 
@@ -546,7 +539,6 @@ public class PlayerController : MonoBehaviour
         PlayerTurnController.Instance.SetLaneData(PlayerTurnController.Instance.GetCenterLane(target, playerDir) + PlayerTurnController.Instance.GetOffset(laneType), playerDir);
         isGoToTarget = false;
         goToTargetCoroutine = null;
-        GameData.Instance.CurPlayerState = PlayerState.Null;
         animatorManager.Run();
     }
 
@@ -556,8 +548,8 @@ public class PlayerController : MonoBehaviour
         rollCount = 0;
         RestoreCollider();
         StartJump(springJumpHeight, springJumpTime);
-        GameData.Instance.CurPlayerState = PlayerState.SpringJump;
         animatorManager.Jump();
+        GameData.Instance.CurPlayerState = PlayerState.SpringJump;
     }
 
     #endregion
@@ -654,7 +646,6 @@ public class PlayerController : MonoBehaviour
             isJumping = false;
             rollCount = 0;
             RestoreCollider();
-            GameData.Instance.CurPlayerState = PlayerState.PreFly;
             animatorManager.PreFly();
             PlayerParticleController.Instance.ShowParticle(PlayerParticleType.Fly);
             CreateSkySectionManage.Instance.CreateFirstSection();
@@ -674,7 +665,6 @@ public class PlayerController : MonoBehaviour
             }
             yield return null;
         }
-        GameData.Instance.CurPlayerState = PlayerState.Fly;
         animatorManager.Fly();
         yield return WaitRunTime(time);
         GameData.Instance.CurPlayerState = PlayerState.LastFly;
@@ -689,7 +679,6 @@ public class PlayerController : MonoBehaviour
         }
         isFlying = false;
         PlayerParticleController.Instance.HideParticle(PlayerParticleType.Fly);
-        GameData.Instance.CurPlayerState = PlayerState.Null;
         animatorManager.Run();
     }
 

@@ -30,7 +30,6 @@ public class PlayerData : SingletonBase<PlayerData>
         Banana,
         Grape,
         Radish,
-        Money,
     }
 
     public enum GameMode
@@ -63,10 +62,6 @@ public class PlayerData : SingletonBase<PlayerData>
     /// ExpendPower of LevelData.csv (5).
     /// </summary>
     private const int StartStrength = 30;
-
-    public PlayerData()
-    {
-    }
 
     #region Items
 
@@ -145,11 +140,7 @@ public class PlayerData : SingletonBase<PlayerData>
     /// </summary>
     public int GetTiaoZhanLevel()
     {
-        if (!PlayerPrefs.HasKey("TiaoZhanLevel"))
-        {
-            return int.Parse(ChallengeModeData.Instance.GetLevelId(1));
-        }
-        return PlayerPrefs.GetInt("TiaoZhanLevel");
+        return PlayerPrefs.GetInt("TiaoZhanLevel", int.Parse(ChallengeModeData.Instance.GetLevelId(1)));
     }
 
     /// <summary>

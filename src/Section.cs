@@ -22,8 +22,6 @@ public class Section : MonoBehaviour
     public Vector3 endEulerAngles;
     public List<Transform> itemList = new List<Transform>();
 
-    public bool isFirstSection;
-
     private string[] roadInfoArr;
     private List<RoadBase> roadList = new List<RoadBase>();
     private SpawnPool roadPool;
@@ -31,7 +29,6 @@ public class Section : MonoBehaviour
 
     public void InitByID(string ID, bool fSection)
     {
-        isFirstSection = fSection;
         roadPool = PoolManager.Pools["RoadPool"];
         itemPool = PoolManager.Pools["ItemPool"];
         roadInfoArr = LevelRoadData.Instance.GetContent(int.Parse(ID)).Split('|');

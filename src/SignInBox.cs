@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Weekly sign-in panel (每周签到界面). The first commit names this panel but does not show its content, so it only
-/// closes: Hide tells UIManager, and the back key hides it.
+/// Weekly sign-in panel (每周签到界面).
+/// The first commit does not show its content, so it only closes: Hide tells UIManager, and
+/// the back key hides it.
 /// </summary>
 public class SignInBox : UIBoxBase
 {

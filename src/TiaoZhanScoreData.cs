@@ -24,18 +24,16 @@ public class TiaoZhanScoreData : IData
     }
 
     /// <summary>
-    /// The reward of the highest tier of this level that the score reaches; 0 when none.
+    /// The reward of the last tier of this level that the score reaches (rows 1..n, each level's
+    /// tiers in rising MinScore); 0 when none.
     /// </summary>
     public int GetScoreId(string levelId, int score)
     {
         int rewardId = 0;
-        int best = -1;
         for (int i = 1; i <= GetDataRow(); i++)
         {
-            int minScore = int.Parse(GetProperty("MinScore", i));
-            if (GetProperty("LevelId", i) == levelId && score >= minScore && minScore > best)
+            if (GetProperty("LevelId", i) == levelId && score >= int.Parse(GetProperty("MinScore", i)))
             {
-                best = minScore;
                 rewardId = int.Parse(GetProperty("RewardId", i));
             }
         }

@@ -7,11 +7,8 @@ public class UIItemData : MonoBehaviour
 {
     public EasyFontTextMesh numberText;
 
-    public PlayerData.ItemType itemType;
-
     public void Init(PlayerData.ItemType itemType)
     {
-        this.itemType = itemType;
         SetNumberText(SingletonBase<PlayerData>.Instance.GetItemNum(itemType));
     }
 

@@ -20,7 +20,7 @@ namespace DG.Tweening
     public abstract class Tween
     {
         internal object target, id;
-        internal float duration, delay, elapsed, seqAt, seqLocal = -1;
+        internal float duration, delay, elapsed, seqAt;
         internal int loops = 1;
         internal LoopType loopType;
         internal Ease ease;
@@ -154,7 +154,6 @@ namespace DG.Tweening
     public sealed class Sequence : Tween
     {
         readonly List<Tween> items = new List<Tween>();
-        float last;
 
         internal Sequence() { ease = Ease.Linear; }
 
@@ -163,7 +162,6 @@ namespace DG.Tweening
             DOTween.active.Remove(t);
             t.seqAt = duration + t.delay;
             t.delay = 0;
-            if (t.loops < 0) t.loops = 1;
             duration = t.seqAt + t.FullDuration;
             items.Add(t);
             return this;
@@ -171,21 +169,14 @@ namespace DG.Tweening
 
         internal override void Begin() { }
 
-        /// <summary>Tweens not yet reached wait (they read their start when reached); going
-        /// backwards (Yoyo, Restart) the later tweens are set first.</summary>
+        /// <summary>Tweens not yet reached wait (they read their start when reached).</summary>
         internal override void Apply(float k)
         {
             float pos = k * duration;
-            bool back = pos < last;
-            last = pos;
-            for (int i = 0; i < items.Count; i++)
+            foreach (Tween t in items)
             {
-                Tween t = items[back ? items.Count - 1 - i : i];
                 if ((!t.begun && pos < t.seqAt) || t.TargetGone) continue;
-                float local = Math.Clamp(pos - t.seqAt, 0, t.FullDuration);
-                if (t.begun && local == t.seqLocal) continue;
-                t.seqLocal = local;
-                t.Goto(local);
+                t.Goto(Math.Clamp(pos - t.seqAt, 0, t.FullDuration));
             }
         }
     }
@@ -209,24 +200,18 @@ namespace DG.Tweening
 
         public static Tweener To(Func<float> getter, Action<float> setter, float endValue, float duration)
         {
-            return Add(null, getter, setter, endValue, duration, (a, b, k) => a + (b - a) * k);
+            return Add(null, getter, setter, endValue, duration, Mathf.Lerp);
         }
 
         public static Tweener To(Func<Color> getter, Action<Color> setter, Color endValue, float duration)
         {
-            return Add(null, getter, setter, endValue, duration, LerpColor);
+            return Add(null, getter, setter, endValue, duration, Color.Lerp);
         }
 
         public static Tweener To(Func<Vector4> getter, Action<Vector4> setter, Vector4 endValue, float duration)
         {
             return Add(null, getter, setter, endValue, duration, (a, b, k) => new Vector4(
                 a.x + (b.x - a.x) * k, a.y + (b.y - a.y) * k, a.z + (b.z - a.z) * k, a.w + (b.w - a.w) * k));
-        }
-
-        /// <summary>Unclamped, so overshooting eases overshoot.</summary>
-        internal static Color LerpColor(Color a, Color b, float k)
-        {
-            return new Color(a.r + (b.r - a.r) * k, a.g + (b.g - a.g) * k, a.b + (b.b - a.b) * k, a.a + (b.a - a.a) * k);
         }
 
         public static Sequence Sequence()
@@ -236,18 +221,13 @@ namespace DG.Tweening
             return s;
         }
 
-        /// <summary>Matches tweens by target or by id. complete: jump to the end and call OnComplete first.</summary>
-        public static void Kill(object targetOrId, bool complete = false)
+        /// <summary>Matches tweens by target or by id.</summary>
+        public static void Kill(object targetOrId)
         {
             foreach (Tween t in Matching(targetOrId))
             {
                 t.killed = true;
                 active.Remove(t);
-                if (complete && t.loops >= 0)
-                {
-                    t.Goto(t.FullDuration);
-                    if (t.onComplete != null) t.onComplete();
-                }
             }
         }
 
@@ -288,7 +268,7 @@ namespace DG.Tweening
         /// <summary>-1 loops forever; 0 counts as 1.</summary>
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
-            t.loops = loops == 0 ? 1 : Math.Max(loops, -1);
+            t.loops = loops == 0 ? 1 : loops;
             t.loopType = loopType;
             return t;
         }
@@ -304,19 +284,10 @@ namespace DG.Tweening
         public static T From<T>(this T t) where T : Tweener { t.MakeFrom(); return t; }
     }
 
-    /// <summary>The DO... shortcuts; each tween's target is the component it was called on.</summary>
+    /// <summary>The DO... shortcuts; each tween's target is the component it was called on.
+    /// The callers pass snapping and complete only as false.</summary>
     public static class ShortcutExtensions
     {
-        static Func<Vector3, Vector3, float, Vector3> V3(bool snapping)
-        {
-            if (!snapping) return (a, b, k) => a + (b - a) * k;
-            return (a, b, k) =>
-            {
-                Vector3 v = a + (b - a) * k;
-                return new Vector3(MathF.Round(v.x), MathF.Round(v.y), MathF.Round(v.z));
-            };
-        }
-
         /// <summary>RotateMode.Fast: each axis turns the short way (at most 180 degrees).</summary>
         static Vector3 Turn(Vector3 a, Vector3 b, float k)
         {
@@ -332,12 +303,12 @@ namespace DG.Tweening
 
         public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
         {
-            return DOTween.Add(target, () => target.position, v => target.position = v, endValue, duration, V3(snapping));
+            return DOTween.Add(target, () => target.position, v => target.position = v, endValue, duration, Vector3.LerpUnclamped);
         }
 
         public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
         {
-            return DOTween.Add(target, () => target.localPosition, v => target.localPosition = v, endValue, duration, V3(snapping));
+            return DOTween.Add(target, () => target.localPosition, v => target.localPosition = v, endValue, duration, Vector3.LerpUnclamped);
         }
 
         public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration)
@@ -347,15 +318,15 @@ namespace DG.Tweening
                 Vector3 p = target.localPosition;
                 p.x = x;
                 target.localPosition = p;
-            }, endValue, duration, (a, b, k) => a + (b - a) * k);
+            }, endValue, duration, Mathf.Lerp);
         }
 
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
         {
-            return DOTween.Add(target, () => target.localScale, v => target.localScale = v, endValue, duration, V3(false));
+            return DOTween.Add(target, () => target.localScale, v => target.localScale = v, endValue, duration, Vector3.LerpUnclamped);
         }
 
-        public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+        public static Tweener DORotate(this Transform target, Vector3 endValue, float duration)
         {
             return DOTween.Add(target, () => target.eulerAngles, v => target.eulerAngles = v, endValue, duration, Turn);
         }
@@ -367,10 +338,10 @@ namespace DG.Tweening
 
         public static Tweener DOColor(this Camera target, Color endValue, float duration)
         {
-            return DOTween.Add(target, () => target.backgroundColor, c => target.backgroundColor = c, endValue, duration, DOTween.LerpColor);
+            return DOTween.Add(target, () => target.backgroundColor, c => target.backgroundColor = c, endValue, duration, Color.Lerp);
         }
 
-        public static void DOKill(this Component target, bool complete = false) { DOTween.Kill(target, complete); }
+        public static void DOKill(this Component target, bool complete = false) { DOTween.Kill(target); }
 
         public static void DOPause(this Component target) { DOTween.Pause(target); }
 

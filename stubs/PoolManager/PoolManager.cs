@@ -8,7 +8,7 @@ namespace PathologicalGames
 {
     public static class PoolManager
     {
-        /// <summary>Every live SpawnPool, by its poolName.</summary>
+        /// <summary>Every live SpawnPool, by its GameObject's name.</summary>
         public static readonly Dictionary<string, SpawnPool> Pools = new Dictionary<string, SpawnPool>();
 
         static PoolManager()
@@ -19,24 +19,20 @@ namespace PathologicalGames
 
     public class SpawnPool : MonoBehaviour
     {
-        /// <summary>Name in PoolManager.Pools; when empty, the GameObject's name.</summary>
-        public string poolName = "";
-
         readonly Dictionary<string, Transform> prefabs = new Dictionary<string, Transform>();
         readonly Dictionary<string, List<Transform>> despawned = new Dictionary<string, List<Transform>>();
 
         void Awake()
         {
-            if (string.IsNullOrEmpty(poolName)) poolName = name;
-            PoolManager.Pools[poolName] = this;
+            PoolManager.Pools[name] = this;
         }
 
         void OnDestroy()
         {
             SpawnPool registered;
-            if (PoolManager.Pools.TryGetValue(poolName, out registered) && registered == this)
+            if (PoolManager.Pools.TryGetValue(name, out registered) && registered == this)
             {
-                PoolManager.Pools.Remove(poolName);
+                PoolManager.Pools.Remove(name);
             }
         }
 
@@ -46,15 +42,10 @@ namespace PathologicalGames
             prefabs[prefab.name] = prefab.transform;
         }
 
-        public Transform Spawn(string prefabName)
-        {
-            return Spawn(prefabName, null);
-        }
-
         /// <summary>Reuses a despawned instance of prefabName, else clones the registered prefab (an
         /// unregistered name gets a blank placeholder prefab). The instance is placed at the prefab's
         /// position and rotation, named prefabName, put under parent (or this pool) and activated.</summary>
-        public Transform Spawn(string prefabName, Transform parent)
+        public Transform Spawn(string prefabName, Transform parent = null)
         {
             Transform prefab;
             if (!prefabs.TryGetValue(prefabName, out prefab))
@@ -64,14 +55,10 @@ namespace PathologicalGames
             }
             Transform inst = null;
             List<Transform> idle;
-            if (despawned.TryGetValue(prefabName, out idle))
+            if (despawned.TryGetValue(prefabName, out idle) && idle.Count > 0)
             {
-                idle.RemoveAll(t => t == null);
-                if (idle.Count > 0)
-                {
-                    inst = idle[idle.Count - 1];
-                    idle.RemoveAt(idle.Count - 1);
-                }
+                inst = idle[idle.Count - 1];
+                idle.RemoveAt(idle.Count - 1);
             }
             if (inst == null) inst = Instantiate(prefab.gameObject).transform;
             inst.name = prefabName;

@@ -11,7 +11,6 @@ namespace UnityEngine
         bool on = true;
 
         public bool enabled { get { return on; } set { on = value; } }
-        public bool isTrigger { get; set; }
 
         public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }
@@ -44,10 +43,7 @@ namespace UnityEngine
         const float PixelsPerUnit = 100f;
 
         public Color backgroundColor;
-        public float fieldOfView = 60f;
         public float depth;
-        public bool orthographic;
-        public float orthographicSize = 5f;
 
         public static Camera main
         {
@@ -172,9 +168,6 @@ namespace UnityEngine
 
         public float speed = 1f;
 
-        /// <summary>Not a Unity API: the triggers set and not yet consumed by Play.</summary>
-        public ICollection<string> Triggers { get { return triggers; } }
-
         public T GetBehaviour<T>() where T : StateMachineBehaviour
         {
             foreach (StateMachineBehaviour b in stateBehaviours) if (b is T) return (T)b;
@@ -190,14 +183,9 @@ namespace UnityEngine
         }
 
         public void SetTrigger(string name) { triggers.Add(name); }
-        public void ResetTrigger(string name) { triggers.Remove(name); }
         public void SetFloat(string name, float value) { parameters[name] = value; }
-        public void SetBool(string name, bool value) { parameters[name] = value; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0f; }
-        public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
-
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return state; }
 
         public void Play(string stateName) { Play(stateName, 0, 0f); }
 

@@ -58,13 +58,9 @@ namespace UnityEngine
 
         public static GameObject CreatePlaceholder(string name, bool asset = false) { return Placeholders.Create(name, asset); }
 
-        public static bool IsPlaceholder(GameObject go) { return go != null && go.isPlaceholder; }
-
         public static string ActiveScene { get { return activeScene; } }
 
         internal static void LoadScene(string name) { pendingScene = name; }
-
-        public static void SetKey(KeyCode key, bool down) { Input.Set(key, down); }
 
         /// <summary>The key goes down on the next frame and up on the frame after.</summary>
         public static void PressKey(KeyCode key) { Input.pressed.Add(key); }
@@ -89,7 +85,6 @@ namespace UnityEngine
             pendingScene = null;
             activeScene = "";
             Errors.Clear();
-            Placeholders.Clear();
             Time.Reset();
             Input.Reset();
             if (Resetting != null) Resetting();
@@ -124,7 +119,6 @@ namespace UnityEngine
             CallAll("LateUpdate");
             RunCoroutines(true);
             ProcessDestroys();
-            Input.EndFrame();
         }
 
         static void CallAll(string method)
@@ -506,8 +500,6 @@ namespace UnityEngine
             go.isPlaceholder = true;
             return go;
         }
-
-        internal static void Clear() { }
 
         internal static bool CanAdd(Type t)
         {

@@ -9,7 +9,6 @@ namespace UnityEngine
 {
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
     public enum Space { World, Self }
-    public enum HideFlags { None = 0, HideAndDontSave = 61 }
 
     public class Object
     {
@@ -20,8 +19,6 @@ namespace UnityEngine
         internal bool destroyQueued;
 
         public virtual string name { get { return objectName; } set { objectName = value; } }
-        public HideFlags hideFlags { get; set; }
-
         public int GetInstanceID() { return id; }
 
         static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
@@ -52,7 +49,6 @@ namespace UnityEngine
         /// <summary>Takes effect at the end of the frame.</summary>
         public static void Destroy(Object obj) { EngineHost.QueueDestroy(obj, 0f); }
         public static void Destroy(Object obj, float t) { EngineHost.QueueDestroy(obj, t); }
-        public static void DestroyImmediate(Object obj) { EngineHost.DestroyNow(obj); }
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -154,17 +150,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static GameObject FindWithTag(string t) { return FindGameObjectWithTag(t); }
-
-        public static GameObject FindGameObjectWithTag(string t)
-        {
-            foreach (GameObject go in EngineHost.objects.ToArray())
-            {
-                if (go.tag == t && go.activeInHierarchy) return go;
-            }
-            return null;
-        }
-
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
         public Component AddComponent(Type type)
@@ -189,25 +174,6 @@ namespace UnityEngine
                 if (type.IsInstanceOfType(c) && !c.destroyed) return c;
             }
             return isPlaceholder && Placeholders.CanAdd(type) ? AddComponent(type) : null;
-        }
-
-        public Component GetComponent(string typeName)
-        {
-            foreach (Component c in components)
-            {
-                if (c.GetType().Name == typeName) return c;
-            }
-            return null;
-        }
-
-        public T[] GetComponents<T>()
-        {
-            List<T> list = new List<T>();
-            foreach (Component c in components)
-            {
-                if (c is T && !c.destroyed) list.Add((T)(object)c);
-            }
-            return list.ToArray();
         }
 
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
@@ -301,7 +267,6 @@ namespace UnityEngine
         public bool CompareTag(string t) { return go.tag == t; }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public Component GetComponent(Type type) { return go.GetComponent(type); }
-        public T[] GetComponents<T>() { return go.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive) { return go.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
@@ -331,7 +296,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled { get { return enableCalled; } }
     }
 
     public class Transform : Component, IEnumerable
@@ -389,17 +353,6 @@ namespace UnityEngine
         public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index) { return children[index]; }
-        public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
-
-        public void SetSiblingIndex(int index)
-        {
-            if (parentTransform == null) return;
-            parentTransform.children.Remove(this);
-            parentTransform.children.Insert(Mathf.Clamp(index, 0, parentTransform.children.Count), this);
-        }
-
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
         public void SetParent(Transform p) { SetParent(p, true); }
 
@@ -423,15 +376,6 @@ namespace UnityEngine
 
         static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
 
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.parentTransform)
-            {
-                if (t == p) return true;
-            }
-            return false;
-        }
-
         /// <summary>Finds a child by name or by a path such as "a/b". A placeholder makes a blank child for a missing name.</summary>
         public Transform Find(string path)
         {
@@ -454,13 +398,6 @@ namespace UnityEngine
             return t;
         }
 
-        public Transform FindChild(string path) { return Find(path); }
-
-        public void DetachChildren()
-        {
-            foreach (Transform c in children.ToArray()) c.SetParent(null);
-        }
-
         public Vector3 TransformPoint(Vector3 p)
         {
             Vector3 inParent = lp + lr * Vector3.Scale(ls, p);
@@ -475,7 +412,6 @@ namespace UnityEngine
         }
 
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
         public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 
@@ -508,22 +444,6 @@ namespace UnityEngine
         {
             if (relativeTo == Space.Self) lr = lr * Quaternion.AngleAxis(angle, axis);
             else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
-
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-
-        public void LookAt(Transform target) { LookAt(target.position); }
-        public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
-
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-        {
-            Vector3 d = worldPosition - position;
-            if (d != Vector3.zero) rotation = Quaternion.LookRotation(d, worldUp);
         }
 
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }

@@ -1,9 +1,7 @@
-// Stand-in for iTween's iTweenPath component. This is NOT the real library: it only holds the
-// path's nodes.
-using System.Collections.Generic;
+// Stand-in for iTween's iTweenPath component. This is NOT the real library: only the type, which
+// GoPathTriggerPoint's ipath field names (nothing reads its nodes).
 using UnityEngine;
 
 public class iTweenPath : MonoBehaviour
 {
-    public List<Vector3> nodes = new List<Vector3>();
 }

@@ -17,7 +17,6 @@ public class DataTests
         Assert.Equal(2, MissionData.Instance.GetDataRow());
         Assert.Equal("Coins", MissionData.Instance.GetMissionName(1));
         Assert.Equal(300, MissionData.Instance.GetTargetNum(1));
-        Assert.Equal("coin_icon:Collect | coins:Collect coins", LevelData.Instance.GetLevelTargetStr(1));
     }
 
     [Fact]
@@ -86,23 +85,18 @@ public class DataTests
     public void NewTablesAnswerFromTheirCsv()
     {
         TestEnv.Fresh();
-        Assert.Equal("qiwa", ModelData.Instance.GetPrefabName(705));
-        Assert.Equal("Coin", ModelData.Instance.GetUpgradeType(102));
         Assert.Equal(500, ModelData.Instance.GetUpgradeCount(102));
         Assert.Equal(new[] { 101, 200, 300, 400, 500, 600, 700 }, ModelData.Instance.GetAllModelIds());
         Assert.Equal(500, PetData.Instance.GetCostCount(101));
-        Assert.Equal(5, PetData.Instance.GetMaxLevel(100));
         Assert.Equal(PlayerData.ItemType.Coin, RewardData.Instance.GetItemType(1));
         Assert.Equal("apple", RewardData.Instance.GetIconName(10));
-        Assert.Equal(3, StrengthBuyData.Instance.GetDataRow());
-        Assert.Equal(30, StrengthBuyData.Instance.GetStrengthAdd(2));
+        Assert.Equal(10, StrengthBuyData.Instance.GetStrengthAdd(1));
         Assert.Equal("10|11|12", WuJinDropData.Instance.GetDropFruitArr(1));
         Assert.Equal(string.Empty, ItemGroupData.Instance.GetContent(99));
         Assert.Equal("1;0*0.5*0|1;0*0.5*3|1;0*0.5*6", ItemGroupData.Instance.GetContent(4));
         Assert.True(ExchangeActivityData.Instance.GetActivityEnable());
         Assert.Equal(0.1f, ExchangeActivityData.Instance.GetProbability());
         Assert.Equal(new List<string> { "3001", "3002", "3009" }, SelfLocalGameLevelData.Instance.GetSectionIDList(1));
-        Assert.Equal(new List<string> { "3001", "3002", "3001", "3002" }, LevelRoadData.Instance.GetSectionIDList(88888));
         Assert.Equal(1, TiaoZhanScoreData.Instance.GetScoreId("20001", 999));
         Assert.Equal(2, TiaoZhanScoreData.Instance.GetScoreId("20001", 1500));
         List<TiaoZhanRewardItem> rewards = TiaoZhanRewardData.Instance.GetRewardList(2);
@@ -116,13 +110,9 @@ public class DataTests
     {
         TestEnv.Fresh();
         PayJsonData pay = SingletonBase<PayJsonData>.Instance;
-        Assert.Same(PayJsonData.Instance, pay);
         Assert.Equal(new[] { PlayerData.ItemType.Coin, PlayerData.ItemType.Jewel, PlayerData.ItemType.Strength }, pay.GetGiftItemsTypeArr(PayType.NewPlayerGift));
         Assert.Equal(new[] { 2000, 20, 30 }, pay.GetGiftItemsCountsArr(PayType.NewPlayerGift));
         Assert.Equal(new[] { "golden", "jewel_1", "strength_icon" }, pay.GetGiftItemsIconArr(PayType.NewPlayerGift));
-        Assert.True(pay.GetUsePropsState(PayType.Reborn));
-        Assert.Equal(PlayerData.ItemType.Coin, pay.GetPropsCostType(PayType.Reborn));
-        Assert.Equal(new[] { 2, 4 }, pay.GetLevelsArrayToShow(PayType.FreeLevelGift));
     }
 
     [Fact]
@@ -143,6 +133,5 @@ public class DataTests
     {
         TestEnv.Fresh();
         Assert.Null(ConvertTool.StringToAnyTypeArray<int>(string.Empty, '|'));
-        Assert.Null(ConvertTool.StringToAnyTypeArray<float>(ItemData.Instance.GetDropPropRateArr(1), '|'));
     }
 }

@@ -49,26 +49,26 @@ public class MenuTests
         Press(Object.FindObjectOfType<InfoBoxControllor>(), "CloseOnClick");
         Assert.False(BlackBGControl.Instance.gameObject.activeSelf);
 
-        ui.Show(UIBoxType.SettingBox);
-        ui.Show(UIBoxType.ComplainBox);
-        Assert.Equal(UIBoxType.ComplainBox, BlackBGControl.Instance.curBoxType);
+        Press(MainInterfaceControl.Instance, "EnterModelBtOnClick");
+        Assert.Equal(UIBoxType.CharacterSelectBox, ui.curBoxType);
+        Assert.True(BlackBGControl.Instance.gameObject.activeSelf);
         Assert.Equal(0.4f, BlackBGControl.Instance.maskSprite.color.a);
 
+        // The money box's back button is the back key of the panel under it.
+        Press(MoneyBox.Instance, "BackOnClick");
+        Assert.Equal(UIBoxType.MainInterface, ui.curBoxType);
+        Assert.False(BlackBGControl.Instance.gameObject.activeSelf);
+
+        // On the main interface the back key asks to quit; on the quit box it closes it.
         EngineHost.PressKey(KeyCode.Escape);
         EngineHost.Run(2);
-        Assert.Equal(UIBoxType.SettingBox, ui.curBoxType);
-        Assert.Equal(UIBoxType.SettingBox, BlackBGControl.Instance.curBoxType);
+        Assert.Equal(UIBoxType.QuitGameBox, ui.curBoxType);
         Assert.True(BlackBGControl.Instance.gameObject.activeSelf);
 
         EngineHost.PressKey(KeyCode.Escape);
         EngineHost.Run(2);
         Assert.Equal(UIBoxType.MainInterface, ui.curBoxType);
         Assert.False(BlackBGControl.Instance.gameObject.activeSelf);
-
-        // On the main interface the back key asks to quit.
-        EngineHost.PressKey(KeyCode.Escape);
-        EngineHost.Run(2);
-        Assert.Equal(UIBoxType.QuitGameBox, ui.curBoxType);
     }
 
     [Fact]
@@ -94,7 +94,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void StaminaIsBoughtWithCoinsAndShortCoinsOpenTheCoinOffer()
+    public void StaminaIsBoughtWithCoinsAndShortCoinsOpenTheCoinOfferWhichRetriesWhenPaid()
     {
         UIManager ui = LoadMenu();
         ui.Show(UIBoxType.StrengthBox);
@@ -109,6 +109,14 @@ public class MenuTests
         Press(row, "BuyStrengthByCoin");
         Assert.Equal(UIBoxType.GiftBox, ui.curBoxType);
         Assert.Equal(strength + StrengthBuyData.Instance.GetStrengthAdd(1), PlayerData.Instance.GetItemNum(PlayerData.ItemType.Strength));
+
+        // The coin offer grants nothing unpaid; paid, it grants its coins, closes and retries the purchase.
+        Press(GiftBox.Instance, "BuyBtnOnClick");
+        Assert.Equal(UIBoxType.GiftBox, ui.curBoxType);
+        PayBuildPayManage.TestOnlyAnswerNextPaySuccess();
+        Press(GiftBox.Instance, "BuyBtnOnClick");
+        Assert.Equal(UIBoxType.StrengthBox, ui.curBoxType);
+        Assert.Equal(strength + 2 * StrengthBuyData.Instance.GetStrengthAdd(1), PlayerData.Instance.GetItemNum(PlayerData.ItemType.Strength));
     }
 
     [Fact]

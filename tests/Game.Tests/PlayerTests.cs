@@ -92,6 +92,10 @@ public class PlayerTests
         Run(20);
         Assert.Equal(PlayerState.Null, GameData.Instance.CurPlayerState);
         Assert.Equal(2f, player.GetComponent<BoxCollider>().size.y, 2);
+
+        // The spring's state outlasts the jump state its animation enters.
+        Press(KeyCode.P, 3);
+        Assert.Equal(PlayerState.SpringJump, GameData.Instance.CurPlayerState);
     }
 
     [Fact]

@@ -25,6 +25,7 @@ public static class TestEnv
     {
         EngineHost.LogToConsole = false;
         EngineHost.Reset();
+        UnityEngine.Random.InitState(1);
         EngineHost.ResourcesRoot = null;
         EngineHost.PlayerPrefsPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N") + ".prefs");
         if (statics == null)
