@@ -208,7 +208,7 @@ public static class GameScene
         controller.clearCheck = clear;
     }
 
-    static T Root<T>(string name) where T : Component
+    internal static T Root<T>(string name) where T : Component
     {
         return EngineHost.CreatePlaceholder(name).AddComponent<T>();
     }
@@ -220,14 +220,14 @@ public static class GameScene
     }
 
     /// <summary>A prefab asset with its script; its unset references are blank placeholders.</summary>
-    static GameObject Prefab<T>(string name) where T : Component
+    internal static GameObject Prefab<T>(string name) where T : Component
     {
         GameObject go = EngineHost.CreatePlaceholder(name, true);
         go.AddComponent<T>();
         return go;
     }
 
-    static SpawnPool Pool(string name)
+    internal static SpawnPool Pool(string name)
     {
         return new GameObject(name).AddComponent<SpawnPool>();
     }

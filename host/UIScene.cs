@@ -18,26 +18,26 @@ public static class UIScene
     public static void Build()
     {
         // PublicSceneObject first: UIManager subscribes to its back-key event as it wakes.
-        Root<PublicSceneObject>("PublicSceneObject");
-        Root<AudioManger>("AudioManger");
-        Root<EventLayerController>("EventLayerController");
-        Root<ActorCameraController>("ActorCamera");
-        EngineHost.RegisterPrefab("UIScene/PlatformSetting", Prefab<PlatformSetting>("PlatformSetting"));
-        EngineHost.RegisterPrefab("UIScene/LoadingPage", Prefab<LoadingPage>("LoadingPage"));
+        GameScene.Root<PublicSceneObject>("PublicSceneObject");
+        GameScene.Root<AudioManger>("AudioManger");
+        GameScene.Root<EventLayerController>("EventLayerController");
+        GameScene.Root<ActorCameraController>("ActorCamera");
+        EngineHost.RegisterPrefab("UIScene/PlatformSetting", GameScene.Prefab<PlatformSetting>("PlatformSetting"));
+        EngineHost.RegisterPrefab("UIScene/LoadingPage", GameScene.Prefab<LoadingPage>("LoadingPage"));
 
         BuildPools();
 
         // UIManager's canvases are placeholder children named after its fields (UICanvas, FirstCanvas, ...).
-        UIManager uiManager = Root<UIManager>("UIManager");
+        UIManager uiManager = GameScene.Root<UIManager>("UIManager");
         // The daily mission panel is in the scene, not in the pool (UIManager doesn't build it).
-        DailyMissionControllor dailyMission = Root<DailyMissionControllor>("DailyMissionControllor");
+        DailyMissionControllor dailyMission = GameScene.Root<DailyMissionControllor>("DailyMissionControllor");
         dailyMission.transform.SetParent(uiManager.FirstCanvas, false);
     }
 
     static void BuildPools()
     {
-        SpawnPool uiModules = Pool("UIModulesPool");
-        uiModules.Add(Prefab<BlackBGControl>("BlackMask"));
+        SpawnPool uiModules = GameScene.Pool("UIModulesPool");
+        uiModules.Add(GameScene.Prefab<BlackBGControl>("BlackMask"));
         Panel<DialogBox>(uiModules, UIBoxType.DialogBox);
         Panel<MainInterfaceControl>(uiModules, UIBoxType.MainInterface);
         Panel<LevelSelectBoxManage>(uiModules, UIBoxType.LevelSelectBox);
@@ -90,28 +90,15 @@ public static class UIScene
         Panel<MonthCardInfo>(uiModules, UIBoxType.MonthCardInfo);
 
         // StrengthBoxManage spawns its rows here (placeholders), CharacterDetailBox its hero models.
-        Pool("ItemPrefabPool");
-        GameScene.ModelPool(Pool("ModelPool"));
-    }
-
-    static T Root<T>(string name) where T : Component
-    {
-        return EngineHost.CreatePlaceholder(name).AddComponent<T>();
-    }
-
-    /// <summary>A prefab asset with its script; its unset references are blank placeholders.</summary>
-    static GameObject Prefab<T>(string name) where T : Component
-    {
-        GameObject go = EngineHost.CreatePlaceholder(name, true);
-        go.AddComponent<T>();
-        return go;
+        GameScene.Pool("ItemPrefabPool");
+        GameScene.ModelPool(GameScene.Pool("ModelPool"));
     }
 
     /// <summary>A panel prefab named after its UIBoxType, as UIManager spawns it, with its slot arrays and
     /// lists filled.</summary>
     static void Panel<T>(SpawnPool pool, UIBoxType boxType) where T : UIBoxBase
     {
-        GameObject go = Prefab<T>(boxType.ToString());
+        GameObject go = GameScene.Prefab<T>(boxType.ToString());
         FillSlots(go.GetComponent<T>());
         pool.Add(go);
     }
@@ -151,10 +138,5 @@ public static class UIScene
             }
             f.SetValue(component, slots);
         }
-    }
-
-    static SpawnPool Pool(string name)
-    {
-        return new GameObject(name).AddComponent<SpawnPool>();
     }
 }
