@@ -452,12 +452,12 @@ namespace UnityEngine
     /// <summary>Method calls by name, as Unity's messages and lifecycle do (private methods too, base classes searched).</summary>
     internal static class Messages
     {
-        static readonly Dictionary<string, MethodInfo> cache = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> cache = new Dictionary<(Type, string, int), MethodInfo>();
         const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
         internal static MethodInfo Find(Type type, string name, int maxParams)
         {
-            string key = type.FullName + ":" + name + ":" + maxParams;
+            (Type, string, int) key = (type, name, maxParams);
             MethodInfo found;
             if (cache.TryGetValue(key, out found)) return found;
             for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
