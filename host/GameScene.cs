@@ -106,7 +106,7 @@ public static class GameScene
         roadPool.Add(Road("SkyRoad", RoadType.SkyRoad));
         roadPool.Add(Road("SpaceRoad", RoadType.SpaceRoad));
         GameObject winRoad = Road("WinRoad", RoadType.StraightRoad);
-        Box(winRoad.transform, "PreWinTriggerPoint", "Untagged", new Vector3(0, 1, 5), new Vector3(10, 4, 1)).gameObject.AddComponent<PreWinTriggerPoint>();
+        Box(winRoad.transform, "PreWinTriggerPoint", "Untagged", new Vector3(0, 1, 5), new Vector3(10, 50, 1)).gameObject.AddComponent<PreWinTriggerPoint>();
         Transform finish = Item("WinItem", typeof(WinItem)).transform;
         finish.SetParent(winRoad.transform, false);
         finish.localPosition = new Vector3(0, 0, RoadLength - 5);
@@ -114,9 +114,11 @@ public static class GameScene
 
         // Every item ItemData names, by its prefab (script) name, and the pop-ups DropItemManager shows.
         SpawnPool itemPool = Pool("ItemPool");
-        for (int id = 1; id <= ItemData.Instance.GetDataRow(); id++)
+        for (int id = 1, found = 0; found < ItemData.Instance.GetDataRow(); id++)
         {
             string name = ItemData.Instance.GetPrefabName(id);
+            if (name == string.Empty) continue;
+            found++;
             GameObject item = Item(name, typeof(ItemBase).Assembly.GetType(name));
             // The prefab carries its item id, which code that spawns an item reads (DropItemManager's boss coins).
             item.GetComponent<ItemBase>().id = id;
@@ -184,6 +186,8 @@ public static class GameScene
     {
         GameObject player = new GameObject("Player");
         player.tag = "Player";
+        // Where the track starts: CreateSectionManage lays the first section from z=-50.
+        player.transform.position = new Vector3(0, 0, -50);
         BoxCollider body = player.AddComponent<BoxCollider>();
         body.center = new Vector3(0, 1, 0);
         body.size = new Vector3(1, 2, 1);

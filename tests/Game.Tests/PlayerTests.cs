@@ -257,7 +257,8 @@ public class PlayerTests
         PutItem<FireCrackerProp>(12f, 0f, 0);
         float coins = GameData.Instance.CollectCoin;
 
-        RunUntil(() => boss.curHp < 10f, 300);
+        // At 120 frames a second the firework's steps stay shorter than its 1-unit hit distance.
+        for (int i = 0; i < 1200 && boss.curHp >= 10f; i++) EngineHost.Step(1f / 120f);
         Assert.Equal(5f, boss.curHp);
         RunUntil(() => GameData.Instance.CollectCoin >= coins + 11, 60);
 
