@@ -198,6 +198,7 @@ public static class GameScene
         Box(player.transform, "ItemDoubleScoreCheck", "Untagged", new Vector3(0, 1, 10), new Vector3(10, 4, 10)).gameObject.AddComponent<ItemDoubleScoreCheck>();
         MagnetCheck magnet = Box(player.transform, "MagnetCheck", "Untagged", new Vector3(0, 1, 10), new Vector3(12, 6, 20)).gameObject.AddComponent<MagnetCheck>();
         EnlargeCheck enlarge = Box(player.transform, "EnlargeCheck", "Untagged", new Vector3(0, 2, 1), new Vector3(6, 4, 3)).gameObject.AddComponent<EnlargeCheck>();
+        Box(player.transform, "NewPlayerGuideCheck", "Untagged", new Vector3(0, 1, 10), new Vector3(6, 4, 2)).gameObject.AddComponent<NewPlayerGuideCheck>();
         ClearCheck clear = Box(player.transform, "ClearCheck", "Untagged", new Vector3(0, 1, 2), new Vector3(6, 4, 4)).gameObject.AddComponent<ClearCheck>();
         clear.clearPS = Child(clear.transform, "ClearPS", Vector3.zero).gameObject.AddComponent<ParticleSystem>();
         magnet.gameObject.SetActive(false);

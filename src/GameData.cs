@@ -205,6 +205,8 @@ public class GameData : MonoSingletonBase<GameData>
         BossManager.Instance.Init();
         SpaceGameController.Instance.Init();
         PlayerCamera.Instance.StartGame();
+        // The new player's in-run guide, up to the guide's last level.
+        FindObjectOfType<NewPlayerGuideCheck>().gameObject.SetActive(PlayerData.Instance.GetCurrentChallengeLevel() <= GuideStepData.Instance.GetMaxGuideLeve());
         AudioManger.Instance.PlayMusicByName(LevelData.Instance.GetBgMusic(PlayerData.Instance.GetSelectedLevel()));
         StartCoroutine("StartRun");
     }

@@ -22,7 +22,7 @@ public class NewPlayerGuideCheck : MonoBehaviour {
 	
 	void OnTriggerEnter (Collider col)
 	{
-		if (col.CompareTag ("Item"))
+		if (col.CompareTag ("Item") && StepCount < maxStepCount)
 		{
 			item = col.transform.parent.GetComponent<ItemBase>();
 			CheckItemType(item.itemType);
