@@ -38,6 +38,7 @@ public class CharacterSelectBox : UIBoxBase
         transform.localPosition = GlobalConst.TopHidePos;
         DOTween.Kill(transform);
         transform.DOLocalMove(GlobalConst.ShowPos, GlobalConst.PlayTime).SetEase(Ease.OutBack);
+        GameGuideBox.Instance.ShowScreenGuide(UIBoxType.CharacterSelectBox);
     }
 
     public override void Hide()

@@ -362,6 +362,47 @@ public class GameGuideBox : UIBoxBase
         }
     }
 
+    /// <summary>
+    /// Starts the guide step of the screen just shown while its flag says it isn't done, at the
+    /// challenge level its handlers imply: the main interface's start at the first level (where it
+    /// offers no sign-in), the hero upgrade at 2 (BackGuide goes on to the model box), the pet
+    /// upgrade at 3 (BackGuide ends there), the role choice at 4 (LevelInfoGuideBtnOnClick ends the
+    /// menu guide), and the result's next and then close steps on a win up to 5 (the close step is
+    /// marked done there).
+    /// </summary>
+    public void ShowScreenGuide(UIBoxType boxType) {
+        PlayerData data = SingletonBase<PlayerData>.Instance;
+        int level = data.GetCurrentChallengeLevel();
+        switch (boxType) {
+            case UIBoxType.MainInterface:
+                if (level == 1 && data.GetUIGuideState(UIGuideType.MainInterfaceStartGameGuide)) {
+                    Show(UIGuideType.MainInterfaceStartGameGuide);
+                }
+                break;
+            case UIBoxType.CharacterSelectBox:
+                if (level == 2 && data.GetUIGuideState(UIGuideType.CharaterDetailGuide)) {
+                    Show(UIGuideType.MainInterfaceUpgradeGuide);
+                    ShowBubbleTipByID(2);
+                }
+                else if (level == 3 && data.GetUIGuideState(UIGuideType.PetDetailUpgradeGuide)) {
+                    Show(UIGuideType.MainInterfacePetUpgradeGuide);
+                    ShowBubbleTipByID(4);
+                }
+                else if (level == 4 && data.GetUIGuideState(UIGuideType.LeftRoleGuide)) {
+                    Show(UIGuideType.LeftRoleGuide);
+                }
+                break;
+            case UIBoxType.ScoreBox:
+                if (level <= 5 && data.GetUIGuideState(UIGuideType.GameEndingScoreNextGuide)) {
+                    Show(UIGuideType.GameEndingScoreNextGuide);
+                }
+                else if (level <= 5 && data.GetUIGuideState(UIGuideType.GameEndingScoreCloseGuide)) {
+                    Show(UIGuideType.GameEndingScoreCloseGuide);
+                }
+                break;
+        }
+    }
+
     public IEnumerator HideInvoke(float delayTime,UIGuideType type) {
         yield return new WaitForSeconds(delayTime);
         Hide(type);
@@ -465,6 +506,7 @@ public class GameGuideBox : UIBoxBase
     private void MainInterfaceStartGameGuideBtnOnClick() {
         AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
         Hide(UIGuideType.MainInterfaceStartGameGuide);
+        SingletonBase<PlayerData>.Instance.SetUIGuideToFalse(UIGuideType.MainInterfaceStartGameGuide);
         MainInterfaceControl.Instance.EnterModelBtOnClick();
     }
 
@@ -582,6 +624,7 @@ public class GameGuideBox : UIBoxBase
 	{
 		Hide(UIGuideType.MainInterfacePetUpgradeGuide);
 		ModelInfo.Instance.PetBoxOnClick();
+		Show(UIGuideType.PetDetailUpgradeGuide);
 
 	}
 

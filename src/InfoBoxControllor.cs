@@ -28,6 +28,7 @@ public class InfoBoxControllor : UIBoxBase
         {
             case UIBoxType.MainInterface:
                 UIManager.Instance.Show(UIBoxType.MainInterface);
+                GameGuideBox.Instance.ShowScreenGuide(UIBoxType.MainInterface);
                 // The sign-in box is offered only when the player has not signed in and is past
                 // challenge level 1.
                 if (!GlobalConst.IsSignIn && PlayerData.Instance.GetCurrentChallengeLevel() > 1)

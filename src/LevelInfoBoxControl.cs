@@ -37,7 +37,7 @@ public class LevelInfoBoxControl : UIBoxBase
 			UIManager.Instance.Show (UIBoxType.DiscountGiftBox);
 		} else if (PlatformSetting.Instance.IsOpenCommonGiftType && !SingletonBase<PlayerData>.Instance.GetCommonGiftIsBuy ()) {
 			UIManager.Instance.Show (UIBoxType.CommonGift);
-		} else if (SingletonBase<PlayerData>.Instance.GetCurrentChallengeLevel () <= 4) {
+		} else if (SingletonBase<PlayerData>.Instance.GetCurrentChallengeLevel () <= 4 && SingletonBase<PlayerData>.Instance.GetUIGuideState (UIGuideType.LevelInfoGuide)) {
 			GameGuideBox.Instance.Show (UIGuideType.LevelInfoGuide, GameGuideType.Null);
 		}
 

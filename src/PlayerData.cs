@@ -336,6 +336,14 @@ public class PlayerData : SingletonBase<PlayerData>
         PlayerPrefs.SetInt("UIGuide_" + guideType, 0);
     }
 
+    /// <summary>
+    /// True while a menu guide step isn't done.
+    /// </summary>
+    public bool GetUIGuideState(UIGuideType guideType)
+    {
+        return PlayerPrefs.GetInt("UIGuide_" + guideType, 1) == 1;
+    }
+
     public void SetIsUIGuideEndToTrue()
     {
         PlayerPrefs.SetInt("IsUIGuideEnd", 1);

@@ -361,6 +361,7 @@ public class ScoreBox : UIBoxBase {
         while ((!isGetAward || !IsTheLastAward)) {
             yield return 0;
         }
+        GameGuideBox.Instance.ShowScreenGuide(UIBoxType.ScoreBox);
     }
 
     private void GetLevelAward(int starIndex) {

@@ -31,4 +31,32 @@ public class GuideTests
         Assert.False(step.activeInHierarchy);
         Assert.Empty(EngineHost.Errors);
     }
+
+    [Fact]
+    public void TheHeroUpgradeStepsChainAndTheFinishedStepDoesNotShowAgain()
+    {
+        TestEnv.Fresh();
+        PlayerData.Instance.SetCurrentChallengeLevel(2);
+        TestEnv.Load("UIScene", () => GlobalConst.IsUIReady);
+        GameGuideBox guide = GameGuideBox.Instance;
+
+        UIManager.Instance.Show(UIBoxType.CharacterSelectBox);
+        Assert.Equal(UIBoxType.GameGuideBox, UIManager.Instance.curBoxType);
+        guide.SendMessage("MainInterfaceUpgradeGuideBtnOnClick");
+        Assert.True(CharacterDetailBox.Instance.gameObject.activeSelf);
+        // The detail box takes its upgrade press once its entry animation ends.
+        EngineHost.Run(30);
+        guide.SendMessage("CharaterDetailGuideBtnOnClick");
+        Assert.Contains(102, PlayerData.Instance.GetModelState());
+
+        // Back on character select, the finished upgrade step gives way to the model box step.
+        guide.SendMessage("BackGuideBtnOnClick");
+        Assert.True(CharacterSelectBox.Instance.gameObject.activeSelf);
+        Assert.False(guide.MainInterfaceUpgradeGuideGO.activeSelf);
+        Assert.Equal(UIBoxType.GameGuideBox, UIManager.Instance.curBoxType);
+        guide.SendMessage("ModelBoxGuideBtnOnClick");
+        Assert.Equal(UIBoxType.GameGuideBox, UIManager.Instance.curBoxType);
+        Assert.True(LevelInfoBoxControl.Instance.gameObject.activeSelf);
+        Assert.Empty(EngineHost.Errors);
+    }
 }

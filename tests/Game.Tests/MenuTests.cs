@@ -12,6 +12,8 @@ public class MenuTests
     static UIManager LoadMenu()
     {
         TestEnv.Fresh();
+        // Past the new player's first guide step, which the main interface would otherwise show.
+        PlayerData.Instance.SetUIGuideToFalse(UIGuideType.MainInterfaceStartGameGuide);
         TestEnv.Load("UIScene", () => GlobalConst.IsUIReady);
         return UIManager.Instance;
     }
