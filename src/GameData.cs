@@ -219,6 +219,24 @@ public class GameData : MonoSingletonBase<GameData>
         }
         GameUIManager.Instance.Show(UIBoxType.GamePlayerUI);
         isStartRun = true;
+        ShowStoryDialog(DialogBox.Instance.GameBeginDialogCount, DialogBox.Instance.ShowBeginDialog, () => IsPause = false);
+    }
+
+    /// <summary>
+    /// 剧情对话: a story run on its frontier level (as BossEnterTipsProp plays the middle dialog)
+    /// waits while the level's dialog shows, then goes on with next; other runs go straight on.
+    /// </summary>
+    public void ShowStoryDialog(int dialogCount, Action<DialogBox.DialogEndEventHandler> show, Action next)
+    {
+        PlayerData data = PlayerData.Instance;
+        if (dialogCount == 0 || data.GetCurrentChallengeLevel() != data.GetSelectedLevel() || data.GetGameMode() != PlayerData.GameMode.XunBao.ToString())
+        {
+            next();
+            return;
+        }
+        IsPause = true;
+        GameUIManager.Instance.Show(UIBoxType.DialogBox);
+        show(alldialogshowTime => next());
     }
 
     void Update()

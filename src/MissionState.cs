@@ -57,6 +57,6 @@ public class MissionState : MonoBehaviour
             MissionAlreadyGet = 1;
         }
         GameData.Instance.IsPause = true;
-        GameUIManager.Instance.Show(UIBoxType.ScoreBox);
+        GameData.Instance.ShowStoryDialog(DialogBox.Instance.GameEndDialogCount, DialogBox.Instance.ShowEndDialog, () => GameUIManager.Instance.Show(UIBoxType.ScoreBox));
     }
 }

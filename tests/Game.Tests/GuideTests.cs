@@ -59,4 +59,28 @@ public class GuideTests
         Assert.True(LevelInfoBoxControl.Instance.gameObject.activeSelf);
         Assert.Empty(EngineHost.Errors);
     }
+
+    [Fact]
+    public void AStoryRunWaitsWhileItsBeginAndEndDialogsShow()
+    {
+        TestEnv.Fresh();
+        PlayerData.Instance.SetCurrentChallengeLevel(2);
+        PlayerData.Instance.SetSelectedLevel(2);
+        TestEnv.Load("GameScene", () => GameData.Instance.isStartRun);
+        GameData data = GameData.Instance;
+
+        Assert.True(data.IsPause);
+        Assert.Equal("Dialog line 3", DialogBox.Instance.LeftDialogText.text);
+        TestEnv.RunUntil(() => !data.IsPause, 90);
+        Assert.Equal(UIBoxType.GamePlayerUI, GameUIManager.Instance.curBoxType);
+        float distance = data.RunDistance;
+        EngineHost.Run(10);
+        Assert.True(data.RunDistance > distance);
+
+        MissionState.Instance.Win();
+        Assert.Equal(UIBoxType.DialogBox, GameUIManager.Instance.curBoxType);
+        Assert.Equal("Dialog line 4", DialogBox.Instance.RightDialogText.text);
+        TestEnv.RunUntil(() => GameUIManager.Instance.curBoxType == UIBoxType.ScoreBox, 90);
+        Assert.Empty(EngineHost.Errors);
+    }
 }
