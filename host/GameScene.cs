@@ -108,6 +108,8 @@ public static class GameScene
         GameObject winRoad = Road("WinRoad", RoadType.StraightRoad);
         Box(winRoad.transform, "PreWinTriggerPoint", "Untagged", new Vector3(0, 1, 5), new Vector3(10, 50, 1)).gameObject.AddComponent<PreWinTriggerPoint>();
         Transform finish = Item("WinItem", typeof(WinItem)).transform;
+        // The finish line spans the road, as high as its road colliders, so a flying player meets it too.
+        finish.GetComponentInChildren<BoxCollider>().size = new Vector3(10, 50, 1);
         finish.SetParent(winRoad.transform, false);
         finish.localPosition = new Vector3(0, 0, RoadLength - 5);
         roadPool.Add(winRoad);

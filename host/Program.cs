@@ -1,8 +1,10 @@
 // The start: a console program that plays the engine's part (it is not Unity). It registers the scene builders,
-// loads the menu scene, runs frames and prints what the game does. Options let a user press the shown panel's
-// buttons (by handler name, sent with SendMessage as the UI toolkit does) and give keys in a level.
+// loads the menu scene, runs frames and prints what the game does. Options let a user press the buttons of the
+// shown panel and its parts (by handler name, sent with SendMessage as the UI toolkit does), press keys and swipe
+// in a level.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -18,25 +20,46 @@ public static class Program
         EngineHost.RegisterScene("GameScene", GameScene.Build);
     }
 
+    /// <summary>A key, swipe or press at a second of a level's run: it acts the first time a run's clock passes
+    /// that second.</summary>
+    class Timed
+    {
+        public float Second;
+        public string What;
+        public Action Act;
+    }
+
     public static int Main(string[] args)
     {
         int frames = 900;
         Queue<string> presses = new Queue<string>();
-        List<KeyValuePair<float, KeyCode>> keys = new List<KeyValuePair<float, KeyCode>>();
+        List<Timed> timed = new List<Timed>();
         string prefs = Path.Combine(Directory.GetCurrentDirectory(), "playerprefs.txt");
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
+            string value = args[i + 1];
+            int colon = value.IndexOf(':');
+            float second = 0;
+            bool hasSecond = colon > 0 && float.TryParse(value.Substring(0, colon), NumberStyles.Float, CultureInfo.InvariantCulture, out second);
+            string rest = hasSecond ? value.Substring(colon + 1) : value;
             switch (args[i])
             {
-                case "--frames": frames = int.Parse(args[i + 1]); break;
-                case "--press": presses.Enqueue(args[i + 1]); break;
-                case "--prefs": prefs = args[i + 1]; break;
+                case "--frames": frames = int.Parse(value); break;
+                case "--prefs": prefs = value; break;
+                case "--press":
+                    if (hasSecond) timed.Add(new Timed { Second = second, Act = () => Press(rest) });
+                    else presses.Enqueue(value);
+                    break;
                 case "--key":
-                    string[] p = args[i + 1].Split(':');
-                    keys.Add(new KeyValuePair<float, KeyCode>(float.Parse(p[0], System.Globalization.CultureInfo.InvariantCulture), ArrowKey(p[1])));
+                    KeyCode key = Key(rest);
+                    timed.Add(new Timed { Second = second, What = "key " + key, Act = () => EngineHost.PressKey(key) });
+                    break;
+                case "--swipe":
+                    Vector3 dir = SwipeDirection(rest);
+                    timed.Add(new Timed { Second = second, What = "swipe " + rest, Act = () => pendingSwipe = dir });
                     break;
                 default:
-                    Console.WriteLine("usage: [--frames N] [--press Handler]... [--key Seconds:left|right|up|down]... [--prefs File]");
+                    Console.WriteLine("usage: [--frames N] [--press [Seconds:][Name/]Handler|Escape]... [--key Seconds:left|right|up|down|escape]... [--swipe Seconds:left|right|up|down]... [--prefs File]");
                     return 2;
             }
         }
@@ -48,23 +71,26 @@ public static class Program
 
         Watcher watcher = new Watcher();
         float nextPress = 0;
+        float lastRunTime = -1;
         for (int frame = 0; frame < frames && !Application.QuitRequested; frame++)
         {
             float runTime = watcher.RunTime;
-            foreach (KeyValuePair<float, KeyCode> k in keys.ToArray())
+            if (runTime < lastRunTime) lastRunTime = -1;
+            // In the order given: each acts once the run's clock passes its second after the one before it acted,
+            // so actions after a RestartOnClick go to the new run.
+            while (timed.Count > 0 && EngineHost.ActiveScene == "GameScene" && runTime >= timed[0].Second && lastRunTime < timed[0].Second)
             {
-                if (EngineHost.ActiveScene == "GameScene" && runTime >= k.Key)
-                {
-                    Console.WriteLine("key " + k.Value);
-                    EngineHost.PressKey(k.Value);
-                    keys.Remove(k);
-                }
+                if (timed[0].What != null) Console.WriteLine(timed[0].What);
+                timed[0].Act();
+                timed.RemoveAt(0);
             }
+            lastRunTime = runTime;
             if (presses.Count > 0 && GlobalConst.IsUIReady && Time.time >= nextPress)
             {
                 Press(presses.Dequeue());
                 nextPress = Time.time + 1f;
             }
+            Swipe();
             EngineHost.Step(FrameTime);
             watcher.Look();
         }
@@ -72,7 +98,7 @@ public static class Program
         return 0;
     }
 
-    static KeyCode ArrowKey(string name)
+    static KeyCode Key(string name)
     {
         switch (name)
         {
@@ -80,27 +106,109 @@ public static class Program
             case "right": return KeyCode.RightArrow;
             case "up": return KeyCode.UpArrow;
             case "down": return KeyCode.DownArrow;
-            default: throw new ArgumentException("key must be left, right, up or down: " + name);
+            case "escape": return KeyCode.Escape;
+            default: throw new ArgumentException("key must be left, right, up, down or escape: " + name);
         }
     }
 
-    /// <summary>Sends the handler to the shown panel that has it, as a button of the UI toolkit does.</summary>
-    static void Press(string handler)
+    static Vector3 SwipeDirection(string name)
     {
-        string shown = Watcher.ShownBox();
-        UIBoxBase target = null;
-        foreach (UIBoxBase box in UnityEngine.Object.FindObjectsOfType<UIBoxBase>())
+        switch (name)
         {
-            if (box.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) == null) continue;
-            if (target == null || box.name.StartsWith(shown)) target = box;
+            case "left": return Vector3.left;
+            case "right": return Vector3.right;
+            case "up": return Vector3.up;
+            case "down": return Vector3.down;
+            default: throw new ArgumentException("swipe must be left, right, up or down: " + name);
         }
-        if (target == null)
+    }
+
+    /// <summary>Pixels the finger moves each frame of a swipe, and the frames it moves.</summary>
+    const float SwipeStep = 20f;
+    const int SwipeFrames = 10;
+    static Vector3 pendingSwipe;
+    static Vector3 swipeDirection;
+    static int swipeFrame = -1;
+
+    /// <summary>A swipe as the mouse gives it: down at the screen's centre, a move each frame in its
+    /// direction (the ship follows such a drag), then up.</summary>
+    static void Swipe()
+    {
+        if (pendingSwipe != Vector3.zero)
         {
-            Console.WriteLine("press " + handler + ": no shown panel has this button");
+            swipeDirection = pendingSwipe;
+            pendingSwipe = Vector3.zero;
+            swipeFrame = 0;
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            EngineHost.SetMouseButton(0, true);
             return;
         }
-        Console.WriteLine("press " + handler + " on " + target.GetType().Name);
+        if (swipeFrame < 0) return;
+        if (++swipeFrame > SwipeFrames)
+        {
+            EngineHost.SetMouseButton(0, false);
+            swipeFrame = -1;
+            return;
+        }
+        EngineHost.SetMousePosition(Input.mousePosition + swipeDirection * SwipeStep);
+    }
+
+    /// <summary>Sends the handler to the script that has it, as a button of the UI toolkit sends a click to the
+    /// object clicked: one under the shown panel first. "Name/Handler" picks the object by its name or a parent's
+    /// name; "Escape" presses the back key.</summary>
+    static void Press(string press)
+    {
+        if (press == "Escape")
+        {
+            Console.WriteLine("press Escape");
+            EngineHost.PressKey(KeyCode.Escape);
+            return;
+        }
+        int slash = press.LastIndexOf('/');
+        string name = slash > 0 ? press.Substring(0, slash) : null;
+        string handler = press.Substring(slash + 1);
+        string shown = Watcher.ShownBox();
+        // The scripts that have the handler, those under the shown panel first.
+        List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+        foreach (MonoBehaviour script in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
+        {
+            if (script.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) == null) continue;
+            if (name != null && !HasName(script.transform, name)) continue;
+            if (UnderPanel(script.transform, shown)) scripts.Insert(0, script);
+            else scripts.Add(script);
+        }
+        if (scripts.Count == 0)
+        {
+            Console.WriteLine("press " + press + ": no shown panel has this button");
+            return;
+        }
+        MonoBehaviour target = scripts[0];
+        string others = "";
+        for (int i = 1; i < scripts.Count && UnderPanel(scripts[i].transform, shown) == UnderPanel(target.transform, shown); i++)
+        {
+            others += (others == "" ? "; also on " : ", ") + scripts[i].name;
+        }
+        Console.WriteLine("press " + handler + " on " + target.GetType().Name + " (" + target.name + others + ")");
         target.SendMessage(handler);
+    }
+
+    static bool HasName(Transform tran, string name)
+    {
+        for (; tran != null; tran = tran.parent)
+        {
+            if (tran.name == name) return true;
+        }
+        return false;
+    }
+
+    /// <summary>Whether the object is the shown panel (named after its UIBoxType) or lies under it.</summary>
+    static bool UnderPanel(Transform tran, string shown)
+    {
+        for (; tran != null; tran = tran.parent)
+        {
+            if (tran.GetComponent<UIBoxBase>() != null && tran.name.StartsWith(shown)) return true;
+        }
+        return false;
     }
 
     /// <summary>Prints, as they happen, the scene loaded, each panel built, the panel shown and the run's figures.</summary>
@@ -112,6 +220,7 @@ public static class Program
         float runStart;
         float nextFigures;
         string lastFigures;
+        object run;
 
         public float RunTime { get { return Time.time - runStart; } }
 
@@ -124,9 +233,11 @@ public static class Program
 
         public void Look()
         {
-            if (EngineHost.ActiveScene != scene)
+            // A restart loads the level again: a new run, with its own GameData.
+            if (EngineHost.ActiveScene != scene || (scene == "GameScene" && (object)GameData.Instance != run))
             {
                 scene = EngineHost.ActiveScene;
+                run = scene == "GameScene" ? GameData.Instance : null;
                 built.Clear();
                 runStart = Time.time;
                 nextFigures = Time.time;
@@ -154,7 +265,7 @@ public static class Program
         static string Figures()
         {
             GameData d = GameData.Instance;
-            return string.Format("coins={0} score={1} hp={2} distance={3:F0}", d.CollectCoin, d.ScoreCount, d.PlayerHP, d.RunDistance);
+            return string.Format("coins={0} score={1} hp={2} distance={3:F0} energy={4}", d.CollectCoin, d.ScoreCount, d.PlayerHP, d.RunDistance, d.CurEnergyNum);
         }
 
         public void Summary()

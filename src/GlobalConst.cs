@@ -25,9 +25,10 @@ public static class GlobalConst
     public static bool HasLeftRightTurnRoad;
 
     /// <summary>
-    /// Roads kept on the track ahead of the player before the next section waits.
+    /// Roads kept on the track ahead of the player before the next section waits. At most two sections
+    /// lie beyond the one being left, so RecyclePreSection never takes a road RecycleRoad still holds.
     /// </summary>
-    public static int MaxRoadCount = 6;
+    public static int MaxRoadCount = 4;
 
     /// <summary>
     /// Story levels shipped in LevelData.csv.

@@ -28,7 +28,7 @@ public class RunTests
         Section firstSection = Object.FindObjectOfType<Section>();
 
         Transform player = PlayerController.Instance.transform;
-        TestEnv.RunUntil(() => player.position.z > 150f, 900);
+        TestEnv.RunUntil(() => player.position.z > 100f, 900);
         RoadBase[] roads = Object.FindObjectsOfType<RoadBase>();
         Assert.True(roads.Max(r => r.endPointTran.position.z) > player.position.z + 30f);
         Assert.DoesNotContain(roads, r => r.transform.position.z < 0f);
@@ -117,5 +117,30 @@ public class RunTests
         EngineHost.Run(10);
         Assert.True(data.RunDistance > distance);
         Assert.True(player.position.z > z);
+    }
+
+    [Fact]
+    public void AircraftFromTheFirstSecondFliesTheTrackAndTheFinishStillWins()
+    {
+        TestEnv.Fresh();
+        PlayerData.Instance.SetItemNum(PlayerData.ItemType.Aircraft, 2);
+        TestEnv.Load("GameScene", () => GameUIManager.Instance != null && GameData.Instance.isStartRun);
+        GameData data = GameData.Instance;
+        Transform player = PlayerController.Instance.transform;
+
+        PlayerUI.Instance.SendMessage("UseAircraftOnClick");
+        TestEnv.RunUntil(() => player.position.y > 10f, 60);
+        // The roads stream on under the flight: there is always a road under the player. A second flight over
+        // the finish road (from z = 130) still meets the finish line.
+        for (int i = 0; i < 1800 && !data.isWin; i++)
+        {
+            EngineHost.Step();
+            float z = player.position.z;
+            if (z > 120f && PlayerData.Instance.GetItemNum(PlayerData.ItemType.Aircraft) > 0) PlayerUI.Instance.SendMessage("UseAircraftOnClick");
+            Assert.Contains(Object.FindObjectsOfType<RoadBase>(), r => r.transform.position.z <= z && z <= r.endPointTran.position.z);
+        }
+        Assert.True(data.isWin);
+        Assert.True(player.position.z < 160f, "won past the first finish road");
+        Assert.Empty(EngineHost.Errors);
     }
 }
