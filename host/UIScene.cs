@@ -32,6 +32,7 @@ public static class UIScene
         // The daily mission panel is in the scene, not in the pool (UIManager doesn't build it).
         DailyMissionControllor dailyMission = GameScene.Root<DailyMissionControllor>("DailyMissionControllor");
         dailyMission.transform.SetParent(uiManager.FirstCanvas, false);
+        FillSlots(dailyMission);
     }
 
     static void BuildPools()

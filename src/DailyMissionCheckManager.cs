@@ -28,7 +28,15 @@ public class DailyMissionCheckManager : MonoSingletonBase<DailyMissionCheckManag
     /// </summary>
     public void Check(DailyMissionType type, int count)
     {
-        PlayerPrefs.SetInt("DailyMission_" + type, PlayerPrefs.GetInt("DailyMission_" + type, 0) + count);
+        PlayerPrefs.SetInt("DailyMission_" + type, GetCount(type) + count);
+    }
+
+    /// <summary>
+    /// Today's progress of the mission type.
+    /// </summary>
+    public int GetCount(DailyMissionType type)
+    {
+        return PlayerPrefs.GetInt("DailyMission_" + type, 0);
     }
 
     public void SaveState()

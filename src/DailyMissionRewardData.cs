@@ -42,4 +42,18 @@ public class DailyMissionRewardData : IData
     {
         return GetProperty("mission3Reward", id);
     }
+
+    /// <summary>
+    /// The mission that earns chest index (1 to 3) of row id: missionNType and missionNTarget,
+    /// with today's progress of that type.
+    /// </summary>
+    public DailyMissionDataStruct GetMission(int index, int id)
+    {
+        DailyMissionDataStruct mission = new DailyMissionDataStruct();
+        mission.id = index;
+        mission.missionType = (DailyMissionType)System.Enum.Parse(typeof(DailyMissionType), GetProperty("mission" + index + "Type", id));
+        mission.missionTarget = int.Parse(GetProperty("mission" + index + "Target", id));
+        mission.missionCurCount = MonoSingletonBase<DailyMissionCheckManager>.Instance.GetCount(mission.missionType);
+        return mission;
+    }
 }

@@ -169,6 +169,7 @@ public class LevelInfoBoxControl : UIBoxBase
 			// Stamina is deducted before the level is selected and the scene loads.
 			SingletonBase<PlayerData>.Instance.ReduceItemNum (PlayerData.ItemType.Strength, expendPower);
 			SingletonBase<PlayerData>.Instance.SetSelectedLevel (CurLevel);
+			SingletonBase<PlayerData>.Instance.SetGameMode (PlayerData.GameMode.XunBao);
 			GlobalConst.SceneName = SceneStyle.GameScene;
 			LoadingPage.Instance.LoadScene ();
 		} else {

@@ -1,12 +1,30 @@
+using PathologicalGames;
 using UnityEngine;
 
 /// <summary>
-/// Level select (章节介绍界面). The first commit does not show its content. UIManager.Hide leaves
+/// Level select (章节介绍界面): one LevelItem a story level of LevelData. UIManager.Hide leaves
 /// it current, so the back key hides it and opens character select, the screen it is reached
 /// from (as CharacterDetailBox.Back does).
 /// </summary>
 public class LevelSelectBoxManage : UIBoxBase
 {
+    public Transform ItemContainer;
+
+    /// <summary>
+    /// Spawns the items from "ItemPrefabPool" as StrengthBoxManage spawns its rows, named
+    /// LevelItem1.. after their level.
+    /// </summary>
+    public override void Init()
+    {
+        for (int i = 1; i <= LevelData.Instance.GetDataRow(); i++)
+        {
+            Transform itemTran = PoolManager.Pools["ItemPrefabPool"].Spawn("LevelItem");
+            itemTran.parent = ItemContainer;
+            itemTran.name = "LevelItem" + i;
+            itemTran.GetComponent<LevelItem>().level = i;
+        }
+    }
+
     public override void Hide()
     {
         base.Hide();

@@ -27,4 +27,36 @@ public class MainInterfaceControl : UIBoxBase
         UIManager.Instance.Show(UIBoxType.MoneyBox);
         UIManager.Instance.Show(UIBoxType.CharacterSelectBox);
     }
+
+    /// <summary>
+    /// Opens the daily missions, a scene panel that UIManager does not keep.
+    /// </summary>
+    public void DailyMissionBtOnClick()
+    {
+        AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
+        DailyMissionControllor.Instance.Show();
+    }
+
+    /// <summary>
+    /// Starts the endless run, free as its retry (ScoreBox.RestartOnClick). Until the story level
+    /// GlobalConst.UnLockWuJinLevel is cleared, LockWuJinBox offers the story level instead.
+    /// </summary>
+    public void WuJinBtOnClick()
+    {
+        AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
+        if (SingletonBase<PlayerData>.Instance.GetLevelStarState(GlobalConst.UnLockWuJinLevel) == 0)
+        {
+            UIManager.Instance.Show(UIBoxType.LockWuJinBox);
+            return;
+        }
+        SingletonBase<PlayerData>.Instance.SetGameMode(PlayerData.GameMode.WuJin);
+        GlobalConst.SceneName = SceneStyle.GameScene;
+        LoadingPage.Instance.LoadScene();
+    }
+
+    public void ChallengeBtOnClick()
+    {
+        AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
+        UIManager.Instance.Show(UIBoxType.ChallengeModeBox);
+    }
 }

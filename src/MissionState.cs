@@ -18,6 +18,15 @@ public class MissionState : MonoBehaviour
     private int[] targetCountArr;
     private bool isEndOneStar;
 
+    /// <summary>
+    /// Set here too: the finish (WinItem) reaches it in every mode, and Init runs only in story mode
+    /// (PlayerUI.Init).
+    /// </summary>
+    private void Awake()
+    {
+        Instance = this;
+    }
+
     public void Init()
     {
         Instance = this;
@@ -40,9 +49,18 @@ public class MissionState : MonoBehaviour
         isEndOneStar = true;
     }
 
+    /// <summary>
+    /// A challenge run counts no stars: its finish shows its own result box.
+    /// </summary>
     public void Win()
     {
         GameData.Instance.isWin = true;
+        if (GameData.Instance.isTiaoZhanModel)
+        {
+            GameData.Instance.IsPause = true;
+            GameUIManager.Instance.Show(UIBoxType.TiaozhanScoreBox);
+            return;
+        }
         float count = checkType == 2 ? GameData.Instance.ScoreCount : GameData.Instance.CollectCoin;
         MissionAlreadyGet = 0;
         for (int i = 0; i < targetCountArr.Length; i++)

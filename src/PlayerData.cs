@@ -188,6 +188,11 @@ public class PlayerData : SingletonBase<PlayerData>
         return GetGameMode() == GameMode.WuJin.ToString();
     }
 
+    public void SetGameMode(GameMode mode)
+    {
+        PlayerPrefs.SetString("GameMode", mode.ToString());
+    }
+
     #endregion
 
     #region Heroes and pets

@@ -176,6 +176,7 @@ public class MenuTests
     public void DailyMissionChestPaysOnceWhenClaimable()
     {
         UIManager ui = LoadMenu();
+        DailyMissionControllor.Instance.Show();
         GameObject go = EngineHost.CreatePlaceholder("RewardItem1");
         go.transform.SetParent(DailyMissionControllor.Instance.transform, false);
         DailyMissionRewardItem chest = go.AddComponent<DailyMissionRewardItem>();
