@@ -20,10 +20,12 @@ public static class Program
         EngineHost.RegisterScene("GameScene", GameScene.Build);
     }
 
-    /// <summary>A key, swipe or press at a second of a level's run: it acts the first time a run's clock passes
-    /// that second.</summary>
-    class Timed
+    /// <summary>A press, key or swipe, in the order given. One with a second acts in a level once the run's clock
+    /// reaches it, in the run of the timed step before it or, where its second is earlier than that step's, in the
+    /// next run; a press without one acts once the UI is ready, a second after the step before it.</summary>
+    class Step
     {
+        public bool Timed;
         public float Second;
         public string What;
         public Action Act;
@@ -32,8 +34,7 @@ public static class Program
     public static int Main(string[] args)
     {
         int frames = 900;
-        Queue<string> presses = new Queue<string>();
-        List<Timed> timed = new List<Timed>();
+        List<Step> steps = new List<Step>();
         string prefs = Path.Combine(Directory.GetCurrentDirectory(), "playerprefs.txt");
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
@@ -47,16 +48,15 @@ public static class Program
                 case "--frames": frames = int.Parse(value); break;
                 case "--prefs": prefs = value; break;
                 case "--press":
-                    if (hasSecond) timed.Add(new Timed { Second = second, Act = () => Press(rest) });
-                    else presses.Enqueue(value);
+                    steps.Add(new Step { Timed = hasSecond, Second = second, Act = () => Press(rest) });
                     break;
                 case "--key":
                     KeyCode key = Key(rest);
-                    timed.Add(new Timed { Second = second, What = "key " + key, Act = () => EngineHost.PressKey(key) });
+                    steps.Add(new Step { Timed = true, Second = second, What = "key " + key, Act = () => EngineHost.PressKey(key) });
                     break;
                 case "--swipe":
                     Vector3 dir = SwipeDirection(rest);
-                    timed.Add(new Timed { Second = second, What = "swipe " + rest, Act = () => pendingSwipe = dir });
+                    steps.Add(new Step { Timed = true, Second = second, What = "swipe " + rest, Act = () => pendingSwipe = dir });
                     break;
                 default:
                     Console.WriteLine("usage: [--frames N] [--press [Seconds:][Name/]Handler|Escape]... [--key Seconds:left|right|up|down|escape]... [--swipe Seconds:left|right|up|down]... [--prefs File]");
@@ -71,24 +71,24 @@ public static class Program
 
         Watcher watcher = new Watcher();
         float nextPress = 0;
-        float lastRunTime = -1;
+        float bar = 0;
+        int barRun = 0;
         for (int frame = 0; frame < frames && !Application.QuitRequested; frame++)
         {
             float runTime = watcher.RunTime;
-            if (runTime < lastRunTime) lastRunTime = -1;
-            // In the order given: each acts once the run's clock passes its second after the one before it acted,
-            // so actions after a RestartOnClick go to the new run.
-            while (timed.Count > 0 && EngineHost.ActiveScene == "GameScene" && runTime >= timed[0].Second && lastRunTime < timed[0].Second)
+            // A screen gets a second to settle once its UI is ready.
+            if (!GlobalConst.IsUIReady) nextPress = Time.time + 1f;
+            while (steps.Count > 0)
             {
-                if (timed[0].What != null) Console.WriteLine(timed[0].What);
-                timed[0].Act();
-                timed.RemoveAt(0);
-            }
-            lastRunTime = runTime;
-            if (presses.Count > 0 && GlobalConst.IsUIReady && Time.time >= nextPress)
-            {
-                Press(presses.Dequeue());
+                Step step = steps[0];
+                if (step.Timed ? EngineHost.ActiveScene != "GameScene" || runTime < step.Second || (watcher.Runs == barRun && step.Second < bar) : !GlobalConst.IsUIReady || Time.time < nextPress) break;
+                if (step.What != null) Console.WriteLine(step.What);
+                step.Act();
+                steps.RemoveAt(0);
                 nextPress = Time.time + 1f;
+                if (!step.Timed) break;
+                bar = step.Second;
+                barRun = watcher.Runs;
             }
             Swipe();
             EngineHost.Step(FrameTime);
@@ -222,6 +222,9 @@ public static class Program
         string lastFigures;
         object run;
 
+        /// <summary>Runs of a level so far; a restart starts a new one.</summary>
+        public int Runs;
+
         public float RunTime { get { return Time.time - runStart; } }
 
         public static string ShownBox()
@@ -238,6 +241,7 @@ public static class Program
             {
                 scene = EngineHost.ActiveScene;
                 run = scene == "GameScene" ? GameData.Instance : null;
+                if (run != null) Runs++;
                 built.Clear();
                 runStart = Time.time;
                 nextFigures = Time.time;
