@@ -55,12 +55,25 @@ public static class GameScene
 
         // The space stage: its objects stay awake for SpaceGameController.Init; SpaceGameObj is what it shows.
         Root<SpaceGameData>("SpaceGameData");
-        // The ship gets what it flies into through a check collider, as the player's EnlargeCheck does.
-        Box(Root<SpacePlayerController>("SpacePlayerController").transform, "ItemCheck", "Untagged", Vector3.zero, new Vector3(2, 2, 2)).gameObject.AddComponent<EnlargeCheck>();
-        Root<SpacePlayerParticleController>("SpacePlayerParticleController");
-        Root<SpacePlayerMoveController>("SpacePlayerMoveController");
         SpaceGameController space = Root<SpaceGameController>("SpaceGameController");
         space.SpaceGameObj.SetActive(false);
+        BuildSpaceShip(space.space3DCamera);
+    }
+
+    /// <summary>The space ship: SpacePlayerMoveController drags the transform it sits on, so it is on the ship, and
+    /// maps the mouse through the stage's camera, which looks at the stage from -z. The ship's particles follow it;
+    /// it gets what it flies into through a check collider, as the player's EnlargeCheck does, and meets the space
+    /// track's gates through SpaceSectionCheck, as wide as the stage. It waits out of the run's way until
+    /// SpacePlayerController.ShowIn brings it in.</summary>
+    static void BuildSpaceShip(Camera spaceCamera)
+    {
+        spaceCamera.transform.position = new Vector3(0, 0, -20);
+        GameObject ship = Root<SpacePlayerController>("SpacePlayerController").gameObject;
+        ship.transform.position = new Vector3(0, -100, 0);
+        ship.AddComponent<SpacePlayerMoveController>().mainCamera = spaceCamera;
+        Child(ship.transform, "SpacePlayerParticleController", Vector3.zero).gameObject.AddComponent<SpacePlayerParticleController>();
+        Box(ship.transform, "ItemCheck", "Untagged", Vector3.zero, new Vector3(2, 2, 2)).gameObject.AddComponent<EnlargeCheck>();
+        Box(ship.transform, "SectionCheck", "Untagged", Vector3.zero, new Vector3(12, 1, 1)).gameObject.AddComponent<SpaceSectionCheck>();
     }
 
     static void BuildPools()
@@ -104,7 +117,12 @@ public static class GameScene
         SpawnPool roadPool = Pool("RoadPool");
         roadPool.Add(Road("StraightRoad", RoadType.StraightRoad));
         roadPool.Add(Road("SkyRoad", RoadType.SkyRoad));
-        roadPool.Add(Road("SpaceRoad", RoadType.SpaceRoad));
+        // The space track runs up the screen, the way the stage scrolls (SpacePlayerController.UpdateAction): its
+        // gates lie across that axis.
+        Transform spaceRoad = Road<RoadBase>("SpaceRoad", RoadType.SpaceRoad, new Vector3(0, RoadLength, 0), 0).transform;
+        spaceRoad.Find("EnterRoadCollider").localEulerAngles = spaceRoad.Find("LeaveRoadCollider").localEulerAngles = new Vector3(-90, 0, 0);
+        roadPool.Add(spaceRoad.gameObject);
+        SpecialRoads(roadPool);
         GameObject winRoad = Road("WinRoad", RoadType.StraightRoad);
         Box(winRoad.transform, "PreWinTriggerPoint", "Untagged", new Vector3(0, 1, 5), new Vector3(10, 50, 1)).gameObject.AddComponent<PreWinTriggerPoint>();
         Transform finish = Item("WinItem", typeof(WinItem)).transform;
@@ -146,18 +164,120 @@ public static class GameScene
         }
     }
 
-    /// <summary>A straight road: StartPoint at its origin, EndPoint RoadLength ahead, and the trigger colliders
-    /// the player's SectionCheck meets on entering and leaving it.</summary>
+    /// <summary>A straight road.</summary>
     static GameObject Road(string name, RoadType roadType)
+    {
+        return Road<RoadBase>(name, roadType, new Vector3(0, 0, RoadLength), 0).gameObject;
+    }
+
+    /// <summary>A road: StartPoint at its origin, EndPoint at end turned by yaw degrees (the next road goes on from
+    /// there), and the trigger colliders the player's SectionCheck meets on entering and leaving it.</summary>
+    static T Road<T>(string name, RoadType roadType, Vector3 end, float yaw) where T : RoadBase
     {
         GameObject road = EngineHost.CreatePrefab(name);
         Child(road.transform, "StartPoint", Vector3.zero);
-        Child(road.transform, "EndPoint", new Vector3(0, 0, RoadLength));
-        Child(road.transform, "RoadSafeRebornPoint", new Vector3(0, 0, RoadLength / 2));
-        Box(road.transform, "EnterRoadCollider", "EnterRoadCollider", Vector3.zero, new Vector3(10, 50, 2));
-        Box(road.transform, "LeaveRoadCollider", "LeaveRoadCollider", new Vector3(0, 0, RoadLength), new Vector3(10, 50, 2));
-        road.AddComponent<RoadBase>().roadType = roadType;
-        return road;
+        Child(road.transform, "EndPoint", end).localEulerAngles = new Vector3(0, yaw, 0);
+        Child(road.transform, "RoadSafeRebornPoint", end / 2);
+        Gate(road.transform, "EnterRoadCollider", "EnterRoadCollider", Vector3.zero, 0);
+        Gate(road.transform, "LeaveRoadCollider", "LeaveRoadCollider", end, yaw);
+        T roadBase = road.AddComponent<T>();
+        roadBase.roadType = roadType;
+        return roadBase;
+    }
+
+    /// <summary>A road's trigger collider across its way at a point, turned by yaw degrees.</summary>
+    static void Gate(Transform road, string name, string tag, Vector3 at, float yaw)
+    {
+        Transform gate = Box(road, name, tag, Vector3.zero, new Vector3(10, 50, 2)).transform;
+        gate.localPosition = at;
+        gate.localEulerAngles = new Vector3(0, yaw, 0);
+    }
+
+    /// <summary>A trigger point the player runs through: across the road's lanes, 4 high.</summary>
+    static readonly Vector3 Across = new Vector3(10, 4, 1);
+
+    /// <summary>A road trigger point: its script on a collider of the given size at a point of the road.</summary>
+    static T Point<T>(Transform road, string name, Vector3 at, Vector3 size) where T : RoadTriggerPointBase
+    {
+        BoxCollider box = Box(road, name, "Untagged", Vector3.zero, size);
+        box.transform.localPosition = at;
+        return box.gameObject.AddComponent<T>();
+    }
+
+    /// <summary>A GoPathTriggerPoint with its RoadPathManager; its children are the path's nodes, given as points of
+    /// the road.</summary>
+    static RoadPathManager Path(Transform road, string name, Vector3 at, Vector3 size, params Vector3[] nodes)
+    {
+        GoPathTriggerPoint trigger = Point<GoPathTriggerPoint>(road, name, at, size);
+        trigger.roadPathManager = trigger.gameObject.AddComponent<RoadPathManager>();
+        foreach (Vector3 node in nodes)
+        {
+            Child(trigger.transform, "Node", node - at);
+        }
+        return trigger.roadPathManager;
+    }
+
+    /// <summary>The road of each other RoadType the trigger points serve, with the points its code meets, at the z
+    /// (along the road) the player meets them.</summary>
+    static void SpecialRoads(SpawnPool roadPool)
+    {
+        // 单转弯: the path bends right into the end's way; GoPathEndTriggerPoint stops it there.
+        RoadBase turn = Road<RoadBase>("SingleTurnRoad", RoadType.SingleTurnRoad, new Vector3(12, 0, 18), 90);
+        Path(turn.transform, "RoadTriggerPoint", new Vector3(0, 1, 4), Across, new Vector3(0, 0, 6), new Vector3(3.5f, 0, 14.5f), new Vector3(12, 0, 18), new Vector3(30, 0, 18));
+        Point<GoPathEndTriggerPoint>(turn.transform, "GoPathEndTriggerPoint", new Vector3(13, 1, 18), new Vector3(1, 4, 10));
+        roadPool.Add(turn.gameObject);
+
+        // 左右岔路: the lane the player is in picks the branch's path, the centre lane the left one (the end
+        // LeftRightTurnRoad.Init sets); each branch has its own entry collider and way out.
+        LeftRightTurnRoad fork = Road<LeftRightTurnRoad>("LeftRightTurnRoad", RoadType.LeftRightTurnRoad, new Vector3(-15, 0, RoadLength), 0);
+        fork.leftEndPointTran = Child(fork.transform, "LeftEndPoint", new Vector3(-15, 0, RoadLength));
+        fork.rightEndPointTran = Child(fork.transform, "RightEndPoint", new Vector3(15, 0, RoadLength));
+        fork.leftRoadPathManager = Path(fork.transform, "LeftRoadTriggerPoint", new Vector3(-2.2f, 1, 4), new Vector3(5.6f, 4, 1), new Vector3(-2, 0, 8), new Vector3(-15, 0, 20), new Vector3(-15, 0, RoadLength));
+        fork.rightRoadPathManager = Path(fork.transform, "RightRoadTriggerPoint", new Vector3(3.35f, 1, 4), new Vector3(3.3f, 4, 1), new Vector3(2, 0, 8), new Vector3(15, 0, 20), new Vector3(15, 0, RoadLength));
+        Gate(fork.transform, "LeftEnterRoadCollider", "EnterRoadCollider", new Vector3(-15, 0, 24), 0);
+        Gate(fork.transform, "RightEnterRoadCollider", "EnterRoadCollider", new Vector3(15, 0, 24), 0);
+        Gate(fork.transform, "RightLeaveRoadCollider", "LeaveRoadCollider", new Vector3(15, 0, RoadLength), 0);
+        roadPool.Add(fork.gameObject);
+
+        // 单车道: to the centre lane, then no lane changes and the single-lane camera until its end.
+        RoadBase lane = Road<RoadBase>("SingleLaneRoad", RoadType.SingleLaneRoad, new Vector3(0, 0, RoadLength), 0);
+        Point<SingleLanePreEnterTriggerPoint>(lane.transform, "SingleLanePreEnterTriggerPoint", new Vector3(0, 1, 2), Across);
+        Point<SingleLaneTriggerPoint>(lane.transform, "SingleLaneTriggerPoint", new Vector3(0, 1, 5), Across);
+        Point<SingleLaneTurnCameraTriggerPoint>(lane.transform, "SingleLaneStartCamera", new Vector3(0, 1, 5), Across);
+        Point<SingleLaneTurnCameraTriggerPoint>(lane.transform, "SingleLaneEndCamera", new Vector3(0, 1, 26), Across);
+        Point<SingleLaneEndTriggerPoint>(lane.transform, "SingleLaneEndTriggerPoint", new Vector3(0, 1, 27), Across);
+        roadPool.Add(lane.gameObject);
+
+        // 悬崖: down the cliff along its path in the cliff state and camera, back to running at its foot.
+        RoadBase cliff = Road<RoadBase>("CliffRoad", RoadType.Cliff, new Vector3(0, -10, RoadLength), 0);
+        Point<CliffPreEnterTriggerPoint>(cliff.transform, "CliffPreEnterTriggerPoint", new Vector3(0, 1, 2), Across);
+        Point<CliffEnterTriggerPoint>(cliff.transform, "CliffEnterTriggerPoint", new Vector3(0, 1, 5), Across);
+        Path(cliff.transform, "RoadTriggerPoint", new Vector3(0, 1, 6), Across, new Vector3(0, 0, 8), new Vector3(0, -10, 20), new Vector3(0, -10, 26));
+        Point<CliffEndTriggerPoint>(cliff.transform, "CliffEndTriggerPoint", new Vector3(0, -9, 28), Across);
+        roadPool.Add(cliff.gameObject);
+
+        // 攀爬: up the wall in the hang state and climbing camera, the first hang trigger's top the height to climb
+        // to; the player turns to face out at the top, and RunDirMarkTriggerPoint's second collider, up there, runs
+        // the player on the way it came.
+        const float wall = 6f;
+        RoadBase climb = Road<RoadBase>("ClimbUpRoad", RoadType.ClimbUpRoad, new Vector3(0, wall, RoadLength), 0);
+        RunDirMarkTriggerPoint mark = Point<RunDirMarkTriggerPoint>(climb.transform, "RunDirMarkTriggerPoint", new Vector3(0, 1, 2), Across);
+        BoxCollider markTop = mark.gameObject.AddComponent<BoxCollider>();
+        markTop.center = new Vector3(0, wall, 14);
+        markTop.size = Across;
+        mark.hangRoadEnter = Point<HangRoadEnterTriggerPoint>(climb.transform, "HangRoadEnterTriggerPoint", new Vector3(0, 1, 4), Across);
+        mark.backHang = Point<HangTriggerPoint>(climb.transform, "BackHangTriggerPoint", new Vector3(0, wall / 2, 6), new Vector3(10, wall, 1));
+        mark.backHang.isFirstHangTrigger = true;
+        Point<HangingTriggerPoint>(climb.transform, "HangingTriggerPoint", new Vector3(0, wall / 2, 9), new Vector3(10, wall, 6));
+        mark.faceHang = Point<HangTriggerPoint>(climb.transform, "FaceHangTriggerPoint", new Vector3(0, wall + 1, 13), Across);
+        Point<HangRoadEndTriggerPoint>(climb.transform, "HangRoadEndTriggerPoint", new Vector3(0, wall + 1, 20), Across);
+        roadPool.Add(climb.gameObject);
+
+        // 桥: over the arch along its path; GoPathEndTriggerPoint stops the path at the far side.
+        RoadBase bridge = Road<RoadBase>("BridgeRoad", RoadType.BridgeRoad, new Vector3(0, 0, RoadLength), 0);
+        Path(bridge.transform, "RoadTriggerPoint", new Vector3(0, 1, 2), Across, new Vector3(0, 0, 4), new Vector3(0, 3, 15), new Vector3(0, 0, 26), new Vector3(0, 0, 40));
+        Point<GoPathEndTriggerPoint>(bridge.transform, "GoPathEndTriggerPoint", new Vector3(0, 1, 27), Across);
+        roadPool.Add(bridge.gameObject);
     }
 
     /// <summary>An item: its script on the root and, on a child, the collider tagged "Item" that the player's

@@ -163,6 +163,10 @@ public class CreateSectionManage : MonoBehaviour
 		if (roadTable.ContainsKey (road.roadId))
 			return;
 		roadTable.Add (road.roadId, road);
+		// Held until the player leaves the fork (RemoveRoad), so the next section goes on the branch taken.
+		if (road.roadType == RoadType.LeftRightTurnRoad) {
+			GlobalConst.HasLeftRightTurnRoad = true;
+		}
 	}
 
 	public void RemoveRoad (RoadBase road)

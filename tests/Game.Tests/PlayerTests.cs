@@ -9,10 +9,11 @@ using Xunit;
 [Collection("Engine")]
 public class PlayerTests
 {
-    /// <summary>Loads the level as the game does and waits for the run to start.</summary>
-    static Transform StartRun()
+    /// <summary>Loads the level (the selected one) as the game does and waits for the run to start.</summary>
+    static Transform StartRun(int level = 1)
     {
         TestEnv.Fresh();
+        PlayerData.Instance.SetSelectedLevel(level);
         TestEnv.Load("GameScene", () => GameData.Instance.isStartRun);
         Run(1);
         return PlayerController.Instance.transform;
@@ -177,37 +178,25 @@ public class PlayerTests
         Assert.False(data.isMustKill);
     }
 
+    /// <summary>A road from the scene's RoadPool, laid as Section lays it: its start at the given point.</summary>
+    static RoadBase Lay(string name, Vector3 start)
+    {
+        RoadBase road = PathologicalGames.PoolManager.Pools["RoadPool"].Spawn(name).GetComponent<RoadBase>();
+        road.Init(0);
+        road.transform.position = start;
+        return road;
+    }
+
     [Fact]
     public void ATurnIsEnteredAndLeftThroughItsTriggerPoints()
     {
         Transform player = StartRun();
-        RoadBase road = new GameObject("TurnRoad").AddComponent<RoadBase>();
-        road.roadType = RoadType.SingleTurnRoad;
-        road.transform.position = new Vector3(0, 0, player.position.z + 3f);
-        road.endPointTran = new GameObject("EndPoint").transform;
-        road.endPointTran.SetParent(road.transform, false);
-        road.endPointTran.localPosition = new Vector3(10, 0, 10);
-        road.endPointTran.localEulerAngles = new Vector3(0, 90, 0);
-
-        GameObject path = new GameObject("GoPathTriggerPoint");
-        path.transform.SetParent(road.transform, false);
-        path.AddComponent<BoxCollider>().size = new Vector3(6, 10, 1);
-        path.AddComponent<RoadPathManager>();
-        path.AddComponent<GoPathTriggerPoint>();
-        foreach (Vector3 node in new[] { new Vector3(0, 0, 5), new Vector3(5, 0, 10), new Vector3(30, 0, 10) })
-        {
-            Transform t = new GameObject("Node").transform;
-            t.SetParent(path.transform, false);
-            t.localPosition = node;
-        }
-        GoPathEndTriggerPoint end = new GameObject("GoPathEndTriggerPoint").AddComponent<GoPathEndTriggerPoint>();
-        end.gameObject.AddComponent<BoxCollider>().size = new Vector3(1, 10, 6);
-        end.transform.position = road.transform.TransformPoint(new Vector3(12, 0, 10));
+        RoadBase road = Lay("SingleTurnRoad", player.position + new Vector3(0, 0, 3f));
 
         RunUntil(() => PlayerController.Instance.isGoingPath, 30);
         Assert.Equal(Vector3.right, PlayerController.Instance.GetPlayerDir());
-        RunUntil(() => !PlayerController.Instance.isGoingPath, 60);
-        Assert.True(player.position.x < road.transform.position.x + 20f);
+        RunUntil(() => !PlayerController.Instance.isGoingPath, 90);
+        Assert.True(player.position.x < road.endPointTran.position.x + 3f);
         Run(10);
         Assert.Equal(road.endPointTran.position.z, player.position.z, 2);
         Assert.True(Vector3.Dot(player.forward, Vector3.right) > 0.99f);
@@ -218,30 +207,49 @@ public class PlayerTests
     {
         Transform player = StartRun();
         GameData data = GameData.Instance;
-        Put<SingleLaneTriggerPoint>(3f);
-        Put<SingleLaneEndTriggerPoint>(9f);
-        Put<CliffEnterTriggerPoint>(12f);
-        Put<CliffEndTriggerPoint>(18f);
-        Put<HangRoadEnterTriggerPoint>(21f);
-        HangRoadEndTriggerPoint hangEnd = Put<HangRoadEndTriggerPoint>(27f);
-        float z = player.position.z;
+        RoadBase lane = Lay("SingleLaneRoad", player.position + new Vector3(0, 0, 3f));
+        RoadBase climb = Lay("ClimbUpRoad", lane.endPointTran.position);
+        RoadBase cliff = Lay("CliffRoad", climb.endPointTran.position);
 
-        RunUntil(() => player.position.z > z + 4f, 30);
+        RunUntil(() => player.position.z > lane.transform.position.z + 6f, 30);
+        Assert.Equal(CameraType.SingleLane, CameraController.Instance.curCameraType);
         Press(KeyCode.LeftArrow, 5);
         Assert.Equal(0f, player.position.x, 2);
-        RunUntil(() => player.position.z > z + 10f, 30);
+        RunUntil(() => player.position.z > climb.transform.position.z - 3f, 90);
+        Assert.Equal(CameraType.Normal, CameraController.Instance.curCameraType);
         Press(KeyCode.LeftArrow, 5);
         Assert.Equal(-PlayerTurnController.Instance.deltaLane, player.position.x, 2);
-
-        RunUntil(() => data.CurPlayerState == PlayerState.Cliff, 30);
-        Assert.Equal(CameraType.Cliff, CameraController.Instance.curCameraType);
-        RunUntil(() => data.CurPlayerState == PlayerState.Null, 30);
-        Assert.Equal(CameraType.Normal, CameraController.Instance.curCameraType);
+        Press(KeyCode.RightArrow, 5);
 
         RunUntil(() => data.CurPlayerState == PlayerState.Hang, 30);
         Assert.Equal(CameraType.ClimbWall, CameraController.Instance.curCameraType);
-        RunUntil(() => data.CurPlayerState == PlayerState.Null, 30);
+        RunUntil(() => data.CurPlayerState == PlayerState.Null, 60);
         Assert.Equal(CameraType.Normal, CameraController.Instance.curCameraType);
+        Assert.Equal(climb.endPointTran.position.y, player.position.y, 2);
+
+        RunUntil(() => data.CurPlayerState == PlayerState.Cliff, 60);
+        Assert.Equal(CameraType.Cliff, CameraController.Instance.curCameraType);
+        RunUntil(() => data.CurPlayerState == PlayerState.Null, 90);
+        Assert.Equal(CameraType.Normal, CameraController.Instance.curCameraType);
+        Assert.Equal(cliff.endPointTran.position.y, player.position.y, 2);
+    }
+
+    [Fact]
+    public void AtAForkTheRunGoesOnDownTheBranchTaken()
+    {
+        // Level 3 lays a fork; the player takes its right branch, not the end the road starts with.
+        Transform player = StartRun(3);
+        LeftRightTurnRoad fork = null;
+        RunUntil(() => (fork = UnityEngine.Object.FindObjectOfType<LeftRightTurnRoad>()) != null, 600);
+        RunUntil(() => Vector3.Distance(player.position, fork.transform.position) < 10f, 600);
+        Press(KeyCode.RightArrow, 1);
+        RunUntil(() => PlayerController.Instance.isGoingPath, 60);
+
+        // The road after it starts at the right end, and the player runs on onto it.
+        RunUntil(() => CameraController.Instance.curCameraType == CameraType.SingleLane, 120);
+        RoadBase next = Array.Find(UnityEngine.Object.FindObjectsOfType<RoadBase>(), r => r.roadType == RoadType.SingleLaneRoad);
+        Assert.True(Vector3.Distance(fork.rightEndPointTran.position, next.startPointTran.position) < 0.01f);
+        Assert.Equal(next.roadId, GameData.Instance.CurRoadIndex);
     }
 
     [Fact]
@@ -274,17 +282,29 @@ public class PlayerTests
     [Fact]
     public void TheSpaceStageIsEnteredAndLeft()
     {
-        StartRun();
-        PutItem<SpaceProp>(3f, 0f, 0);
-        RunUntil(() => GameData.Instance.isSpaceGame, 15);
+        // Level 5 lays the way in; the stage lays its own track, which scrolls past the ship.
+        StartRun(5);
+        TestEnv.RunUntil(() => GameData.Instance.isSpaceGame);
         Assert.True(GameData.Instance.IsPause);
-        RunUntil(() => SpacePlayerMoveController.Instance.IsCanControl, 120);
+        TestEnv.RunUntil(() => SpacePlayerMoveController.Instance.IsCanControl, 120);
         Assert.True(SpaceGameController.Instance.SpaceGameObj.activeSelf);
 
-        // The ship flies into the stage's way out.
-        ItemAt<SpaceLeaveProp>(SpacePlayerController.Instance.transform.position, 0);
-        RunUntil(() => !GameData.Instance.isSpaceGame, 120);
+        // A drag moves the ship by as much as the mouse moves in the stage's view.
+        Transform ship = SpacePlayerController.Instance.transform;
+        EngineHost.SetMouseButton(0, true);
+        EngineHost.Step();
+        EngineHost.SetMousePosition(new Vector3(300, 0, 0));
+        EngineHost.Step();
+        EngineHost.SetMouseButton(0, false);
+        EngineHost.Step();
+        Assert.Equal(3f, ship.position.x, 2);
+
+        // Off the centre it takes the gold brick there, then flies into the way out.
+        float coins = GameData.Instance.CollectCoin;
+        TestEnv.RunUntil(() => !GameData.Instance.isSpaceGame);
+        Assert.True(GameData.Instance.CollectCoin >= coins + 5);
         Assert.False(GameData.Instance.IsPause);
         Assert.False(SpaceGameController.Instance.SpaceGameObj.activeSelf);
+        TestEnv.RunUntil(() => GameData.Instance.isWin);
     }
 }
