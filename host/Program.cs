@@ -211,7 +211,8 @@ public static class Program
         return false;
     }
 
-    /// <summary>Prints, as they happen, the scene loaded, each panel built, the panel shown and the run's figures.</summary>
+    /// <summary>Prints, as they happen, the scene loaded, each panel built, the panel shown, the run's figures and the
+    /// space stage entered and left.</summary>
     class Watcher
     {
         readonly HashSet<UIBoxBase> built = new HashSet<UIBoxBase>();
@@ -221,6 +222,7 @@ public static class Program
         float nextFigures;
         string lastFigures;
         object run;
+        bool inSpace;
 
         public float RunTime { get { return Time.time - runStart; } }
 
@@ -252,6 +254,11 @@ public static class Program
             {
                 shown = now;
                 Console.WriteLine("shown " + shown);
+            }
+            if (scene == "GameScene" && GameData.Instance != null && GameData.Instance.isSpaceGame != inSpace)
+            {
+                inSpace = GameData.Instance.isSpaceGame;
+                Console.WriteLine(inSpace ? "space stage entered" : "space stage left");
             }
             if (scene == "GameScene" && GameData.Instance != null && Time.time >= nextFigures)
             {
