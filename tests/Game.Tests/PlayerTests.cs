@@ -39,15 +39,6 @@ public class PlayerTests
         Assert.True(condition(), "condition not reached in " + maxFrames + " frames");
     }
 
-    /// <summary>A new object ahead of the player, with a collider the player meets.</summary>
-    static T Put<T>(float z) where T : Component
-    {
-        GameObject go = new GameObject(typeof(T).Name);
-        go.transform.position = new Vector3(0, 0, PlayerController.Instance.transform.position.z + z);
-        go.AddComponent<BoxCollider>().size = new Vector3(10, 10, 1);
-        return go.AddComponent<T>();
-    }
-
     /// <summary>An item as the pools hold it: the script on the object, the "Item" collider on a child.</summary>
     static T PutItem<T>(float z, float x = 0f, int id = 1) where T : ItemBase
     {
