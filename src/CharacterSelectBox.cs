@@ -28,7 +28,20 @@ public class CharacterSelectBox : UIBoxBase
     public override void Init()
     {
         Instance = this;
+        SingletonBase<PlayerData>.Instance.UpdateModelChangeEvent += UpgradeEvent;
         modelInfo.Init(SingletonBase<PlayerData>.Instance.GetSelectedModel());
+    }
+
+    /// <summary>
+    /// Refreshes the card when its hero is summoned or upgraded, as CharacterDetailBox.UpgradeEvent
+    /// does for the detail.
+    /// </summary>
+    private void UpgradeEvent(int id)
+    {
+        if (IDTool.GetModelType(id) == IDTool.GetModelType(modelInfo.modelId))
+        {
+            modelInfo.Init(id);
+        }
     }
 
     public override void Show()
@@ -38,6 +51,12 @@ public class CharacterSelectBox : UIBoxBase
         transform.localPosition = GlobalConst.TopHidePos;
         DOTween.Kill(transform);
         transform.DOLocalMove(GlobalConst.ShowPos, GlobalConst.PlayTime).SetEase(Ease.OutBack);
+        // A paid month card grants its items again in each new month; its reward box records the
+        // month (closing it back here counts the entry, MonthCardGiftRewardBox.Hide).
+        if (SingletonBase<PlayerData>.Instance.GetMonthCardGiftRewardsState() && SingletonBase<PlayerData>.Instance.GetBuyMonthCardDate() != System.DateTime.Now.Month)
+        {
+            UIManager.Instance.Show(UIBoxType.MonthCardGiftRewardBox);
+        }
     }
 
     public override void Hide()
@@ -66,19 +85,32 @@ public class CharacterSelectBox : UIBoxBase
     }
 
     /// <summary>
-    /// Pages to the previous hero (wrapping, as CharacterDetailBox.LeftOnClick does) and selects it.
+    /// Pages the card to the previous hero (wrapping, as CharacterDetailBox.LeftOnClick does) and
+    /// selects it if it is owned (PlayerData.SetSelectedModel).
     /// </summary>
     public void LeftBtnOnClick()
     {
         AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
         int[] allModelIds = ModelData.Instance.GetAllModelIds();
-        int index = IDTool.GetModelType(SingletonBase<PlayerData>.Instance.GetSelectedModel()) - 2;
+        int index = IDTool.GetModelType(modelInfo.modelId) - 2;
         if (index < 0)
         {
             index = allModelIds.Length - 1;
         }
         SingletonBase<PlayerData>.Instance.SetSelectedModel(allModelIds[index]);
         modelInfo.Init(allModelIds[index]);
+    }
+
+    public void AoteJiazhuBtnOnClick()
+    {
+        AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
+        UIManager.Instance.Show(UIBoxType.CharactersGiftBox);
+    }
+
+    public void NewPlayerGiftBtnOnClick()
+    {
+        AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
+        UIManager.Instance.Show(UIBoxType.NewPlayerGiftBox);
     }
 
     /// <summary>

@@ -59,7 +59,7 @@ public class GiftBoxBase : UIBoxBase
         PayBuild.PayBuildPayManage.Instance.Pay((int)payType, PayCallBack);
     }
 
-    private void PayCallBack(string result)
+    protected virtual void PayCallBack(string result)
     {
         // Only the exact string "Success" grants the items.
         if (result.CompareTo("Success") != 0)

@@ -27,7 +27,7 @@ public class ModelInfo : MonoBehaviour {
 	public Transform tranBtnContainer;
 	public Transform tranPetBtnContainer;
 	public Transform hpFront;
-	private int modelId;
+	public int modelId;
 	private int showModelId;
 	private int modelLevel;
 	private int maxLevel;

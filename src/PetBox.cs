@@ -3,16 +3,20 @@ using UnityEngine;
 /// <summary>
 /// My pets (我的宠物界面). The first commit shows only its upgrade: the pet's cost is read at its
 /// current id (ToolController.GetPetTipCounnt) and paid in coins or jewels; when short, the coin or
-/// jewel offer opens and retries the upgrade after a purchase, as CharacterDetailBox does.
+/// jewel offer opens and retries the upgrade after a purchase, as CharacterDetailBox does. The
+/// one-key offer raises the pet to its max level, as OneKeyFullLevelBox does for a hero.
 /// </summary>
 public class PetBox : UIBoxBase
 {
     public static PetBox Instance;
 
     /// <summary>
-    /// The pet shown (type*100+level); the pet guide upgrades pet 101 first (GameGuideBox.cs:594).
+    /// The pet shown (type*100+level): the saved one, which the upgrade and the one-key offer save.
     /// </summary>
-    public int petId = 101;
+    public int petId
+    {
+        get { return SingletonBase<PlayerData>.Instance.GetPetState()[0]; }
+    }
 
     public override void Init()
     {
@@ -31,11 +35,19 @@ public class PetBox : UIBoxBase
         Hide();
     }
 
+    /// <summary>
+    /// Raises the pet one level; at its max level there is no next level to buy.
+    /// </summary>
     public void UpgradeOnClick()
     {
+        int id = petId;
+        if (IDTool.GetModelLevel(id) >= PetData.Instance.GetMaxLevel(id))
+        {
+            return;
+        }
         AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
-        int cost = PetData.Instance.GetCostCount(petId);
-        if (PetData.Instance.GetCostType(petId).CompareTo("Coin") == 0)
+        int cost = PetData.Instance.GetCostCount(id);
+        if (PetData.Instance.GetCostType(id).CompareTo("Coin") == 0)
         {
             if (cost > SingletonBase<PlayerData>.Instance.GetItemNum(PlayerData.ItemType.Coin))
             {
@@ -53,9 +65,18 @@ public class PetBox : UIBoxBase
             }
             SingletonBase<PlayerData>.Instance.ReduceItemNum(PlayerData.ItemType.Jewel, cost);
         }
-        petId++;
-        SingletonBase<PlayerData>.Instance.UpdatePetState(petId);
+        SingletonBase<PlayerData>.Instance.UpdatePetState(id + 1);
         MonoSingletonBase<DailyMissionCheckManager>.Instance.Check(DailyMissionType.UpgradePet, 1);
         AudioManger.Instance.PlaySound(AudioManger.SoundName.LevelUp);
+    }
+
+    /// <summary>
+    /// 一键满级界面
+    /// </summary>
+    public void OneKeyFullLevelOnclick()
+    {
+        AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
+        OneKeyToFullPetControllor.Instance.InitData(petId);
+        UIManager.Instance.Show(UIBoxType.OneKeyFullPetLevelBox);
     }
 }

@@ -58,6 +58,12 @@ public class PlayerData : SingletonBase<PlayerData>
     private const int FirstModelId = 101;
 
     /// <summary>
+    /// The first pet at level 1 (id 101): the pet box shows it until a pet is saved, and the pet
+    /// guide upgrades it first (GameGuideBox.cs:594).
+    /// </summary>
+    private const int FirstPetId = 101;
+
+    /// <summary>
     /// Stamina a new player starts with: the code gives no figure, so enough for six levels at the
     /// ExpendPower of LevelData.csv (5).
     /// </summary>
@@ -197,9 +203,16 @@ public class PlayerData : SingletonBase<PlayerData>
         return PlayerPrefs.GetInt("SelectedModel", FirstModelId);
     }
 
+    /// <summary>
+    /// Only an owned hero (level above 0) is stored: paging may show a locked one, but the hero
+    /// that runs must be owned.
+    /// </summary>
     public void SetSelectedModel(int modelId)
     {
-        PlayerPrefs.SetInt("SelectedModel", modelId);
+        if (IDTool.GetModelLevel(modelId) > 0)
+        {
+            PlayerPrefs.SetInt("SelectedModel", modelId);
+        }
     }
 
     /// <summary>
@@ -223,13 +236,19 @@ public class PlayerData : SingletonBase<PlayerData>
     }
 
     /// <summary>
-    /// Stores the pet's new id in place of the old one of its type, or adds it. No pet is owned at
-    /// the start.
+    /// One id (type*100+level) per pet.
+    /// </summary>
+    public int[] GetPetState()
+    {
+        return ConvertTool.StringToAnyTypeArray<int>(PlayerPrefs.GetString("PetState", FirstPetId.ToString()), '|');
+    }
+
+    /// <summary>
+    /// Stores the pet's new id in place of the old one of its type, or adds it.
     /// </summary>
     public void UpdatePetState(int petId)
     {
-        int[] pets = ConvertTool.StringToAnyTypeArray<int>(PlayerPrefs.GetString("PetState", string.Empty), '|');
-        PlayerPrefs.SetString("PetState", ReplaceSameType(pets, petId));
+        PlayerPrefs.SetString("PetState", ReplaceSameType(GetPetState(), petId));
     }
 
     private string ReplaceSameType(int[] ids, int newId)
@@ -258,9 +277,25 @@ public class PlayerData : SingletonBase<PlayerData>
         return PlayerPrefs.GetInt("CommonGiftIsBuy", 0) == 1;
     }
 
+    /// <summary>
+    /// The month (1-12) the month card's items were last granted; 0 before any.
+    /// </summary>
+    public int GetBuyMonthCardDate()
+    {
+        return PlayerPrefs.GetInt("BuyMonthCardDate", 0);
+    }
+
     public void SetBuyMonthCardDate(int month)
     {
         PlayerPrefs.SetInt("BuyMonthCardDate", month);
+    }
+
+    /// <summary>
+    /// True once a paid month card's items have been granted (MonthCardGiftRewardBox).
+    /// </summary>
+    public bool GetMonthCardGiftRewardsState()
+    {
+        return PlayerPrefs.GetInt("MonthCardGiftRewards", 0) == 1;
     }
 
     public void SetMonthCardGiftRewardsState(bool state)

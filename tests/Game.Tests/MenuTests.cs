@@ -123,10 +123,11 @@ public class MenuTests
     public void HeroIsSummonedAndUpgradedWithCoinsAndShortCoinsOpenTheCoinOffer()
     {
         UIManager ui = LoadMenu();
-        PlayerData.Instance.SetSelectedModel(200);
         ui.Show(UIBoxType.CharacterDetailBox);
         EngineHost.Run(30);
         CharacterDetailBox detail = CharacterDetailBox.Instance;
+        Press(detail, "RightOnClick");
+        EngineHost.Run(45);
         Coins = ModelData.Instance.GetUpgradeCount(201) + ModelData.Instance.GetUpgradeCount(202);
 
         Press(detail, "UpgradeOnClick");
