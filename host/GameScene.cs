@@ -76,6 +76,7 @@ public static class GameScene
         Slots(info.hpFront, 5);
         Slots(info.mustKillHandGuide, 1);
         info.FruitCountArr = Parts<FruitCount>(info.transform, 5);
+        BossModeHudParts(playerUI.GetComponent<PlayerUI>(), info);
         boxPool.Add(playerUI);
         boxPool.Add(Prefab<DialogBox>(UIBoxType.DialogBox.ToString()));
         boxPool.Add(Prefab<GameGuideBox>(UIBoxType.GameGuideBox.ToString()));
@@ -122,6 +123,7 @@ public static class GameScene
             GameObject item = Item(name, typeof(ItemBase).Assembly.GetType(name));
             // The prefab carries its item id, which code that spawns an item reads (DropItemManager's boss coins).
             item.GetComponent<ItemBase>().id = id;
+            MonsterAndBossParts(item.GetComponent<ItemBase>());
             itemPool.Add(item);
         }
         itemPool.Add(Prefab<DropItem>("coin"));
@@ -135,6 +137,65 @@ public static class GameScene
 
         Pool("ParticlePool");
         ModelPool(Pool("ModelPool"));
+    }
+
+    // ---- The monsters and the boss fight: the parts their scripts look up on their prefabs. ----
+
+    /// <summary>A monster's animator child (MonsterAnimatorManager drives the Animator beside it); a boss's HP
+    /// bar, animation child and its own collider, which meets the attack points ("BossItem") it passes; and the
+    /// model that the boss entry tip and an attack point hide as they are laid (their first child). ZhiZhuObs and
+    /// the talking monsters start on the player reaching their trigger collider ahead of them.</summary>
+    static void MonsterAndBossParts(ItemBase item)
+    {
+        Transform tran = item.transform;
+        if (item is MonsterBase)
+        {
+            GameObject anim = Child(tran, "MonsterAnimator", Vector3.zero).gameObject;
+            anim.AddComponent<Animator>();
+            anim.AddComponent<MonsterAnimatorManager>();
+        }
+        if (item is ZhiZhuObs || item is TalkBianFuObs || item is TalkHaMaObs)
+        {
+            item.itemAnimCollider = Box(tran, "AnimCollider", "Item", new Vector3(0, 0, -10), new Vector3(6, 10, 2));
+        }
+        if (item is TalkBianFuObs) ((TalkBianFuObs)item).itemCollider = tran.Find("Collider").GetComponent<BoxCollider>();
+        if (item is TalkHaMaObs)
+        {
+            ((TalkHaMaObs)item).itemCollider = tran.Find("Collider").GetComponent<BoxCollider>();
+            ((TalkHaMaObs)item).shadow = Child(tran, "Shadow", Vector3.zero).gameObject;
+        }
+        if (item is BossBase)
+        {
+            BossBase boss = (BossBase)item;
+            BoxCollider body = boss.gameObject.AddComponent<BoxCollider>();
+            body.center = new Vector3(0, 1, 0);
+            body.size = new Vector3(6, 4, 2);
+            boss.hpProgress = Child(tran, "HpBar", new Vector3(0, 5, 0)).gameObject.AddComponent<ProgressBarNoMask>();
+            boss.hpProgress.front = Child(boss.hpProgress.transform, "Front", Vector3.zero);
+            GameObject anim = Child(tran, "BossAnimation", Vector3.zero).gameObject;
+            anim.AddComponent<Animator>();
+            anim.AddComponent<BossAnimation>();
+        }
+        if (item is BossEnterTipsProp || item is BossAttackPoint)
+        {
+            // Setting the collider's parent again puts it after the model.
+            Child(tran, "Model", Vector3.zero);
+            tran.Find("Collider").SetParent(tran, false);
+        }
+        if (item is BossAttackPoint) tran.Find("Collider").tag = "BossItem";
+    }
+
+    /// <summary>The boss hint's two bars, on a parent of their own that the HUD shows while they slide, and the
+    /// must-kill button (the icon's parent), which the HUD hides in boss mode.</summary>
+    static void BossModeHudParts(PlayerUI ui, PlayerInfo info)
+    {
+        Transform mustKillButton = Child(info.transform, "MustKillButton", Vector3.zero);
+        info.mustKillIcon.transform.SetParent(mustKillButton, false);
+        ui.hideButtonInBossModel.Add(mustKillButton.gameObject);
+        Transform hint = Child(ui.transform, "BossHint", Vector3.zero);
+        hint.gameObject.SetActive(false);
+        ui.bossUpBarTran = Child(hint, "BossUpBar", Vector3.zero);
+        ui.bossDownBarTran = Child(hint, "BossDownBar", Vector3.zero);
     }
 
     /// <summary>One model per hero (its five levels share the prefab); the menu's hero panels spawn them too.</summary>

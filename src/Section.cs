@@ -101,9 +101,10 @@ public class Section : MonoBehaviour
             itemTran.rotation = placeTran.rotation;
             ItemBase item = itemTran.GetComponent<ItemBase>();
             item.belongSection = this;
+            // The editor's settings come first: a boss's Init starts it at the maxHp they set.
+            ItemOtherInfo.Instance.SetOtherInfoOfTrans(itemTran, content.otherInfo);
             item.Init();
             item.SetData(content.id);
-            ItemOtherInfo.Instance.SetOtherInfoOfTrans(itemTran, content.otherInfo);
             itemList.Add(itemTran);
         }
     }
@@ -158,7 +159,11 @@ public class Section : MonoBehaviour
     {
         foreach (Transform itemTran in itemList)
         {
-            itemTran.gameObject.SetActive(false);
+            // The boss that was just killed stays: its death plays out on it (BossBase.IEDelayDead).
+            if (itemTran.GetComponent<BossBase>() == null)
+            {
+                itemTran.gameObject.SetActive(false);
+            }
         }
     }
 
