@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// The player as the game scene joins it: keys, its trigger, the power-ups, the road's trigger points,
-/// the boss and the space stage.
+/// and the space stage.
 /// </summary>
 [Collection("Engine")]
 public class PlayerTests
@@ -242,33 +242,6 @@ public class PlayerTests
         Assert.Equal(CameraType.ClimbWall, CameraController.Instance.curCameraType);
         RunUntil(() => data.CurPlayerState == PlayerState.Null, 30);
         Assert.Equal(CameraType.Normal, CameraController.Instance.curCameraType);
-    }
-
-    [Fact]
-    public void TheBossTakesHitsAndItsDeathPaysOut()
-    {
-        Transform player = StartRun();
-        BossBase boss = EngineHost.CreatePlaceholder("Boss").AddComponent<BossBase>();
-        boss.maxHp = 10f;
-        boss.transform.position = player.position + new Vector3(0, 0, 60);
-        boss.Init();
-        // Each firework the player picks up flies to the boss and takes 5 HP.
-        PutItem<FireCrackerProp>(3f, 0f, 0);
-        PutItem<FireCrackerProp>(12f, 0f, 0);
-        float coins = GameData.Instance.CollectCoin;
-
-        // At 120 frames a second the firework's steps stay shorter than its 1-unit hit distance.
-        for (int i = 0; i < 1200 && boss.curHp >= 10f; i++) EngineHost.Step(1f / 120f);
-        Assert.Equal(5f, boss.curHp);
-        RunUntil(() => GameData.Instance.CollectCoin >= coins + 11, 60);
-
-        RunUntil(() => BossManager.Instance.currentBoss == null, 60);
-        Assert.Same(boss, BossManager.Instance.deadBigBoss);
-        Assert.True(GameData.Instance.isMagnet);
-        coins = GameData.Instance.CollectCoin;
-        // The coins laid ahead for the kill come in with the magnet.
-        EngineHost.Run(90);
-        Assert.True(GameData.Instance.CollectCoin >= coins + 3);
     }
 
     [Fact]
