@@ -87,8 +87,8 @@ public class RunTests
     public void WinRecordsTheStarsEarned()
     {
         GameData data = StartRun();
-        // Level 1's mission counts coins in steps of 100|200|300.
-        data.CollectCoin = 250f;
+        // Level 1's mission counts coins in steps of 20|28|34.
+        data.CollectCoin = 30f;
 
         MissionState.Instance.Win();
         EngineHost.Run(30);
