@@ -87,8 +87,8 @@ public class RunTests
     public void WinRecordsTheStarsEarned()
     {
         GameData data = StartRun();
-        // Level 1's mission counts coins in steps of 20|28|34.
-        data.CollectCoin = 30f;
+        // Level 1's mission counts coins in steps of 10|20|26.
+        data.CollectCoin = 22f;
 
         MissionState.Instance.Win();
         EngineHost.Run(30);
