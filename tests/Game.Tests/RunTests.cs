@@ -87,8 +87,8 @@ public class RunTests
     public void WinRecordsTheStarsEarned()
     {
         GameData data = StartRun();
-        // Level 1's mission counts coins in steps of 100|200|300.
-        data.CollectCoin = 250f;
+        // Level 1's mission counts coins in steps of 10|20|26.
+        data.CollectCoin = 22f;
 
         MissionState.Instance.Win();
         EngineHost.Run(30);
