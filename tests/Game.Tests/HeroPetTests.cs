@@ -1,3 +1,4 @@
+using static TestEnv;
 using PayBuild;
 using UnityEngine;
 using Xunit;
@@ -11,16 +12,9 @@ public class HeroPetTests
 {
     static UIManager LoadMenu()
     {
-        TestEnv.Fresh();
-        TestEnv.Load("UIScene", () => GlobalConst.IsUIReady);
+        TestEnv.LoadMenu();
         Press(InfoBoxControllor.Instance, "CloseOnClick");
         return UIManager.Instance;
-    }
-
-    static void Press(Component target, string handler)
-    {
-        target.SendMessage(handler);
-        EngineHost.Step();
     }
 
     static int Jewels

@@ -1,3 +1,4 @@
+using static TestEnv;
 using UnityEngine;
 using Xunit;
 
@@ -11,16 +12,9 @@ public class MenuModeTests
     /// <summary>The menu with its first info box closed, so the main interface is shown.</summary>
     static UIManager LoadMenu()
     {
-        TestEnv.Fresh();
-        TestEnv.Load("UIScene", () => GlobalConst.IsUIReady);
-        Press(Object.FindObjectOfType<InfoBoxControllor>(), "CloseOnClick");
+        TestEnv.LoadMenu();
+        Press(InfoBoxControllor.Instance, "CloseOnClick");
         return UIManager.Instance;
-    }
-
-    static void Press(Component target, string handler)
-    {
-        target.SendMessage(handler);
-        EngineHost.Step();
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using static TestEnv;
 using PayBuild;
 using UnityEngine;
 using Xunit;
@@ -9,21 +10,6 @@ using Xunit;
 [Collection("Engine")]
 public class MenuTests
 {
-    static UIManager LoadMenu()
-    {
-        TestEnv.Fresh();
-        // Past the new player's first guide step, which the main interface would otherwise show.
-        PlayerData.Instance.SetUIGuideToFalse(UIGuideType.MainInterfaceStartGameGuide);
-        TestEnv.Load("UIScene", () => GlobalConst.IsUIReady);
-        return UIManager.Instance;
-    }
-
-    static void Press(Component target, string handler)
-    {
-        target.SendMessage(handler);
-        EngineHost.Step();
-    }
-
     static int Coins
     {
         get { return PlayerData.Instance.GetItemNum(PlayerData.ItemType.Coin); }

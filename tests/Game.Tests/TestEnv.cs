@@ -45,6 +45,22 @@ public static class TestEnv
         RunUntil(ready, maxFrames);
     }
 
+    /// <summary>The menu scene, past the new player's first guide step, which the main interface would otherwise show.</summary>
+    public static UIManager LoadMenu()
+    {
+        Fresh();
+        PlayerData.Instance.SetUIGuideToFalse(UIGuideType.MainInterfaceStartGameGuide);
+        Load("UIScene", () => GlobalConst.IsUIReady);
+        return UIManager.Instance;
+    }
+
+    /// <summary>A button press as the UI toolkit sends it, then a frame.</summary>
+    public static void Press(Component target, string handler)
+    {
+        target.SendMessage(handler);
+        EngineHost.Step();
+    }
+
     public static void RunUntil(Func<bool> condition, int maxFrames = 600)
     {
         for (int i = 0; i < maxFrames && !condition(); i++) EngineHost.Step();
