@@ -10,12 +10,6 @@ using Xunit;
 [Collection("Engine")]
 public class HeroPetTests
 {
-    static UIManager LoadMenu()
-    {
-        TestEnv.LoadMenu();
-        Press(InfoBoxControllor.Instance, "CloseOnClick");
-        return UIManager.Instance;
-    }
 
     static int Jewels
     {
@@ -26,7 +20,7 @@ public class HeroPetTests
     [Fact]
     public void CardPagesToALockedHeroWithoutSelectingItAndASummonRefreshesTheCard()
     {
-        UIManager ui = LoadMenu();
+        UIManager ui = LoadMenu(true);
         Press(MainInterfaceControl.Instance, "EnterModelBtOnClick");
         ModelInfo card = CharacterSelectBox.Instance.modelInfo;
 
@@ -52,7 +46,7 @@ public class HeroPetTests
     [Fact]
     public void CardOfferButtonsOpenTheirOffers()
     {
-        UIManager ui = LoadMenu();
+        UIManager ui = LoadMenu(true);
         Press(MainInterfaceControl.Instance, "EnterModelBtOnClick");
 
         Press(CharacterSelectBox.Instance, "AoteJiazhuBtnOnClick");
@@ -67,7 +61,7 @@ public class HeroPetTests
     [Fact]
     public void PetBoxUpgradesTheSavedPetUpToItsMaxLevel()
     {
-        UIManager ui = LoadMenu();
+        UIManager ui = LoadMenu(true);
         PlayerData.Instance.UpdatePetState(102);
         ui.Show(UIBoxType.PetBox);
         PlayerData.Instance.SetItemNum(PlayerData.ItemType.Coin, 10000);
@@ -86,7 +80,7 @@ public class HeroPetTests
     [Fact]
     public void PetOneKeyOfferOpensFromThePetBoxAndRaisesThePetToMaxOnlyWhenPaid()
     {
-        UIManager ui = LoadMenu();
+        UIManager ui = LoadMenu(true);
         ui.Show(UIBoxType.PetBox);
 
         Press(PetBox.Instance, "OneKeyFullLevelOnclick");
@@ -103,7 +97,7 @@ public class HeroPetTests
     [Fact]
     public void PaidMonthCardOpensItsRewardBoxAndANewMonthOpensItAgain()
     {
-        UIManager ui = LoadMenu();
+        UIManager ui = LoadMenu(true);
         Press(MainInterfaceControl.Instance, "EnterModelBtOnClick");
         ui.Show(UIBoxType.MonthCardGiftBox);
         MonthCardGiftBox offer = Object.FindObjectOfType<MonthCardGiftBox>();

@@ -9,18 +9,10 @@ using Xunit;
 [Collection("Engine")]
 public class MenuModeTests
 {
-    /// <summary>The menu with its first info box closed, so the main interface is shown.</summary>
-    static UIManager LoadMenu()
-    {
-        TestEnv.LoadMenu();
-        Press(InfoBoxControllor.Instance, "CloseOnClick");
-        return UIManager.Instance;
-    }
-
     [Fact]
     public void DailyMissionChestLightsWhenItsMissionIsDoneAndAnUnearnedOneRefuses()
     {
-        LoadMenu();
+        LoadMenu(true);
         DailyMissionCheckManager.Instance.Check(DailyMissionType.LevelFinish, 1);
         Press(MainInterfaceControl.Instance, "DailyMissionBtOnClick");
         DailyMissionRewardItem[] chests = DailyMissionControllor.Instance.rewardItems;
@@ -39,7 +31,7 @@ public class MenuModeTests
     [Fact]
     public void LevelSelectOpensALevelsInfoUpToTheFrontier()
     {
-        UIManager ui = LoadMenu();
+        UIManager ui = LoadMenu(true);
         ui.Show(UIBoxType.LevelSelectBox);
         LevelItem level2 = GameObject.Find("LevelItem2").GetComponent<LevelItem>();
         Assert.NotNull(GameObject.Find("LevelItem" + LevelData.Instance.GetDataRow()));
@@ -64,7 +56,7 @@ public class MenuModeTests
     [Fact]
     public void LockedEndlessOffersTheStoryLevelWhoseStartStoresStoryModeAgain()
     {
-        UIManager ui = LoadMenu();
+        UIManager ui = LoadMenu(true);
         int[] loads = CountLevelLoads();
         PlayerData.Instance.SetGameMode(PlayerData.GameMode.TiaoZhan);
         Press(MainInterfaceControl.Instance, "WuJinBtOnClick");
@@ -79,7 +71,7 @@ public class MenuModeTests
     [Fact]
     public void EndlessStartsOnceItsLevelIsCleared()
     {
-        LoadMenu();
+        LoadMenu(true);
         int[] loads = CountLevelLoads();
         PlayerData.Instance.SetLevelStarState(GlobalConst.UnLockWuJinLevel, 1);
         Press(MainInterfaceControl.Instance, "WuJinBtOnClick");
@@ -90,7 +82,7 @@ public class MenuModeTests
     [Fact]
     public void ChallengeBoxStartsTheChallenge()
     {
-        UIManager ui = LoadMenu();
+        UIManager ui = LoadMenu(true);
         int[] loads = CountLevelLoads();
         Press(MainInterfaceControl.Instance, "ChallengeBtOnClick");
         Assert.Equal(UIBoxType.ChallengeModeBox, ui.curBoxType);

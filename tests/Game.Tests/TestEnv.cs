@@ -45,12 +45,14 @@ public static class TestEnv
         RunUntil(ready, maxFrames);
     }
 
-    /// <summary>The menu scene, past the new player's first guide step, which the main interface would otherwise show.</summary>
-    public static UIManager LoadMenu()
+    /// <summary>The menu scene, past the new player's first guide step, which the main interface would otherwise show;
+    /// with its first info box closed, the main interface is shown.</summary>
+    public static UIManager LoadMenu(bool closeInfoBox = false)
     {
         Fresh();
         PlayerData.Instance.SetUIGuideToFalse(UIGuideType.MainInterfaceStartGameGuide);
         Load("UIScene", () => GlobalConst.IsUIReady);
+        if (closeInfoBox) Press(InfoBoxControllor.Instance, "CloseOnClick");
         return UIManager.Instance;
     }
 
