@@ -10,7 +10,6 @@ using Xunit;
 [Collection("Engine")]
 public class HeroPetTests
 {
-
     static int Jewels
     {
         get { return PlayerData.Instance.GetItemNum(PlayerData.ItemType.Jewel); }
