@@ -143,6 +143,7 @@ public static class GameScene
             GameObject item = Item(name, typeof(ItemBase).Assembly.GetType(name));
             // The prefab carries its item id, which code that spawns an item reads (DropItemManager's boss coins).
             item.GetComponent<ItemBase>().id = id;
+            PropAndObstacleParts(item.GetComponent<ItemBase>());
             MonsterAndBossParts(item.GetComponent<ItemBase>());
             itemPool.Add(item);
         }
@@ -155,45 +156,52 @@ public static class GameScene
             itemPool.Add(Prefab<DropFruit>(fruit.ToString().ToLower()));
         }
 
-        // Props and obstacles: the parts their scripts reach on their prefabs, which replace the plain ones
-        // registered above; the firework NormalFireCrackerProp launches and the must-kill sweep, each meeting
-        // items with a trigger of its own.
-        SpringProp spring = ItemPrefab<SpringProp>(itemPool, 36);
-        spring.propAnim = spring.gameObject.AddComponent<Animation>();
-        SpringBedProp springBed = ItemPrefab<SpringBedProp>(itemPool, 37);
-        springBed.propAnim = springBed.gameObject.AddComponent<Animation>();
-        springBed.targetPosition = Child(springBed.transform, "TargetPosition", Vector3.zero);
-        GameObject butterfly = Child(ItemPrefab<LittleButterflyProp>(itemPool, 39).transform, "Butterfly", Vector3.zero).gameObject;
-        butterfly.AddComponent<Animator>();
-        butterfly.AddComponent<LittleButterflyAnimControl>();
-        ItemPrefab<NormalFireCrackerProp>(itemPool, 41).forwardLen = 40f;
-        MovingAndRollingObstacle rolling = ItemPrefab<MovingAndRollingObstacle>(itemPool, 51);
-        rolling.rollingObj = Child(rolling.transform, "Model", Vector3.zero);
-        RollWoodBoxObs rollWoodBox = ItemPrefab<RollWoodBoxObs>(itemPool, 53);
-        rollWoodBox.rollingObj = Child(rollWoodBox.transform, "Model", Vector3.zero);
-        WoodBoxObs woodBox = ItemPrefab<WoodBoxObs>(itemPool, 54);
-        woodBox.rotateTran = Child(woodBox.transform, "Model", Vector3.zero);
-        woodBox.itemCollider = woodBox.transform.Find("Collider").GetComponent<BoxCollider>();
-        woodBox.propPS = Child(woodBox.transform, "PropPS", Vector3.zero).gameObject.AddComponent<ParticleSystem>();
-        woodBox.shadow = Child(woodBox.transform, "Shadow", Vector3.zero).gameObject;
-        SwingAxeObs swingAxe = ItemPrefab<SwingAxeObs>(itemPool, 56);
-        // The axe swings on its collider, hung from a pivot 4 up.
-        swingAxe.swingObj = swingAxe.transform.Find("Collider");
-        swingAxe.swingObj.localPosition = new Vector3(0, 4, 0);
-        swingAxe.swingObj.GetComponent<BoxCollider>().center = new Vector3(0, -3, 0);
-        ItemPrefab<ToothKingObs>(itemPool, 57).transform.Find("Collider").name = "ItemCollider";
-        HandKingObs handKing = ItemPrefab<HandKingObs>(itemPool, 58);
-        handKing.anim = handKing.gameObject.AddComponent<Animation>();
-        handKing.transform.Find("Collider").name = "ItemCollider";
-        ActiveTimboObs timbo = ItemPrefab<ActiveTimboObs>(itemPool, 59);
-        timbo.anim = timbo.gameObject.AddComponent<Animation>();
-        FireBallObs fireBall = ItemPrefab<FireBallObs>(itemPool, 60);
-        fireBall.rollingObj = Child(fireBall.transform, "Model", Vector3.zero);
+        // The firework NormalFireCrackerProp launches and the must-kill sweep, each meeting items with a trigger of
+        // its own.
         itemPool.Add(Sweep("NormalFireCrackerFlyAttackProp", typeof(NormalFireCrackerFlyAttackProp), new Vector3(1.5f, 2, 1.5f)));
         itemPool.Add(Sweep("SanWaMustKillCheck", typeof(SanWaMustKillCheck), new Vector3(6, 4, 2)));
 
         Pool("ParticlePool");
         ModelPool(Pool("ModelPool"));
+    }
+
+    /// <summary>The parts the props' and obstacles' scripts reach on their prefabs.</summary>
+    static void PropAndObstacleParts(ItemBase item)
+    {
+        Transform tran = item.transform;
+        if (item is SpringProp spring) spring.propAnim = spring.gameObject.AddComponent<Animation>();
+        if (item is SpringBedProp springBed)
+        {
+            springBed.propAnim = springBed.gameObject.AddComponent<Animation>();
+            springBed.targetPosition = Child(tran, "TargetPosition", Vector3.zero);
+        }
+        if (item is LittleButterflyProp)
+        {
+            GameObject butterfly = Child(tran, "Butterfly", Vector3.zero).gameObject;
+            butterfly.AddComponent<Animator>();
+            butterfly.AddComponent<LittleButterflyAnimControl>();
+        }
+        if (item is NormalFireCrackerProp fireCracker) fireCracker.forwardLen = 40f;
+        if (item is MovingAndRollingObstacle rolling) rolling.rollingObj = Child(tran, "Model", Vector3.zero);
+        if (item is RollWoodBoxObs rollWoodBox) rollWoodBox.rollingObj = Child(tran, "Model", Vector3.zero);
+        if (item is WoodBoxObs woodBox)
+        {
+            woodBox.rotateTran = Child(tran, "Model", Vector3.zero);
+            woodBox.itemCollider = tran.Find("Collider").GetComponent<BoxCollider>();
+            woodBox.propPS = Child(tran, "PropPS", Vector3.zero).gameObject.AddComponent<ParticleSystem>();
+            woodBox.shadow = Child(tran, "Shadow", Vector3.zero).gameObject;
+        }
+        if (item is SwingAxeObs swingAxe)
+        {
+            // The axe swings on its collider, hung from a pivot 4 up.
+            swingAxe.swingObj = tran.Find("Collider");
+            swingAxe.swingObj.localPosition = new Vector3(0, 4, 0);
+            swingAxe.swingObj.GetComponent<BoxCollider>().center = new Vector3(0, -3, 0);
+        }
+        if (item is ToothKingObs || item is HandKingObs) tran.Find("Collider").name = "ItemCollider";
+        if (item is HandKingObs handKing) handKing.anim = handKing.gameObject.AddComponent<Animation>();
+        if (item is ActiveTimboObs timbo) timbo.anim = timbo.gameObject.AddComponent<Animation>();
+        if (item is FireBallObs fireBall) fireBall.rollingObj = Child(tran, "Model", Vector3.zero);
     }
 
     // ---- The monsters and the boss fight: the parts their scripts look up on their prefabs. ----
@@ -388,16 +396,6 @@ public static class GameScene
         Box(item.transform, "Collider", "Item", new Vector3(0, 0.5f, 0), new Vector3(1.5f, 1.5f, 1.5f));
         item.AddComponent(script);
         return item;
-    }
-
-    /// <summary>The item prefab that ItemData row id names, registered in place of the plain one so that its
-    /// parts can be added.</summary>
-    static T ItemPrefab<T>(SpawnPool itemPool, int id) where T : ItemBase
-    {
-        GameObject item = Item(ItemData.Instance.GetPrefabName(id), typeof(T));
-        item.GetComponent<T>().id = id;
-        itemPool.Add(item);
-        return item.GetComponent<T>();
     }
 
     /// <summary>A pooled object whose script meets items through the trigger on its own object.</summary>
