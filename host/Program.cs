@@ -56,7 +56,7 @@ public static class Program
                     break;
                 case "--swipe":
                     Vector3 dir = SwipeDirection(rest);
-                    steps.Add(new Step { Timed = true, Second = second, What = "swipe " + rest, Act = () => pendingSwipe = dir });
+                    steps.Add(new Step { Timed = true, Second = second, What = "swipe " + rest, Act = () => StartSwipe(dir) });
                     break;
                 default:
                     Console.WriteLine("usage: [--frames N] [--press [Seconds:][Name/]Handler|Escape]... [--key Seconds:left|right|up|down|escape]... [--swipe Seconds:left|right|up|down]... [--prefs File]");
@@ -76,6 +76,7 @@ public static class Program
         for (int frame = 0; frame < frames && !Application.QuitRequested; frame++)
         {
             float runTime = watcher.RunTime;
+            Swipe();
             // A screen gets a second to settle once its UI is ready.
             if (!GlobalConst.IsUIReady) nextPress = Time.time + 1f;
             while (steps.Count > 0)
@@ -90,7 +91,6 @@ public static class Program
                 bar = step.Second;
                 barRun = watcher.Runs;
             }
-            Swipe();
             EngineHost.Step(FrameTime);
             watcher.Look();
         }
@@ -126,23 +126,21 @@ public static class Program
     /// <summary>Pixels the finger moves each frame of a swipe, and the frames it moves.</summary>
     const float SwipeStep = 20f;
     const int SwipeFrames = 10;
-    static Vector3 pendingSwipe;
     static Vector3 swipeDirection;
     static int swipeFrame = -1;
 
-    /// <summary>A swipe as the mouse gives it: down at the screen's centre, a move each frame in its
+    /// <summary>A swipe as the mouse gives it: down at the screen's centre, then (Swipe, each frame) a move in its
     /// direction (the ship follows such a drag), then up.</summary>
+    static void StartSwipe(Vector3 direction)
+    {
+        swipeDirection = direction;
+        swipeFrame = 0;
+        EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+        EngineHost.SetMouseButton(0, true);
+    }
+
     static void Swipe()
     {
-        if (pendingSwipe != Vector3.zero)
-        {
-            swipeDirection = pendingSwipe;
-            pendingSwipe = Vector3.zero;
-            swipeFrame = 0;
-            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
-            EngineHost.SetMouseButton(0, true);
-            return;
-        }
         if (swipeFrame < 0) return;
         if (++swipeFrame > SwipeFrames)
         {
