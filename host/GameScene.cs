@@ -127,8 +127,10 @@ public static class GameScene
         GameObject winRoad = Road("WinRoad", RoadType.StraightRoad);
         Box(winRoad.transform, "PreWinTriggerPoint", "Untagged", new Vector3(0, 1, 5), new Vector3(10, 50, 1)).gameObject.AddComponent<PreWinTriggerPoint>();
         Transform finish = Item("WinItem", typeof(WinItem)).transform;
-        // The finish line spans the road, as high as its road colliders, so a flying player meets it too.
+        // The finish line spans the road, as high as its road colliders, so a flying player meets it too; a magnet
+        // doesn't pull it in.
         finish.GetComponentInChildren<BoxCollider>().size = new Vector3(10, 50, 1);
+        finish.GetComponent<WinItem>().isCanBeAbsorb = false;
         finish.SetParent(winRoad.transform, false);
         finish.localPosition = new Vector3(0, 0, RoadLength - 5);
         roadPool.Add(winRoad);
@@ -202,14 +204,27 @@ public static class GameScene
         if (item is HandKingObs handKing) handKing.anim = handKing.gameObject.AddComponent<Animation>();
         if (item is ActiveTimboObs timbo) timbo.anim = timbo.gameObject.AddComponent<Animation>();
         if (item is FireBallObs fireBall) fireBall.rollingObj = Child(tran, "Model", Vector3.zero);
+        // The timbo attacks as the player nears, before ItemAnimationCheck (70 ahead) sees it and switches its anim
+        // collider off; the box and the fireball, laid up high out of that check's sight, drop onto their lane.
+        if (item is ActiveTimboObs) AnimCollider(item, 72);
+        if (item is RollWoodBoxObs || item is FireBallObs) AnimCollider(item, 6);
+    }
+
+    /// <summary>The collider that starts an item's action (TriggerItemAnimation) as the player meets it, the given
+    /// distance ahead of the item: untagged "Item", so only the player meets it, and as high as the road's
+    /// colliders, so it reaches the road under an item laid up high.</summary>
+    static void AnimCollider(ItemBase item, float ahead)
+    {
+        item.itemAnimCollider = Box(item.transform, "AnimCollider", "ItemAnimCollider", new Vector3(0, 0, -ahead), new Vector3(6, 50, 2));
     }
 
     // ---- The monsters and the boss fight: the parts their scripts look up on their prefabs. ----
 
     /// <summary>A monster's animator child (MonsterAnimatorManager drives the Animator beside it); a boss's HP
     /// bar, animation child and its own collider, which meets the attack points ("BossItem") it passes; and the
-    /// model that the boss entry tip and an attack point hide as they are laid (their first child). ZhiZhuObs and
-    /// the talking monsters start on the player reaching their trigger collider ahead of them.</summary>
+    /// model that the boss entry tip and an attack point hide as they are laid (their first child). ZhiZhuObs (laid
+    /// up high, it drops as the player nears) and the talking monsters start on the player reaching their anim
+    /// collider ahead of them.</summary>
     static void MonsterAndBossParts(ItemBase item)
     {
         Transform tran = item.transform;
@@ -219,10 +234,8 @@ public static class GameScene
             anim.AddComponent<Animator>();
             anim.AddComponent<MonsterAnimatorManager>();
         }
-        if (item is ZhiZhuObs || item is TalkBianFuObs || item is TalkHaMaObs)
-        {
-            item.itemAnimCollider = Box(tran, "AnimCollider", "Item", new Vector3(0, 0, -10), new Vector3(6, 10, 2));
-        }
+        if (item is ZhiZhuObs) AnimCollider(item, 6);
+        if (item is TalkBianFuObs || item is TalkHaMaObs) AnimCollider(item, 10);
         if (item is TalkBianFuObs) ((TalkBianFuObs)item).itemCollider = tran.Find("Collider").GetComponent<BoxCollider>();
         if (item is TalkHaMaObs)
         {
@@ -301,8 +314,9 @@ public static class GameScene
         gate.localEulerAngles = new Vector3(0, yaw, 0);
     }
 
-    /// <summary>A trigger point the player runs through: across the road's lanes, 4 high.</summary>
-    static readonly Vector3 Across = new Vector3(10, 4, 1);
+    /// <summary>A trigger point the player runs through: across the road's lanes, as high as the road's colliders,
+    /// so a flying player meets it too.</summary>
+    static readonly Vector3 Across = new Vector3(10, 50, 1);
 
     /// <summary>A road trigger point: its script on a collider of the given size at a point of the road.</summary>
     static T Point<T>(Transform road, string name, Vector3 at, Vector3 size) where T : RoadTriggerPointBase
@@ -332,7 +346,7 @@ public static class GameScene
         // 单转弯: the path bends right into the end's way; GoPathEndTriggerPoint stops it there.
         RoadBase turn = Road<RoadBase>("SingleTurnRoad", RoadType.SingleTurnRoad, new Vector3(12, 0, 18), 90);
         Path(turn.transform, "RoadTriggerPoint", new Vector3(0, 1, 4), Across, new Vector3(0, 0, 6), new Vector3(3.5f, 0, 14.5f), new Vector3(12, 0, 18), new Vector3(30, 0, 18));
-        Point<GoPathEndTriggerPoint>(turn.transform, "GoPathEndTriggerPoint", new Vector3(13, 1, 18), new Vector3(1, 4, 10));
+        Point<GoPathEndTriggerPoint>(turn.transform, "GoPathEndTriggerPoint", new Vector3(13, 1, 18), new Vector3(1, 50, 10));
         roadPool.Add(turn.gameObject);
 
         // 左右岔路: the lane the player is in picks the branch's path, the centre lane the left one (the end
@@ -340,8 +354,8 @@ public static class GameScene
         LeftRightTurnRoad fork = Road<LeftRightTurnRoad>("LeftRightTurnRoad", RoadType.LeftRightTurnRoad, new Vector3(-15, 0, RoadLength), 0);
         fork.leftEndPointTran = Child(fork.transform, "LeftEndPoint", new Vector3(-15, 0, RoadLength));
         fork.rightEndPointTran = Child(fork.transform, "RightEndPoint", new Vector3(15, 0, RoadLength));
-        fork.leftRoadPathManager = Path(fork.transform, "LeftRoadTriggerPoint", new Vector3(-2.2f, 1, 4), new Vector3(5.6f, 4, 1), new Vector3(-2, 0, 8), new Vector3(-15, 0, 20), new Vector3(-15, 0, RoadLength));
-        fork.rightRoadPathManager = Path(fork.transform, "RightRoadTriggerPoint", new Vector3(3.35f, 1, 4), new Vector3(3.3f, 4, 1), new Vector3(2, 0, 8), new Vector3(15, 0, 20), new Vector3(15, 0, RoadLength));
+        fork.leftRoadPathManager = Path(fork.transform, "LeftRoadTriggerPoint", new Vector3(-2.2f, 1, 4), new Vector3(5.6f, 50, 1), new Vector3(-2, 0, 8), new Vector3(-15, 0, 20), new Vector3(-15, 0, RoadLength));
+        fork.rightRoadPathManager = Path(fork.transform, "RightRoadTriggerPoint", new Vector3(3.35f, 1, 4), new Vector3(3.3f, 50, 1), new Vector3(2, 0, 8), new Vector3(15, 0, 20), new Vector3(15, 0, RoadLength));
         Gate(fork.transform, "LeftEnterRoadCollider", "EnterRoadCollider", new Vector3(-15, 0, 24), 0);
         Gate(fork.transform, "RightEnterRoadCollider", "EnterRoadCollider", new Vector3(15, 0, 24), 0);
         Gate(fork.transform, "RightLeaveRoadCollider", "LeaveRoadCollider", new Vector3(15, 0, RoadLength), 0);

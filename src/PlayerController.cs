@@ -434,7 +434,7 @@ public class PlayerController : MonoBehaviour
     public void ExitCliff()
     {
         GameData.Instance.CurPlayerState = PlayerState.Null;
-        playerY = transform.position.y;
+        playerY = transform.position.y - flyOffset;
         CameraController.Instance.SetCameraType(CameraType.Normal);
         animatorManager.Run();
     }
@@ -455,7 +455,7 @@ public class PlayerController : MonoBehaviour
     public void AfterExitHangRoad()
     {
         transform.forward = playerDir;
-        playerY = transform.position.y;
+        playerY = transform.position.y - flyOffset;
         animatorManager.Run();
     }
 
@@ -773,12 +773,13 @@ public class PlayerController : MonoBehaviour
 
     /// <summary>
     /// Items carry their "Item" collider on a child and ItemBase on the parent. The item's
-    /// itemAnimCollider starts its animation; any other is the item itself, which the player gets
-    /// unless the magnet is already pulling it in. Road trigger points sit on the collider's object.
+    /// itemAnimCollider ("ItemAnimCollider", which the item checks pass by) starts its animation;
+    /// any other is the item itself, which the player gets unless the magnet is already pulling it
+    /// in. Road trigger points sit on the collider's object.
     /// </summary>
     void OnTriggerEnter(Collider col)
     {
-        if (col.CompareTag("Item"))
+        if (col.CompareTag("Item") || col.CompareTag("ItemAnimCollider"))
         {
             ItemBase item = col.transform.parent.GetComponent<ItemBase>();
             if (col == item.itemAnimCollider)

@@ -33,6 +33,25 @@ public class MonsterBossTests
     }
 
     [Fact]
+    public void ATalkingMonsterThatHitsThePlayerIsKilledOnce()
+    {
+        // The talking bat waits in the right lane; it takes a heart, and the clearing after the hit kills it.
+        GameData data = StartLevel4();
+        EngineHost.PressKey(KeyCode.RightArrow);
+        TalkBianFuObs bat = null;
+        TestEnv.RunUntil(() => (bat = Object.FindObjectOfType<TalkBianFuObs>()) != null, 300);
+        float z = bat.transform.position.z;
+        Transform player = PlayerController.Instance.transform;
+        TestEnv.RunUntil(() => player.position.z > z - 5f, 600);
+        float hp = data.PlayerHP;
+        int kills = data.KillBianFu;
+
+        TestEnv.RunUntil(() => player.position.z > z + 5f, 60);
+        Assert.Equal(hp - 1f, data.PlayerHP);
+        Assert.Equal(kills + 1, data.KillBianFu);
+    }
+
+    [Fact]
     public void TheBossFightRunsToTheKillAndTheWin()
     {
         GameData data = StartLevel4();

@@ -226,13 +226,16 @@ public class PlayerTests
     }
 
     [Fact]
-    public void AtAForkTheRunGoesOnDownTheBranchTaken()
+    public void AtAForkTheRunGoesOnDownTheBranchTakenEvenInFlight()
     {
-        // Level 3 lays a fork; the player takes its right branch, not the end the road starts with.
+        // Level 3 lays a fork; the player, flying over it, takes its right branch, not the end the road starts with.
         Transform player = StartRun(3);
+        PlayerData.Instance.SetItemNum(PlayerData.ItemType.Aircraft, 1);
+        PlayerUI.Instance.SendMessage("UseAircraftOnClick");
         LeftRightTurnRoad fork = null;
         RunUntil(() => (fork = UnityEngine.Object.FindObjectOfType<LeftRightTurnRoad>()) != null, 600);
-        RunUntil(() => Vector3.Distance(player.position, fork.transform.position) < 10f, 600);
+        RunUntil(() => Vector3.Distance(Vector3.Scale(player.position, new Vector3(1, 0, 1)), fork.transform.position) < 10f, 600);
+        Assert.True(player.position.y > 10f, "flying");
         Press(KeyCode.RightArrow, 1);
         RunUntil(() => PlayerController.Instance.isGoingPath, 60);
 

@@ -98,6 +98,20 @@ public class RunTests
     }
 
     [Fact]
+    public void AMagnetDoesNotPullTheFinishIn()
+    {
+        GameData data = StartRun();
+        Transform player = PlayerController.Instance.transform;
+        PlayerController.Instance.StartMagnet(60f);
+
+        TestEnv.RunUntil(() => data.isWin, 1500);
+        // The run is won where the player (or its enlarged check, 2.5 ahead) reaches the finish line on its road.
+        Transform finish = Object.FindObjectOfType<WinItem>().transform;
+        Assert.Equal(25f, finish.localPosition.z, 2);
+        Assert.True(player.position.z > finish.position.z - 3f);
+    }
+
+    [Fact]
     public void PauseStopsTheRunAndResumeRestartsIt()
     {
         GameData data = StartRun();
