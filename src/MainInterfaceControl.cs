@@ -59,4 +59,22 @@ public class MainInterfaceControl : UIBoxBase
         AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
         UIManager.Instance.Show(UIBoxType.ChallengeModeBox);
     }
+
+    /// <summary>
+    /// Opens the permanent double-coin offer (DoubleCoinBox); its buy pays through PayBuild.
+    /// </summary>
+    public void DoubleCoinBtOnClick()
+    {
+        AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
+        UIManager.Instance.Show(UIBoxType.DoubleCoinBox);
+    }
+
+    /// <summary>
+    /// Opens the month-card offer (MonthCardGiftBox); its buy pays through PayBuild.
+    /// </summary>
+    public void MonthCardBtOnClick()
+    {
+        AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
+        UIManager.Instance.Show(UIBoxType.MonthCardGiftBox);
+    }
 }

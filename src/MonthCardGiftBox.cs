@@ -16,6 +16,15 @@ public class MonthCardGiftBox : GiftBoxBase
         UIManager.Instance.Hide(UIBoxType.MonthCardGiftBox);
     }
 
+    /// <summary>
+    /// Opens the card's info panel above the offer; its close goes back to the offer.
+    /// </summary>
+    void InfoBtnOnClick()
+    {
+        AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
+        UIManager.Instance.Show(UIBoxType.MonthCardInfo);
+    }
+
     protected override void PayCallBack(string result)
     {
         if (result.CompareTo("Success") != 0)

@@ -132,8 +132,8 @@ public class MenuTests
     [Fact]
     public void DoubleCoinOfferGrantsNothingUnpaidAndGrantsWhenPaid()
     {
-        UIManager ui = LoadMenu();
-        ui.Show(UIBoxType.DoubleCoinBox);
+        UIManager ui = LoadMenu(true);
+        Press(MainInterfaceControl.Instance, "DoubleCoinBtOnClick");
         DoubleCoinBox box = DoubleCoinBox.Instance;
 
         Press(box, "BuyBtnOnClick");
@@ -143,7 +143,7 @@ public class MenuTests
         PayBuildPayManage.TestOnlyAnswerNextPaySuccess();
         Press(box, "BuyBtnOnClick");
         Assert.Equal(1, PlayerPrefs.GetInt("ForeverDoubleCoin", 0));
-        Assert.NotEqual(UIBoxType.DoubleCoinBox, ui.curBoxType);
+        Assert.Equal(UIBoxType.MainInterface, ui.curBoxType);
     }
 
     [Fact]
