@@ -155,7 +155,8 @@ public class GameData : MonoSingletonBase<GameData>
     }
 
     /// <summary>
-    /// Double coins (and double score below) last for the rest of the run and make the multiplier 2.
+    /// Double coins (and double score below) last for the rest of the run and make the multiplier 2;
+    /// a bought double coin (DoubleCoinBox) doubles every run's coins again.
     /// </summary>
     public bool IsItemDoubleCoinState
     {
@@ -169,7 +170,7 @@ public class GameData : MonoSingletonBase<GameData>
         set { isItemDoubleScoreState = value; if (ScoreMultipleEvent != null) ScoreMultipleEvent(ScoreMultiple); }
     }
 
-    public int CoinMultiple { get { return isItemDoubleCoinState ? 2 : 1; } }
+    public int CoinMultiple { get { return (isItemDoubleCoinState ? 2 : 1) * (PlayerData.Instance.GetForeverDoubleCoin() ? 2 : 1); } }
     public int ScoreMultiple { get { return isItemDoubleScoreState ? 2 : 1; } }
 
     /// <summary>

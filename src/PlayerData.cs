@@ -313,6 +313,11 @@ public class PlayerData : SingletonBase<PlayerData>
         PlayerPrefs.SetInt("ForeverDoubleCoin", 1);
     }
 
+    public bool GetForeverDoubleCoin()
+    {
+        return PlayerPrefs.GetInt("ForeverDoubleCoin", 0) == 1;
+    }
+
     public void SetNewPlayerGiftState(bool state)
     {
         PlayerPrefs.SetInt("NewPlayerGift", state ? 1 : 0);

@@ -144,6 +144,12 @@ public class MenuTests
         Press(box, "BuyBtnOnClick");
         Assert.Equal(1, PlayerPrefs.GetInt("ForeverDoubleCoin", 0));
         Assert.Equal(UIBoxType.MainInterface, ui.curBoxType);
+
+        // A run's coins then count double: ItemData's coin is 1 coin.
+        Load("GameScene", () => GameData.Instance != null && GameData.Instance.isStartRun && GiftBox.Instance != null);
+        GameData.Instance.IsPause = true;
+        Object.FindObjectOfType<CoinProp>().GetItem();
+        Assert.Equal(2f, GameData.Instance.CollectCoin);
     }
 
     [Fact]
