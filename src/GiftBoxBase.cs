@@ -5,8 +5,8 @@ using UnityEngine;
 /// The pay flow that GiftBox and LevelGiftBox share. Show lays the popup out for payType
 /// (PayUIConfigurator); the buy button pays through PayBuild, and only a "Success" answer grants
 /// the PayType's items (PayJsonData), closes the box and runs buySuccessCallBack, which the
-/// subclass's own Show sets with payType. The button handlers are protected so that a lookup on
-/// the subclass finds them.
+/// subclass's own Show sets with payType. The free level gift is no payment: the button grants it
+/// at once. The button handlers are protected so that a lookup on the subclass finds them.
 /// </summary>
 public class GiftBoxBase : UIBoxBase
 {
@@ -56,6 +56,11 @@ public class GiftBoxBase : UIBoxBase
     protected void BuyBtnOnClick()
     {
         AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
+        if (payType == PayType.FreeLevelGift)
+        {
+            Grant();
+            return;
+        }
         PayBuild.PayBuildPayManage.Instance.Pay((int)payType, PayCallBack);
     }
 
@@ -66,6 +71,11 @@ public class GiftBoxBase : UIBoxBase
         {
             return;
         }
+        Grant();
+    }
+
+    void Grant()
+    {
         AudioManger.Instance.PlaySound(AudioManger.SoundName.CashMachine);
         PlayerData.ItemType[] itemTypeArr = SingletonBase<PayJsonData>.Instance.GetGiftItemsTypeArr(payType);
         int[] itemCountArr = SingletonBase<PayJsonData>.Instance.GetGiftItemsCountsArr(payType);

@@ -43,4 +43,24 @@ public class ContentTests
         Assert.Equal(4f, data.CurEnergyNum);
         Assert.Contains(Object.FindObjectsOfType<FlowerProp>(true), f => !f.gameObject.activeSelf);
     }
+
+    [Fact]
+    public void FreeLevelGiftIsTakenWithoutPayingWhileTheHudsLevelGiftStaysUnpaid()
+    {
+        GameData data = StartRun(2);
+        int coins = PlayerData.Instance.GetItemNum(PlayerData.ItemType.Coin);
+        TestEnv.Press(Object.FindObjectOfType<PlayerUI>(), "GiftBtnOnClick");
+        TestEnv.Press(LevelGiftBox.Instance, "BuyBtnOnClick");
+        Assert.Equal(coins, PlayerData.Instance.GetItemNum(PlayerData.ItemType.Coin));
+        Assert.False(data.isMustKill);
+        TestEnv.Press(LevelGiftBox.Instance, "CloseBtnOnClick");
+
+        // Level 2's gift pickup offers the free gift (PayJsonData FreeLevelGift: 200 coins); taking it sends the sweep.
+        GiftBoxProp gift = new GameObject("GiftBoxProp").AddComponent<GiftBoxProp>();
+        gift.Init();
+        gift.GetItem();
+        TestEnv.Press(LevelGiftBox.Instance, "BuyBtnOnClick");
+        Assert.Equal(coins + 200, PlayerData.Instance.GetItemNum(PlayerData.ItemType.Coin));
+        Assert.True(data.isMustKill);
+    }
 }
