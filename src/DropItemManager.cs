@@ -215,7 +215,7 @@ public class DropItemManager : MonoBehaviour
     {
         Vector3 screenPosition = mainCamera.WorldToScreenPoint(pos);//世界坐标转化为屏幕坐标  
         Vector3 worldPosition = uiCamera.ScreenToWorldPoint(screenPosition);//UI摄像机屏幕坐标转到世界坐;  
-        string itemName = string.Empty;
+        string itemName = type.ToString();
         Transform item = itemPool.Spawn(itemName, transform);
         worldPosition = new Vector3(worldPosition.x, worldPosition.y, 0);
         // The item is lifted 30 units above the projected point so it sits above the object.

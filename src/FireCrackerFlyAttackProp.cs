@@ -83,9 +83,13 @@ public class FireCrackerFlyAttackProp : PropBase
         selfTran.up = rolDir;
         selfTran.Translate(0, speed * Time.deltaTime, 0);
 
+        // Once the boss is dead or gone, the firecracker goes back to the pool without a hit.
         if (SingletonBase<BossManager>.Instance.currentBoss == null)
         {
             gameObject.SetActive(false);
+            itemPool.Despawn(transform);
+            isFly = false;
+            return;
         }
 
         // The hit counts within 1 unit of the target.

@@ -81,13 +81,13 @@ public class ItemOtherInfo
         if (roadPool == null)
             roadPool = PoolManager.Pools["RoadPool"];
         string[] infoStrs = info.Split('&');
-        // Only the name part is read; the decoration is placed at the group origin with unit
-        // scale.
+        // The parts are name, position, rotation and scale, as CreateOtherInfoWithEnvironment
+        // writes them.
         Transform tempTran = roadPool.Spawn(infoStrs[0]);
         tempTran.parent = environmentGroup.transform;
-        tempTran.localPosition = Vector3.zero;
-        tempTran.localEulerAngles = Vector3.zero;
-        tempTran.localScale = Vector3.one;
+        tempTran.localPosition = StringToVector(infoStrs[1]);
+        tempTran.localEulerAngles = StringToVector(infoStrs[2]);
+        tempTran.localScale = StringToVector(infoStrs[3]);
     }
 
     //根据道具的当前特性生成相关的信息。
@@ -330,8 +330,8 @@ public class ItemOtherInfo
             bossAttackPoint.id = int.Parse(points[0]);
             bossAttackPoint.attackType = (BossAttackPoint.AttackType)Enum.Parse(typeof(BossAttackPoint.AttackType), points[1]);
 
-            // Every lane part must be an integer; an empty lane field fails to parse.
-            string[] laneInfoStrs = points[2].Split('%');
+            // Every lane part must be an integer; an empty lane field gives no lanes.
+            string[] laneInfoStrs = points[2].Split(new char[] { '%' }, StringSplitOptions.RemoveEmptyEntries);
             // Cleared first so restoring replaces the lanes instead of appending.
             bossAttackPoint.attackLane.Clear();
             for (int i = 0; i < laneInfoStrs.Length; i++)

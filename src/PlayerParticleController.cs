@@ -27,7 +27,7 @@ public class PlayerParticleController : MonoBehaviour
     /// Holds at most one live effect per type. Showing a type again replays the existing one
     /// instead of spawning another.
     /// </summary>
-    Dictionary<PlayerParticleType, ParticleSystem> particleTable = new Dictionary<PlayerParticleType, ParticleSystem>();
+    Dictionary<PlayerParticleType, Transform> particleTable = new Dictionary<PlayerParticleType, Transform>();
     Transform particleTran;
     ParticleSystem particlePS;
     ParticleItem particleItem;
@@ -45,8 +45,8 @@ public class PlayerParticleController : MonoBehaviour
         //find
         if (particleTable.ContainsKey(pType))
         {
-            particlePS = particleTable[pType];
-            particleTran = particlePS.transform;
+            particleTran = particleTable[pType];
+            particlePS = particleTran.GetComponent<ParticleSystem>();
             // Turning the object off and on restarts it even if it is still playing.
             particleTran.gameObject.SetActive(false);
             particleTran.gameObject.SetActive(true);
@@ -55,6 +55,10 @@ public class PlayerParticleController : MonoBehaviour
             if (autoStop)
             {
                 particleItem = particleTran.GetComponent<ParticleItem>();
+                if (particleItem == null)
+                {
+                    particleItem = particleTran.gameObject.AddComponent<ParticleItem>();
+                }
                 particleItem.StopParticle(pType, waitTime);
             }
             return;
@@ -108,11 +112,11 @@ public class PlayerParticleController : MonoBehaviour
         particlePS = particleTran.GetComponent<ParticleSystem>();
         if (particlePS != null) particlePS.Play();
         // Add cannot hit a duplicate because existing types return from the lookup above.
-        particleTable.Add(pType, particlePS);
+        particleTable.Add(pType, particleTran);
 
         if (autoStop)
         {
-            // Only the create path adds a ParticleItem when none is present.
+            // A ParticleItem is added when none is present, as on the replay path above.
             particleItem = particleTran.GetComponent<ParticleItem>();
             if (particleItem == null)
             {
@@ -131,8 +135,8 @@ public class PlayerParticleController : MonoBehaviour
         }
         // Hiding stops the effect, deactivates it, returns it to the pool and forgets it, so the
         // next Show spawns a fresh one.
-        particlePS = particleTable[pType];
-        particleTran = particlePS.transform;
+        particleTran = particleTable[pType];
+        particlePS = particleTran.GetComponent<ParticleSystem>();
 
         //stop
         if (particlePS != null) particlePS.Stop();

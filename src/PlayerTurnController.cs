@@ -128,15 +128,15 @@ public class PlayerTurnController : MonoBehaviour
     public float GetCenterLane(Vector3 endPos, Vector3 playerDir)
     {
         float value = 0;
-        // The same direction tests as GetTargetPos decide which coordinate of endPos is the lane
-        // value.
+        // The same direction tests as GetTargetPos (with its default zValue) decide which
+        // coordinate of endPos is the lane value: running along y, lanes lie on z.
         if (playerDir == Vector3.forward || playerDir == Vector3.back || Mathf.Abs(Mathf.RoundToInt(playerDir.z))==1)
         {
             value = endPos.x;
         }
         else if (playerDir == Vector3.up || playerDir == Vector3.down || Mathf.Abs(Mathf.RoundToInt(playerDir.y)) == 1)
         {
-            value = endPos.y;
+            value = endPos.z;
         }
         else
         {

@@ -105,8 +105,8 @@ public class SpacePlayerMoveController : MonoBehaviour
                 return;
             }
             // On touch devices, frames where the first touch did not move are skipped, so neither
-            // position nor tilt changes.
-            if (Input.touchSupported)
+            // position nor tilt changes. With no touch down, the mouse drives the drag.
+            if (Input.touchSupported && Input.touchCount > 0)
             {
                 if (Input.GetTouch(0).phase != TouchPhase.Moved)
                 {

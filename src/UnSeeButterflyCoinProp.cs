@@ -60,8 +60,8 @@ public class UnSeeButterflyCoinProp : PropBase
             transform.parent = base.transform.parent;
             this.belongSection.itemList.Add(transform);
             PropBase component = transform.GetComponent<PropBase>();
-            // Init is not called here, unlike the boss spawners, so the spawned prop keeps its
-            // previous Init state.
+            // Init runs as in the boss spawners, so a reused prop drops its earlier state.
+            component.Init();
             component.SetData(component.id);
             // The item flies from 2 units above the butterfly to the spawner in 0.4 seconds.
             transform.DOMove(LittleButterflyProp.Instance.transform.position + new Vector3(0f, 2f, 0f), 0.4f, false).From<Tweener>().SetEase<Tweener>(Ease.OutBounce).OnComplete(new TweenCallback(this.Complete));

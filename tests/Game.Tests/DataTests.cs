@@ -33,6 +33,34 @@ public class DataTests
     }
 
     [Fact]
+    public void AnEnvironmentDecorationLoadsAsSaved()
+    {
+        TestEnv.Fresh();
+        new GameObject("RoadPool").AddComponent<PathologicalGames.SpawnPool>();
+        Transform road = new GameObject("Road").transform;
+        ItemOtherInfo.Instance.SetOtherInfoWithEnvironment(road, "Tree&1.5* 0.0* -2.0&0.0* 90.0* 0.0&2.0* 2.0* 2.0");
+        Transform tree = road.Find("EnvironmentGroup").GetChild(0);
+        Assert.Equal(new Vector3(1.5f, 0f, -2f), tree.localPosition);
+        Assert.Equal(90f, tree.localEulerAngles.y, 2);
+        Assert.Equal(new Vector3(2f, 2f, 2f), tree.localScale);
+    }
+
+    [Fact]
+    public void ABossAttackPointWithNoLanesLoadsAsSaved()
+    {
+        TestEnv.Fresh();
+        new GameObject("RoadPool").AddComponent<PathologicalGames.SpawnPool>();
+        BossAttackPoint saved = new GameObject("BossAttackPoint").AddComponent<BossAttackPoint>();
+        saved.attackSpeed = 2f;
+        BossAttackPoint loaded = new GameObject("BossAttackPoint").AddComponent<BossAttackPoint>();
+        loaded.attackLane.Add(1);
+
+        ItemOtherInfo.Instance.SetOtherInfoOfTrans(loaded.transform, ItemOtherInfo.Instance.CreateOtherInfo(saved.transform));
+        Assert.Empty(loaded.attackLane);
+        Assert.Equal(2f, loaded.attackSpeed);
+    }
+
+    [Fact]
     public void ProgressSurvivesARestart()
     {
         TestEnv.Fresh();

@@ -76,4 +76,23 @@ public class MonsterBossTests
         TestEnv.RunUntil(() => data.isWin, 300);
         Assert.Empty(EngineHost.Errors);
     }
+
+    [Fact]
+    public void AFirecrackerStillFlyingWhenTheBossDiesGoesBackToThePool()
+    {
+        GameData data = StartLevel4();
+        // Past the boss's entry dialog, which pauses the run.
+        TestEnv.RunUntil(() => BossManager.Instance.isBossModel && !data.IsPause, 900);
+        BossBase boss = BossManager.Instance.currentBoss;
+        PathologicalGames.SpawnPool pool = PathologicalGames.PoolManager.Pools["ItemPool"];
+        Transform fly = pool.Spawn("FireCrackerFlyAttackProp");
+        fly.position = boss.transform.position + new Vector3(0f, 0f, -60f);
+        fly.GetComponent<FireCrackerFlyAttackProp>().SetFire(5f, true);
+        EngineHost.Step();
+
+        boss.BeAttack(boss.curHp);
+        EngineHost.Step();
+        Assert.False(fly.gameObject.activeSelf);
+        Assert.Same(fly, pool.Spawn("FireCrackerFlyAttackProp"));
+    }
 }

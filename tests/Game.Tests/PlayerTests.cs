@@ -169,6 +169,54 @@ public class PlayerTests
         Assert.False(data.isMustKill);
     }
 
+    [Fact]
+    public void RunningUpTheLanesLieAcrossTheClimb()
+    {
+        TestEnv.Fresh();
+        PlayerTurnController turn = new GameObject("Player").AddComponent<PlayerTurnController>();
+        turn.SetLaneData(turn.GetCenterLane(new Vector3(0f, 5f, 2f), Vector3.up), Vector3.up);
+        Vector3 higher = new Vector3(0f, 9f, 2f);
+        Assert.Equal(higher, turn.GetTargetPos(higher, Vector3.up, LaneType.Center));
+    }
+
+    /// <summary>The player's effect controller over a ParticlePool whose speed-up effect has its ParticleSystem at its
+    /// root or not.</summary>
+    static PlayerParticleController Effects(bool particlesAtRoot)
+    {
+        TestEnv.Fresh();
+        GameObject prefab = new GameObject("FX_jiasu01");
+        if (particlesAtRoot) prefab.AddComponent<ParticleSystem>();
+        new GameObject("ParticlePool").AddComponent<PathologicalGames.SpawnPool>().Add(prefab);
+        PlayerParticleController effects = new GameObject("Player").AddComponent<PlayerParticleController>();
+        effects.Init();
+        return effects;
+    }
+
+    [Fact]
+    public void AnEffectWithItsParticlesBelowItsRootReplaysAndHides()
+    {
+        PlayerParticleController effects = Effects(false);
+        effects.ShowParticle(PlayerParticleType.SpeedUp);
+        Transform fx = effects.transform.GetChild(0);
+        effects.ShowParticle(PlayerParticleType.SpeedUp);
+        Assert.True(fx.gameObject.activeSelf);
+
+        effects.HideParticle(PlayerParticleType.SpeedUp);
+        Assert.False(fx.gameObject.activeSelf);
+        Assert.Same(fx, PathologicalGames.PoolManager.Pools["ParticlePool"].Spawn("FX_jiasu01"));
+    }
+
+    [Fact]
+    public void AnEffectShownAgainWithAutoStopStops()
+    {
+        PlayerParticleController effects = Effects(true);
+        effects.ShowParticle(PlayerParticleType.SpeedUp);
+        Transform fx = effects.transform.GetChild(0);
+        effects.ShowParticle(PlayerParticleType.SpeedUp, true, 0.2f);
+        EngineHost.Run(10);
+        Assert.False(fx.gameObject.activeSelf);
+    }
+
     /// <summary>A road from the scene's RoadPool, laid as Section lays it: its start at the given point.</summary>
     static RoadBase Lay(string name, Vector3 start)
     {

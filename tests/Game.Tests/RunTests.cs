@@ -112,6 +112,43 @@ public class RunTests
     }
 
     [Fact]
+    public void APlacedItemIsSpawnedByItsDropType()
+    {
+        StartRun();
+        Transform item = DropItemManager.Instance.PlaceItem(ItemDropType.Magnet, PlayerController.Instance.transform.position);
+        Assert.Equal("Magnet", item.name);
+    }
+
+    [Fact]
+    public void TheButterflyRevealsAReusedPropAsNew()
+    {
+        StartRun();
+        PathologicalGames.SpawnPool pool = PathologicalGames.PoolManager.Pools["ItemPool"];
+        // A coin from an earlier section: its anim collider went off as the player neared, then it was recycled.
+        CoinProp used = pool.Spawn("CoinProp").GetComponent<CoinProp>();
+        used.itemAnimCollider = new GameObject("AnimCollider").AddComponent<BoxCollider>();
+        used.itemAnimCollider.transform.SetParent(used.transform, false);
+        used.PlayItemAnimation();
+        used.Reset();
+        pool.Despawn(used.transform);
+
+        Vector3 away = new Vector3(100f, 0f, 0f);
+        LittleButterflyProp butterfly = pool.Spawn("LittleButterflyProp").GetComponent<LittleButterflyProp>();
+        butterfly.transform.position = away;
+        butterfly.Init();
+        UnSeeButterflyCoinProp hidden = pool.Spawn("UnSeeButterflyCoinProp").GetComponent<UnSeeButterflyCoinProp>();
+        hidden.transform.position = away;
+        hidden.belongSection = Object.FindObjectOfType<Section>();
+        hidden.propType = UnSeeButterflyCoinProp.PropType.CoinProp;
+        hidden.Init();
+        EngineHost.Step();
+
+        Assert.False(hidden.gameObject.activeSelf);
+        Assert.True(used.gameObject.activeSelf);
+        Assert.True(used.itemAnimCollider.enabled);
+    }
+
+    [Fact]
     public void PauseStopsTheRunAndResumeRestartsIt()
     {
         GameData data = StartRun();
