@@ -60,12 +60,13 @@ public class AlligatorBossAttack : ObstacleBase
                 {
                     Complete();
                     recycleTime = 0;
-                    break;
+                    yield break;
                 }
             }
         }
 
-        // The early exit above has already called Complete, and this call runs it a second time.
+        // The early exit above ends the coroutine after its own Complete, so this runs only when
+        // the timer runs out.
         Complete();       
     }
 

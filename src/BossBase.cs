@@ -97,6 +97,7 @@ public class BossBase : ItemBase
 
     public override void Reset()
     {
+        MonoSingletonBase<GameData>.Instance.GameStateChangeEvent -= OnPauseEvent;
     }
 
     public override void SetData(int id)

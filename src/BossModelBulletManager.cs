@@ -17,6 +17,8 @@ public class BossModelBulletManager : MonoBehaviour
 
     public bool isFiring = false;
 
+    bool isShooting = false;
+
     private void Awake()
     {
         Instance = this;
@@ -45,8 +47,9 @@ public class BossModelBulletManager : MonoBehaviour
         StopCoroutine("IEFire");
         StartCoroutine("IEFire");
         // isFiring becomes true right away, even though shooting starts only after the 1.6 s
-        // delay.
+        // delay, when isShooting does.
         isFiring = true;
+        isShooting = false;
     }
 
     public void StopFire()
@@ -55,6 +58,7 @@ public class BossModelBulletManager : MonoBehaviour
         PlayerController.Instance.HuluFly(false);
         PlayerParticleController.Instance.HideParticle(PlayerParticleType.HuLuFly);
         isFiring = false;
+        isShooting = false;
         AudioManger.Instance.StopSound(AudioManger.SoundName.Shoot);
     }
 
@@ -63,6 +67,11 @@ public class BossModelBulletManager : MonoBehaviour
         AudioManger.Instance.PlaySound(AudioManger.SoundName.CallHuLu);
         PlayerController.Instance.HuluFly(true);
         yield return new WaitForSeconds(1.6f);
+        while (MonoSingletonBase<GameData>.Instance.IsPause)
+        {
+            yield return null;
+        }
+        isShooting = true;
 
         PlayerParticleController.Instance.ShowParticle(PlayerParticleType.HuLuFly);
         AudioManger.Instance.PlaySound(AudioManger.SoundName.Shoot);
@@ -102,7 +111,7 @@ public class BossModelBulletManager : MonoBehaviour
     void OnPauseEvent(bool ispause, bool isgameend)
     {
         // Pausing mutes the shooting sound and hides the particle without stopping the coroutine,
-        // which waits out the pause.
+        // which waits out the pause. Resuming brings them back only once shooting has begun.
         if (ispause == true)
         {
             if (isFiring)
@@ -113,7 +122,7 @@ public class BossModelBulletManager : MonoBehaviour
         }
         else
         {
-            if (isFiring)
+            if (isShooting)
             {
                 PlayerParticleController.Instance.ShowParticle(PlayerParticleType.HuLuFly);
                 AudioManger.Instance.PlaySound(AudioManger.SoundName.Shoot);

@@ -73,12 +73,9 @@ public class CreateSectionManage : MonoBehaviour
 				if (sectionIDList.Count < 1) {
 					Debug.LogError ("no ID Exist");
 					levelID = 10000;
-					// When the list is empty, this fallback adds "3001" 100 times for each entry
-					// in testSectionIDs. An empty testSectionIDs therefore adds nothing.
+					// When the list is empty, this fallback adds "3001" 100 times.
 					for (int j = 0; j < 100; j++)
-						for (int i = 0; i < testSectionIDs.Length; i++) {
-							sectionIDList.Add ("3001");
-						}
+						sectionIDList.Add ("3001");
 				}
 			} else if(PlayerData.Instance.GetGameMode() == PlayerData.GameMode.TiaoZhan.ToString()){
 				levelID = PlayerData.Instance.GetTiaoZhanLevel();

@@ -296,9 +296,9 @@ public class DropItemManager : MonoBehaviour
 
             tran.localScale = Vector3.one * 0.6f;
             tran.position = bossTran.position + new Vector3(0f, 4f, 0f);
-            // Mathf.Cos and Mathf.Sin take radians, so i*36 is read as radians, not degrees.
-            float respectz = radius * Mathf.Cos(i * 36); //x轴对应cos
-            float respecty = radius * Mathf.Sin(i * 36); //y轴对应sin
+            // Mathf.Cos and Mathf.Sin take radians, so the 36 degree step is converted.
+            float respectz = radius * Mathf.Cos(i * 36 * Mathf.Deg2Rad); //x轴对应cos
+            float respecty = radius * Mathf.Sin(i * 36 * Mathf.Deg2Rad); //y轴对应sin
             var tran1 = tran.position;
             // Up crossed with the player direction gives the horizontal sideways axis, so the ring
             // faces the player.

@@ -101,6 +101,8 @@ public class GameMaterialsController : MonoBehaviour
 		// The curve stays on while the offset eases back to zero over 3 seconds. It is switched
 		// off and written once more only when the tween completes.
 		turnOnCurve = true;		// 开启曲面开关
+		// A curve tween still running would fight this one over curveOffset.
+		DOTween.Kill ("ChangeCurve");
 		DOTween.To (() => curveOffset, x => curveOffset = x, Vector4.zero, 3).OnComplete (() => {
 			isRealTimeControl = false;
 			turnOnCurve = false;
@@ -116,6 +118,7 @@ public class GameMaterialsController : MonoBehaviour
 	{
 		isRealTimeControl = true;
 		turnOnCurve = true;
+		DOTween.Kill ("ChangeCurve");
 		// Bending eases to (-1, -0.5, 0, 0) over 10 seconds. turnOnCurve stays true afterwards, so
 		// the bend remains.
 		DOTween.To (() => curveOffset, x => curveOffset = x, new Vector4 (-1, -0.5f, 0, 0), 10).OnComplete (() => {

@@ -121,8 +121,8 @@ public class MonsterBase : ObstacleBase
         this.rotateDirect = base.transform.forward;
         while (this.flytime > 0f)
         {
-            // This yields only one extra frame, so a long pause does not stop the flight.
-            if (MonoSingletonBase<GameData>.Instance.IsPause)
+            // The flight waits out a pause.
+            while (MonoSingletonBase<GameData>.Instance.IsPause)
             {
                 yield return null;
             }

@@ -5,8 +5,13 @@ public class ShadowController : MonoBehaviour {
     public GameObject shadow;
     
 	void OnEnable () {
-        // The shadow is reset on each player state change once the object is enabled.
+        // The shadow is reset on each player state change while the object is enabled.
         GameData.Instance.PlayerStateChangeEvent += PlayerStateChange;
+    }
+
+    void OnDisable()
+    {
+        GameData.Instance.PlayerStateChangeEvent -= PlayerStateChange;
     }
 
     void PlayerStateChange(PlayerState playerState)
@@ -67,7 +72,7 @@ public class ShadowController : MonoBehaviour {
         // Keeps the shadow from ending up above the player.
         if(shadow.transform.position.y > transform.position.y)
         {
-            shadow.transform.localPosition = new Vector3(0 , transform.position.y, 0);
+            shadow.transform.localPosition = Vector3.zero;
         }
         //落地
         if (PlayerController.Instance.IsPlayerGrounded())

@@ -35,7 +35,7 @@ public class ToothKingObs : ObstacleBase
     }
     IEnumerator IEToothMove()
     {
-        // Runs until the coroutine is stopped. Pause is checked only at the start of each cycle.
+        // Runs until the coroutine is stopped. A pause is waited out before each tween starts.
         while (true)
         {
             while (MonoSingletonBase<GameData>.Instance.IsPause)
@@ -46,6 +46,10 @@ public class ToothKingObs : ObstacleBase
             // closeTime. The waits start with the tweens, so defaults give a 3 s cycle.
             itemCollider.DOLocalMove(new Vector3(0, 5, 0), 0.5f, false).SetEase(Ease.InOutCubic);
             yield return new WaitForSeconds(openTime);
+            while (MonoSingletonBase<GameData>.Instance.IsPause)
+            {
+                yield return null;
+            }
             itemCollider.DOLocalMove(Vector3.zero, 0.5f, false).SetEase(Ease.InOutCubic);
             yield return new WaitForSeconds(closeTime);
         }

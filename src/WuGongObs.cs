@@ -30,9 +30,8 @@ public class WuGongObs : MonsterBase
         Vector3 attackDirect = Vector3.up * 0.3f + Vector3.forward;
         while (flytime > 0)
         {
-            // This extra yield only slows the loop while paused; the timer still runs afterwards
-            // in the same frame.
-            if(GameData.Instance.IsPause)
+            // The flight and its timer wait out a pause.
+            while(GameData.Instance.IsPause)
             {
                 yield return null;
             }
