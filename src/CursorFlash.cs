@@ -17,12 +17,18 @@ public class CursorFlash : MonoBehaviour
         FlashToShow();
     }
 
+    private void OnDisable()
+    {
+        // OnEnable starts the blink again.
+        DOTween.Kill(this);
+    }
+
     private void FlashToShow()
     {
-        DOTween.To(() => Cursor.FontColorTop, x => Cursor.FontColorTop = x, new Color(212 / 255f, 184 / 255f, 28 / 255f, 1), 0.8f);
+        DOTween.To(() => Cursor.FontColorTop, x => Cursor.FontColorTop = x, new Color(212 / 255f, 184 / 255f, 28 / 255f, 1), 0.8f).SetId(this);
         // Only the bottom tween chains the next phase. The top one has the same duration and keeps
         // in step. One blink takes 0.8 s + 0.5 s = 1.3 s.
-        DOTween.To(() => Cursor.FontColorBottom, x => Cursor.FontColorBottom = x, new Color(212 / 255f, 184 / 255f, 28 / 255f, 1), 0.8f).OnComplete(() =>
+        DOTween.To(() => Cursor.FontColorBottom, x => Cursor.FontColorBottom = x, new Color(212 / 255f, 184 / 255f, 28 / 255f, 1), 0.8f).SetId(this).OnComplete(() =>
         {
             FlashToHide();
         });
@@ -30,8 +36,8 @@ public class CursorFlash : MonoBehaviour
 
     private void FlashToHide()
     {
-        DOTween.To(() => Cursor.FontColorTop, x => Cursor.FontColorTop = x, new Color(212 / 255f, 184 / 255f, 28 / 255f, 0), 0.5f);
-        DOTween.To(() => Cursor.FontColorBottom, x => Cursor.FontColorBottom = x, new Color(212 / 255f, 184 / 255f, 28 / 255f, 0), 0.5f).OnComplete(() =>
+        DOTween.To(() => Cursor.FontColorTop, x => Cursor.FontColorTop = x, new Color(212 / 255f, 184 / 255f, 28 / 255f, 0), 0.5f).SetId(this);
+        DOTween.To(() => Cursor.FontColorBottom, x => Cursor.FontColorBottom = x, new Color(212 / 255f, 184 / 255f, 28 / 255f, 0), 0.5f).SetId(this).OnComplete(() =>
         {
             FlashToShow();
         });

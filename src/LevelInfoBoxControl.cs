@@ -66,6 +66,7 @@ public class LevelInfoBoxControl : UIBoxBase
 
 		SetLevelTarget ();
 		SetLevelDiaoluo ();
+		SetLevelAward ();
 	}
 
 	private void SetLevelTarget ()

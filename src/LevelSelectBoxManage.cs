@@ -2,9 +2,8 @@ using PathologicalGames;
 using UnityEngine;
 
 /// <summary>
-/// Level select (章节介绍界面): one LevelItem a story level of LevelData. UIManager.Hide leaves
-/// it current, so the back key hides it and opens character select, the screen it is reached
-/// from (as CharacterDetailBox.Back does).
+/// Level select (章节介绍界面): one LevelItem a story level of LevelData. The back key hides it
+/// and opens character select, the screen it is reached from (as CharacterDetailBox.Back does).
 /// </summary>
 public class LevelSelectBoxManage : UIBoxBase
 {

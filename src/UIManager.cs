@@ -926,11 +926,8 @@ public class UIManager : MonoBehaviour
             case UIBoxType.CharacterSelectBox:
                 curBoxType = UIBoxType.MainInterface;
                 break;
-            // For CharacterDetailBox and LevelSelectBox, curBoxType is set to the type being
-            // hidden, not to a stored previous type. The panel stays current for input and
-            // backdrop after it is hidden.
             case UIBoxType.CharacterDetailBox:
-                curBoxType = UIBoxType.CharacterDetailBox;
+                curBoxType = characterDetailBox.preBoxType;
                 break;
             case UIBoxType.SettingBox:
                 curBoxType = settingBox.preBoxType;
@@ -954,7 +951,7 @@ public class UIManager : MonoBehaviour
                 curBoxType = systemAwardBox.preBoxType;
                 break;
             case UIBoxType.LevelSelectBox:
-                curBoxType = UIBoxType.LevelSelectBox;
+                curBoxType = levelSelectBox.preBoxType;
                 break;
             case UIBoxType.StrengthBox:
                 curBoxType = strengthBox.preBoxType;
@@ -1252,12 +1249,12 @@ public class UIManager : MonoBehaviour
     private void OnEnable()
     {
         // AndroidBackOnClick is added to AndroidBackKeyEvent each time this component is enabled,
-        // and nothing here removes it. Each enable after the first adds one more call to every
-        // back-key press.
+        // and OnDisable removes it, so every back-key press calls it once.
         MonoSingletonBase<PublicSceneObject>.Instance.AndroidBackKeyEvent += AndroidBackOnClick;
     }
 
     private void OnDisable()
     {
+        MonoSingletonBase<PublicSceneObject>.Instance.AndroidBackKeyEvent -= AndroidBackOnClick;
     }
 }

@@ -211,4 +211,56 @@ public class MenuTests
         Assert.False(dialog.gameObject.activeSelf);
         Assert.Equal(UIBoxType.MainInterface, ui.curBoxType);
     }
+
+    [Fact]
+    public void AHiddenPanelAndAReEnabledManagerLeaveTheBackKeyToThePanelShown()
+    {
+        UIManager ui = LoadMenu(true);
+        ui.Show(UIBoxType.CharacterDetailBox);
+        EngineHost.Run(30);
+        Press(CharacterDetailBox.Instance, "CloseBtOnClick");
+        Assert.Equal(UIBoxType.MainInterface, ui.curBoxType);
+        Assert.False(BlackBGControl.Instance.gameObject.activeSelf);
+
+        ui.Show(UIBoxType.LevelSelectBox);
+        Object.FindObjectOfType<LevelSelectBoxManage>().Hide();
+        Assert.Equal(UIBoxType.MainInterface, ui.curBoxType);
+
+        // Disabled and enabled again, the manager takes a back-key press once: the main interface asks to quit.
+        ui.enabled = false;
+        ui.enabled = true;
+        EngineHost.PressKey(KeyCode.Escape);
+        EngineHost.Run(2);
+        Assert.Equal(UIBoxType.QuitGameBox, ui.curBoxType);
+    }
+
+    [Fact]
+    public void LevelInfoFillsTheChosenLevelsStarAwards()
+    {
+        LoadMenu(true);
+        LevelInfoBoxControl levelInfo = LevelInfoBoxControl.Instance;
+        Transform oneStar = levelInfo.AwardGOList[0];
+        PlayerData.Instance.SetLevelStarState(2, 1);
+
+        // LevelData's level 2 gives 100 coins (RewardData 1, "golden") for one star, which it has.
+        levelInfo.InitData(2);
+        Assert.Equal("100", oneStar.Find("Award0").Find("Count").GetComponent<tk2dTextMesh>().text);
+        Assert.True(oneStar.Find("GetButton").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ADestroyedCursorStopsBlinking()
+    {
+        Fresh();
+        GameObject go = new GameObject("Cursor");
+        EasyFontTextMesh text = go.AddComponent<EasyFontTextMesh>();
+        go.AddComponent<CursorFlash>();
+        EngineHost.Run(10);
+
+        Object.Destroy(go);
+        EngineHost.Step();
+        Color top = text.FontColorTop;
+        EngineHost.Run(10);
+        Assert.Equal(top, text.FontColorTop);
+    }
 }
