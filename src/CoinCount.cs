@@ -14,6 +14,12 @@ public class CoinCount : MonoBehaviour {
         MonoSingletonBase<GameData>.Instance.CoinMultipleEvent += CoinMultiChange;
     }
 
+    private void OnDisable()
+    {
+        MonoSingletonBase<GameData>.Instance.CollectCoinEvent -= CoinCountChange;
+        MonoSingletonBase<GameData>.Instance.CoinMultipleEvent -= CoinMultiChange;
+    }
+
     private void CoinCountChange(float coinNum)
     {
         // Killing the running tween restarts the count from the value currently shown, so quick

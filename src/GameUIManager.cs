@@ -398,12 +398,13 @@ public class GameUIManager : MonoBehaviour
 
     private void OnEnable()
     {
-        // The back-key handler is added each time this object is enabled. Because OnDisable
-        // removes nothing, every disable and re-enable adds one more handler.
+        // The back-key handler is added each time this object is enabled, and OnDisable removes
+        // it, so a disable and re-enable leaves one handler.
         PublicSceneObject.Instance.AndroidBackKeyEvent += AndroidBackOnClick;
     }
 
     private void OnDisable()
     {
+        PublicSceneObject.Instance.AndroidBackKeyEvent -= AndroidBackOnClick;
     }
 }

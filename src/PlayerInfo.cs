@@ -43,6 +43,13 @@ public class PlayerInfo : MonoBehaviour
         fruitIndex = 0;
         fruitTable.Clear();
     }
+
+    private void OnDisable()
+    {
+        MonoSingletonBase<GameData>.Instance.PlayerHPEvent -= PlayerHPCountChange;
+        MonoSingletonBase<GameData>.Instance.PlayerEnergyEvent -= PlayerEnergyChange;
+    }
+
     private void PlayerHPCountChange(float hpNum)
     {
         for (int i = 0; i < hpFront.childCount; i++)

@@ -285,14 +285,16 @@ public class ScoreBox : UIBoxBase {
         }
 
         if (PlatformSetting.Instance.isOpenLuckyNumbersActivity) {
-            // These test the boosted score. For example, 2351 sets the "one" flag.
+            // These test the boosted score. For example, 2351 sets the "one" flag, and 2168 sets
+            // both the "eight" and the "168" flags.
             if (levelScoreCountInt % 10 == 1) {
                 SingletonBase<PlayerData>.Instance.SetLuckyNumbersOneState(true);
             } else if (levelScoreCountInt % 10 == 6) {
                 SingletonBase<PlayerData>.Instance.SetLuckyNumbersSixState(true);
             } else if (levelScoreCountInt % 10 == 8) {
                 SingletonBase<PlayerData>.Instance.SetLuckyNumbersEightState(true);
-            } else if (levelScoreCountInt % 1000 == 168) {
+            }
+            if (levelScoreCountInt % 1000 == 168) {
                 SingletonBase<PlayerData>.Instance.SetLuckyNumbersOneSixEightState(true);
             }
         }

@@ -157,4 +157,42 @@ public class RunTests
         Assert.True(player.position.z < 160f, "won past the first finish road");
         Assert.Empty(EngineHost.Errors);
     }
+
+    [Fact]
+    public void TheBackKeyActsOnceAndADestroyedHudTakesNoMoreEvents()
+    {
+        GameData data = StartRun();
+        // Disabled and enabled again, the manager takes a back-key press once: the HUD opens the pause box.
+        GameUIManager.Instance.enabled = false;
+        GameUIManager.Instance.enabled = true;
+        EngineHost.PressKey(KeyCode.Escape);
+        EngineHost.Run(2);
+        Assert.Equal(UIBoxType.GamePauseBox, GameUIManager.Instance.curBoxType);
+
+        CoinCount coins = Object.FindObjectOfType<CoinCount>();
+        PlayerInfo info = PlayerInfo.Instance;
+        Object.Destroy(coins.gameObject);
+        Object.Destroy(info.gameObject);
+        EngineHost.Step();
+        string coinText = coins.coinCountText.text;
+        int hearts = info.hpFront.Cast<Transform>().Count(t => t.gameObject.activeSelf);
+        data.CollectCoin = 7f;
+        data.PlayerHP = 1f;
+        EngineHost.Run(40);
+        Assert.Equal(coinText, coins.coinCountText.text);
+        Assert.Equal(hearts, info.hpFront.Cast<Transform>().Count(t => t.gameObject.activeSelf));
+    }
+
+    [Fact]
+    public void ABoostedScoreEndingIn168SetsTheLucky168Flag()
+    {
+        GameData data = StartRun();
+        PlatformSetting.Instance.isOpenLuckyNumbersActivity = true;
+        data.scoreAddPercent = 0f;
+        data.ScoreCount = 2168f;
+
+        data.Loss();
+        Assert.Equal(1, PlayerPrefs.GetInt("LuckyNumbersEight", 0));
+        Assert.Equal(1, PlayerPrefs.GetInt("LuckyNumbersOneSixEight", 0));
+    }
 }
