@@ -27,6 +27,11 @@ public class DiscountGiftBox : UIBoxBase
     public Transform[] tranGiftItemArr;   //礼物物体的位置数组
     public Transform tranBtnContainer;  //按钮所在的框的位置
 
+    /// <summary>
+    /// Kept so RevertShowIE can stop an unfinished entrance.
+    /// </summary>
+    private Coroutine showCoroutine;
+
     public override void Init()
     {
         TitleText.text = PayJsonData.Instance.GetGiftTitle(PayType.DiscountGift);    //设置标题
@@ -81,7 +86,7 @@ public class DiscountGiftBox : UIBoxBase
 
         CollectInfoEvent.SendGiftEvent(CollectInfoEvent.EventType.Gift_Discount, GiftEventType.Show);
 
-        StartCoroutine(ShowIE());
+        showCoroutine = StartCoroutine(ShowIE());
     }
 
     /// <summary>
@@ -243,7 +248,7 @@ public class DiscountGiftBox : UIBoxBase
     /// </summary>
     void RevertShowIE()
     {
-        StopCoroutine(ShowIE());
+        StopCoroutine(showCoroutine);
 
         for (int i = 0; i < tranGiftItemArr.Length; i++)
         {

@@ -27,6 +27,11 @@ public class FiveStarGiftBox : UIBoxBase
 
     public Transform tranBtnContainer;
 
+    /// <summary>
+    /// Kept so RevertShowIE can stop an unfinished entrance.
+    /// </summary>
+    private Coroutine showCoroutine;
+
 
 
 
@@ -58,7 +63,7 @@ public class FiveStarGiftBox : UIBoxBase
 
         CollectInfoEvent.SendGiftEvent(CollectInfoEvent.EventType.Gift_PassGift, GiftEventType.Show, new string[0]);
 
-        StartCoroutine(ShowIE());
+        showCoroutine = StartCoroutine(ShowIE());
     }
 
     void SetCancelBtn(bool state)
@@ -198,7 +203,7 @@ public class FiveStarGiftBox : UIBoxBase
 
     void RevertShowIE()
     {
-        StopCoroutine(ShowIE());
+        StopCoroutine(showCoroutine);
 
         for (int i = 0; i < this.tranGiftItemArr.Length; i++)
         {

@@ -27,6 +27,11 @@ public class FourStarGiftBox : UIBoxBase
 
     public Transform tranBtnContainer;
 
+    /// <summary>
+    /// Kept so RevertShowIE can stop an unfinished entrance.
+    /// </summary>
+    private Coroutine showCoroutine;
+
 
     public override void Init()
     {
@@ -57,7 +62,7 @@ public class FourStarGiftBox : UIBoxBase
         CollectInfoEvent.SendGiftEvent(CollectInfoEvent.EventType.Gift_PassGift, GiftEventType.Show, new string[0]);
 
 
-        StartCoroutine(ShowIE());
+        showCoroutine = StartCoroutine(ShowIE());
     }
 
     void SetCancelBtn(bool state)
@@ -197,7 +202,7 @@ public class FourStarGiftBox : UIBoxBase
 
     void RevertShowIE()
     {
-        StopCoroutine(ShowIE());
+        StopCoroutine(showCoroutine);
 
         for (int i = 0; i < this.tranGiftItemArr.Length; i++)
         {

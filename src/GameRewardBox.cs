@@ -491,7 +491,7 @@ public class GameRewardBox : UIBoxBase
             {
                 case PayType.RewardsGift3Stars:
                     // Only the 3-star bag sends a Click event.
-                    CollectInfoEvent.SendGiftEvent(CollectInfoEvent.EventType.Gift_PassGift, GiftEventType.Click);
+                    CollectInfoEvent.SendGiftEvent(CollectInfoEvent.EventType.Gift_ThreeStarGift, GiftEventType.Click);
                     break;
             }
         }

@@ -20,8 +20,9 @@ public class NotEnoughTip: SingletonMonoBehaviour<NotEnoughTip>
         tip.transform.localScale = Vector3.zero;
         tip.transform.DOScale(Vector3.one, 0.5f).SetEase(Ease.OutBack);
         
-        // Started by name; the tip hides 1 second after Show, half a second after the 0.5 second
-        // pop-in ends.
+        // Started by name, so an earlier Show's pending Hide is stopped first; the tip hides 1
+        // second after the latest Show, half a second after the 0.5 second pop-in ends.
+        StopCoroutine("Hide");
         StartCoroutine("Hide");
     }
 

@@ -657,10 +657,10 @@ public class PlayerUI : UIBoxBase
 	/// </summary>
 	IEnumerator IEQiandianlongHint()
 	{
-		// Both objects are switched off first so a replay starts from hidden. The scale tween to
-		// zero is never undone here, so a second showing keeps the shrunken scale unless something
-		// else restores it.
+		// Both objects are switched off first so a replay starts from hidden, and the hint gets back
+		// the full scale that the closing tween to zero took.
 		tranQiandianlongHint.gameObject.SetActive(false);
+		tranQiandianlongHint.localScale = Vector3.one;
 		tranQiandianlongHintImage.gameObject.SetActive(false);
 		yield return new WaitForSeconds(0.1f);
 		tranQiandianlongHint.gameObject.SetActive(true);
@@ -677,6 +677,7 @@ public class PlayerUI : UIBoxBase
 	IEnumerator IEHuigulongHint()
 	{
 		tranHuigulongHint.gameObject.SetActive(false);
+		tranHuigulongHint.localScale = Vector3.one;
 		tranHuigulongHintImage.gameObject.SetActive(false);
 		yield return new WaitForSeconds(0.1f);
 		tranHuigulongHint.gameObject.SetActive(true);
@@ -693,6 +694,7 @@ public class PlayerUI : UIBoxBase
 	IEnumerator IESenlingulongHint()
 	{
 		tranSenlingulongHint.gameObject.SetActive(false);
+		tranSenlingulongHint.localScale = Vector3.one;
 		tranSenlingulongHintImage.gameObject.SetActive(false);
 		yield return new WaitForSeconds(0.1f);
 		tranSenlingulongHint.gameObject.SetActive(true);

@@ -39,7 +39,10 @@ public class ShowMission : MonoBehaviour
 	{
 		transform.localPosition = new Vector3(0f, HidePosY, 0f);
 		gameObject.SetActive(true);
-		sq = DOTween.Sequence();
+		// A banner still running from an earlier Show is killed, so its FinishShow cannot hide
+		// this one.
+		DOTween.Kill("MissionSequence");
+		sq = DOTween.Sequence().SetId("MissionSequence");
 		// TargetPosY is never assigned here, so the banner drops to 0.
 		sq.Append(transform.DOLocalMove(new Vector3(transform.localPosition.x, TargetPosY, transform.localPosition.z), 1.5f).SetEase(Ease.OutBounce));
 		// Exits at -HidePosY after a two second hold; total run is five seconds.

@@ -27,6 +27,11 @@ public class ThreeStarGiftBox : UIBoxBase
     public Transform[] tranGiftItemArr;
     public Transform tranBtnContainer;
 
+    /// <summary>
+    /// Kept so RevertShowIE can stop an unfinished entrance.
+    /// </summary>
+    private Coroutine showCoroutine;
+
     public override void Init()
     {
         TitleText.text = SingletonBase<PayJsonData>.Instance.GetGiftTitle(PayType.RewardsGift3Stars);
@@ -56,7 +61,7 @@ public class ThreeStarGiftBox : UIBoxBase
         CollectInfoEvent.SendGiftEvent(CollectInfoEvent.EventType.Gift_PassGift, GiftEventType.Show, new string[0]);
 
 
-        StartCoroutine(ShowIE());
+        showCoroutine = StartCoroutine(ShowIE());
     }
 
     void SetCancelBtn(bool state)
@@ -196,7 +201,7 @@ public class ThreeStarGiftBox : UIBoxBase
 
     void RevertShowIE()
     {
-        StopCoroutine(ShowIE());
+        StopCoroutine(showCoroutine);
 
         for (int i = 0; i < this.tranGiftItemArr.Length; i++)
         {

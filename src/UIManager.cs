@@ -262,8 +262,8 @@ public class UIManager : MonoBehaviour
     //串行载入其他UI
     IEnumerator UIBoxInit()
     {
-        // curBoxType starts as MainInterface before anything is built, so Show calls and back-key
-        // presses made during loading record MainInterface as the previous panel.
+        // curBoxType starts as MainInterface before anything is built, so Show calls made during
+        // loading record MainInterface as the previous panel. The back key waits for IsReady.
         curBoxType = UIBoxType.MainInterface;
         yield return new WaitForEndOfFrame();
         // The mask goes under this manager's own transform rather than a canvas. It is initialised
@@ -1086,10 +1086,14 @@ public class UIManager : MonoBehaviour
     /// <summary>
     /// Back-key handler, dispatched on curBoxType, so the key always acts on the panel that Show or
     /// Hide last recorded. Types with no case, and a MoneyBox that was shown without changing
-    /// curBoxType, make the key do nothing here.
+    /// curBoxType, make the key do nothing here, as does a press before every panel is built.
     /// </summary>
     private void AndroidBackOnClick()
     {
+        if (!GlobalConst.IsReady)
+        {
+            return;
+        }
         switch (curBoxType)
         {
             // On the main interface, the back key goes to the main interface's own Back, which
