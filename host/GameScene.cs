@@ -90,6 +90,7 @@ public static class GameScene
         Slots(info.mustKillHandGuide, 1);
         info.FruitCountArr = Parts<FruitCount>(info.transform, 5);
         BossModeHudParts(playerUI.GetComponent<PlayerUI>(), info);
+        TimeBars(playerUI.GetComponent<PlayerUI>());
         boxPool.Add(playerUI);
         boxPool.Add(Prefab<DialogBox>(UIBoxType.DialogBox.ToString()));
         boxPool.Add(Prefab<GameGuideBox>(UIBoxType.GameGuideBox.ToString()));
@@ -274,6 +275,18 @@ public static class GameScene
         hint.gameObject.SetActive(false);
         ui.bossUpBarTran = Child(hint, "BossUpBar", Vector3.zero);
         ui.bossDownBarTran = Child(hint, "BossDownBar", Vector3.zero);
+    }
+
+    /// <summary>The power-ups' time bars, hidden until one starts: an icon and a bar to scale.</summary>
+    static void TimeBars(PlayerUI ui)
+    {
+        ui.TimeProgressArr = Parts<UIProgress>(ui.transform, 3);
+        foreach (UIProgress progress in ui.TimeProgressArr)
+        {
+            progress.icon = progress.gameObject.AddComponent<tk2dSprite>();
+            progress.bar = Child(progress.transform, "Bar", Vector3.zero);
+            progress.gameObject.SetActive(false);
+        }
     }
 
     /// <summary>One model per hero (its five levels share the prefab); the menu's hero panels spawn them too.</summary>

@@ -552,10 +552,13 @@ public class PlayerUI : UIBoxBase
 		if (progressIndex >= TimeProgressArr.Length)
 			return;
 
-		// Slots are handed out in order. Example: with 3 bars, magnet takes 0 and shield takes 1,
-		// so progressIndex is 2.
-		TimeProgressArr[progressIndex].StartCountDown(progressTime, iconName);
-		progressTable.Add(iconName, progressIndex);
+		// progressIndex counts the busy bars; a new icon takes the first bar no icon holds.
+		// Example: with 3 bars, magnet takes 0 and shield takes 1; once magnet ends, the next takes 0.
+		int slot = 0;
+		while (progressTable.ContainsValue(slot))
+			slot++;
+		TimeProgressArr[slot].StartCountDown(progressTime, iconName);
+		progressTable.Add(iconName, slot);
 		progressIndex++;
 	}
 
@@ -568,8 +571,7 @@ public class PlayerUI : UIBoxBase
 	}
 
 	/// <summary>
-	/// Only decrements the counter and never moves the other bars. If slot 0 is released while slot
-	/// 1 is busy, the next new icon takes index 1 again, the same bar that is still busy.
+	/// Frees the icon's bar and decrements the counter; the other bars don't move.
 	/// </summary>
 	public void HideTimeProgress(string iconName)
 	{

@@ -32,10 +32,10 @@ public class UIDotweenEffect : MonoBehaviour
         switch (effectType)
         {
             case TweenEffectType.Move:
-                // Start is set in local space but DOMove targets a world position.
+                // Start and end are both in local space.
                 tweenTransform.localPosition = startValue;
                 // In DOTween a loopCount of -1 loops forever.
-                tweenTransform.DOMove(endValue, useTime).SetLoops(loopCount, loopType).SetEase(easeType);
+                tweenTransform.DOLocalMove(endValue, useTime).SetLoops(loopCount, loopType).SetEase(easeType);
                 break;
             case TweenEffectType.Scale:
                 tweenTransform.localScale = startValue;

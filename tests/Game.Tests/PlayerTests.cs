@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -151,6 +152,19 @@ public class PlayerTests
         Press(KeyCode.Alpha3, 2);
         Assert.Equal(2, data.CoinMultiple);
         Assert.Equal(2, data.ScoreMultiple);
+    }
+
+    [Fact]
+    public void APowerUpStartedWhileAnotherRunsTakesAFreeTimeBar()
+    {
+        StartRun();
+        PlayerController.Instance.StartMagnet(1f);
+        PlayerController.Instance.ShowProtectShield(10f);
+        Run(35);
+        PlayerController.Instance.StartMagnet(10f);
+        Run(1);
+        string[] shown = PlayerUI.Instance.TimeProgressArr.Where(p => p.gameObject.activeSelf).Select(p => p.icon.spriteName).ToArray();
+        Assert.Equal(new[] { "magnet", "protectshield" }, shown.OrderBy(n => n));
     }
 
     [Fact]
