@@ -147,19 +147,18 @@ public class BossBase : ItemBase
         Vector3 targetPos = PlayerTurnController.Instance.GetPlayerCenterPos() + moveDir * keepDistance;
         targetPos.y = selfTran.position.y;
         targetPos += laneOffset;
-        float detaTime = 5.0f;
+        float followSpeed = 5.0f;
         if (PlayerController.Instance.isBossModelSpeedUp)
         {
-            detaTime = speedupModelSpeed;
+            followSpeed = speedupModelSpeed;
         }
         else
         {
-            detaTime = followPlayerSpeed;
+            followSpeed = followPlayerSpeed;
         }
         // This is a frame-rate-dependent smoothing step. At rate 5 and 0.02 s it covers 10% of the
         // gap each tick.
-        Vector3 currentPos = Vector3.Lerp(selfTran.position, targetPos, detaTime * Time.deltaTime);
-        selfTran.position = currentPos;
+        selfTran.position = Vector3.Lerp(selfTran.position, targetPos, followSpeed * Time.deltaTime);
     }
 
     protected IEnumerator IEDelayDead()

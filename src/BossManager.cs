@@ -61,12 +61,12 @@ public class BossManager : SingletonBase<BossManager>
         {
             return true;
         }
-        Transform detaTran = bossAttackTranList[index + 1];
-        float dis = Vector3.Distance(tran.localPosition, detaTran.localPosition);
+        Transform nextTran = bossAttackTranList[index + 1];
+        float dis = Vector3.Distance(tran.localPosition, nextTran.localPosition);
         // This is the number of frames the player needs to reach the next point. For example, 40
         // units at runSpeed 20 and 0.02 s per frame is 100 frames, which is more than 85.
-        float cos = dis / (MonoSingletonBase<GameData>.Instance.runSpeed * Time.deltaTime);
-        if (cos > frameCount)
+        float runFrames = dis / (MonoSingletonBase<GameData>.Instance.runSpeed * Time.deltaTime);
+        if (runFrames > frameCount)
             return true;
         return false;
     }

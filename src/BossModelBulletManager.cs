@@ -95,8 +95,7 @@ public class BossModelBulletManager : MonoBehaviour
                     Transform bulletTran = itemPool.Spawn("BossModelBullet");
                     bulletTran.position = transform.position + Vector3.up * 0.5f;
                     bulletTran.forward = PlayerController.Instance.GetPlayerDir();
-                    BossModelBullet bossModelBullet = bulletTran.GetComponent< BossModelBullet >();
-                    bossModelBullet.StartFire();
+                    bulletTran.GetComponent<BossModelBullet>().StartFire();
                 }
                 yield return 0;
             }
