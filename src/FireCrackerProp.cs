@@ -46,11 +46,11 @@ public class FireCrackerProp : PropBase
             MonoSingletonBase<GameData>.Instance.ScoreCount += BossAddScore.Instance.GetProp();
         }
         AudioManger.Instance.PlaySound(AudioManger.SoundName.LaunchFire);
-        Transform transform = this.itemPool.Spawn("FireCrackerFlyAttackProp");
-        transform.position = base.transform.position;
-        FireCrackerFlyAttackProp component = transform.GetComponent<FireCrackerFlyAttackProp>();
+        Transform flyTran = this.itemPool.Spawn("FireCrackerFlyAttackProp");
+        flyTran.position = transform.position;
+        FireCrackerFlyAttackProp flyAttackProp = flyTran.GetComponent<FireCrackerFlyAttackProp>();
         // attackBossHP is passed as the damage; the flag argument's meaning lies in
         // FireCrackerFlyAttackProp.
-        component.SetFire(this.attackBossHP, true);
+        flyAttackProp.SetFire(this.attackBossHP, true);
     }
 }
