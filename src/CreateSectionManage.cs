@@ -96,7 +96,7 @@ public class CreateSectionManage : MonoBehaviour
 		// Section item data must be cached before the first section is built. An empty ID list
 		// throws here.
 		Section firstSection = CreateSection (sectionIDList [0], true);
-		firstSection.transform.position = new Vector3 (0, 0, (-50));
+		firstSection.transform.position = new Vector3 (0, 0, -50);
 		firstSection.transform.eulerAngles = Vector3.zero;
 		firstSection.StartCreate (false);
 		
@@ -107,7 +107,7 @@ public class CreateSectionManage : MonoBehaviour
 	
 	Section CreateSection (string ID, bool fSection)
 	{
-		Transform tmpTran = Instantiate (setionPrefab) as Transform;
+		Transform tmpTran = Instantiate (setionPrefab);
 		tmpTran.parent = transform;
 		Section section = tmpTran.GetComponent<Section> ();
 		section.InitByID (ID, fSection);
@@ -117,15 +117,15 @@ public class CreateSectionManage : MonoBehaviour
 	
 	public void CreateNextSection ()
 	{
-		// Moves forward through the list and then stays on the second-to-last ID. With 5 IDs, the
-		// index runs 1 to 4 and then repeats 3.
+		// Moves forward through the list and then swaps between the last two IDs. With 5 IDs, the
+		// index runs 1 to 4 and then goes 3, 4, 3, 4.
 		if (sectionIndex <= (sectionIDList.Count - 2))
 			++sectionIndex;
 		else
 			sectionIndex = sectionIDList.Count - 2;
 		Section tmpSection = CreateSection (sectionIDList [sectionIndex], false);
 		// The section just added is last, so Count - 2 is the one it attaches to.
-		Section prevSection = (Section)sectionList [sectionList.Count - 2];
+		Section prevSection = sectionList [sectionList.Count - 2];
 		prevSection.SetEndPointTran ();
 		tmpSection.transform.position = prevSection.endPos;
 		tmpSection.transform.eulerAngles = prevSection.endEulerAngles;
@@ -274,8 +274,8 @@ public class CreateSectionManage : MonoBehaviour
 		for (int i = 1; i < 100; ++i) {
 			if (ItemGroupData.Instance.GetContent (i) != string.Empty)
 				if (!Section.itemCacheTable.ContainsKey (i)) {
-					string item = ItemGroupData.Instance.GetContent (i);
-					List<ItemContentStru> itemList = Section.ExplainContentStr (item);
+					string content = ItemGroupData.Instance.GetContent (i);
+					List<ItemContentStru> itemList = Section.ExplainContentStr (content);
 					Section.itemCacheTable.Add (i, itemList);
 				}
 		}
@@ -288,7 +288,7 @@ public class CreateSectionManage : MonoBehaviour
 			return;
 		}
 	
-		Transform tmpTran = Instantiate (setionPrefab) as Transform;
+		Transform tmpTran = Instantiate (setionPrefab);
 		tmpTran.parent = transform;
 		Vector3 tmpPos = PlayerTurnController.Instance.GetTargetPos (PlayerController.Instance.transform.position, PlayerController.Instance.GetPlayerDir (), LaneType.Center);
 		// Places the drop 35 units ahead along world Z, at the height of the dead boss.

@@ -33,7 +33,7 @@ public class CreateSkySectionManage : MonoBehaviour
 	
 	Section CreateSection (string ID, bool fSection)
 	{
-		Transform tmpTran = Instantiate (setionPrefab) as Transform;
+		Transform tmpTran = Instantiate (setionPrefab);
 		tmpTran.parent = transform;
 		Section section = tmpTran.GetComponent<Section> ();
 		section.InitByID (ID, fSection);
@@ -67,7 +67,7 @@ public class CreateSkySectionManage : MonoBehaviour
 		else
 			return;
 		Section tmpSection = CreateSection (sectionIDList [sectionIndex], false);
-		Section prevSection = (Section)sectionList [sectionList.Count - 2];
+		Section prevSection = sectionList [sectionList.Count - 2];
 		// Sections are placed in this object's local space along +Z, end to end, by the previous
 		// section's start-to-end length.
 		float dis = Vector3.Distance(prevSection.startPos, prevSection.endPos);
@@ -93,7 +93,7 @@ public class CreateSkySectionManage : MonoBehaviour
 			sectionList [0].Recycle ();
 			sectionList.RemoveAt (0);
 		}
-		// Resetting the index lets the next CreateFirstSection begin from the first ID again.
+		// Resetting the index lets the next CreateNextSection begin from the second ID again.
 		sectionIndex = 0;
 	}
 

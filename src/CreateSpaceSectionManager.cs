@@ -53,9 +53,9 @@ public class CreateSpaceSectionManager : MonoBehaviour {
         Section section = CreateSection(sectionIDList[sectionIndex], false);
         // The new section is already appended, so Count - 2 is the one created just before it.
         Section PreSection = sectionList[sectionList.Count - 2];
-        float myPos = Vector3.Distance(PreSection.startPos, PreSection.endPos);//直道位移
+        float dis = Vector3.Distance(PreSection.startPos, PreSection.endPos);//直道位移
         // Stacked along local up by the previous section's start-to-end length.
-        section.transform.localPosition = PreSection.transform.localPosition + Vector3.up * myPos;
+        section.transform.localPosition = PreSection.transform.localPosition + Vector3.up * dis;
         section.transform.localEulerAngles = Vector3.zero;
         section.StartCreate(false);
     }
