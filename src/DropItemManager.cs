@@ -185,8 +185,8 @@ public class DropItemManager : MonoBehaviour
         radius = 120f;
         // The int overload of Random.Range excludes the upper bound, so 135 is never chosen.
         angle = UnityEngine.Random.Range(45, 135);
-        Vector3 targetOffset = ToolController.GetDropPosition(uiPos, radius, angle);
-        drop.GetComponent<DropFruit>().Move(uiPos, targetOffset);
+        Vector3 targetPos = ToolController.GetDropPosition(uiPos, radius, angle);
+        drop.GetComponent<DropFruit>().Move(uiPos, targetPos);
     }
 
     //掉落道具
@@ -215,8 +215,7 @@ public class DropItemManager : MonoBehaviour
     {
         Vector3 screenPosition = mainCamera.WorldToScreenPoint(pos);//世界坐标转化为屏幕坐标  
         Vector3 worldPosition = uiCamera.ScreenToWorldPoint(screenPosition);//UI摄像机屏幕坐标转到世界坐;  
-        string itemName = type.ToString();
-        Transform item = itemPool.Spawn(itemName, transform);
+        Transform item = itemPool.Spawn(type.ToString(), transform);
         worldPosition = new Vector3(worldPosition.x, worldPosition.y, 0);
         // The item is lifted 30 units above the projected point so it sits above the object.
         worldPosition += Vector3.up * 30f;
@@ -299,13 +298,13 @@ public class DropItemManager : MonoBehaviour
             // Mathf.Cos and Mathf.Sin take radians, so the 36 degree step is converted.
             float respectz = radius * Mathf.Cos(i * 36 * Mathf.Deg2Rad); //x轴对应cos
             float respecty = radius * Mathf.Sin(i * 36 * Mathf.Deg2Rad); //y轴对应sin
-            var tran1 = tran.position;
+            var targetPos = tran.position;
             // Up crossed with the player direction gives the horizontal sideways axis, so the ring
             // faces the player.
             var elementRight = Vector3.Cross(Vector3.up, PlayerController.Instance.GetPlayerDir()); //得到水平面左右方向
-            tran1 += respectz * elementRight.normalized;
-            tran1.y += respecty;
-            tran.DOMove(tran1, 0.3f);
+            targetPos += respectz * elementRight.normalized;
+            targetPos.y += respecty;
+            tran.DOMove(targetPos, 0.3f);
             coinList.Add(tran);
         }
         // Coins must finish spreading before they are pulled in. The 0.3 s move matches the
@@ -379,7 +378,6 @@ public class DropItemManager : MonoBehaviour
         // Zeroing the depth puts the point on the UI camera's near plane, which gives a flat UI
         // position.
         screenPos.z = 0f;
-        Vector3 uiPos = uiCamera.ScreenToWorldPoint(screenPos);
-        return uiPos;
+        return uiCamera.ScreenToWorldPoint(screenPos);
     }
 }
