@@ -50,14 +50,13 @@ public class LeafProp : PropBase
     {
         while (base.gameObject.activeInHierarchy)
         {
-            while (MonoSingletonBase<GameData>.Instance.IsPause || (!MonoSingletonBase<GameData>.Instance.isStartRun || MonoSingletonBase<GameData>.Instance.IsDead))
+            while (MonoSingletonBase<GameData>.Instance.IsPause || !MonoSingletonBase<GameData>.Instance.isStartRun || MonoSingletonBase<GameData>.Instance.IsDead)
             {
                 yield return null;
             }
             base.transform.Translate(this.runDirect * this.speed * Time.deltaTime);
             yield return null;
         }
-        yield break;
     }
 
     public override void Reset()

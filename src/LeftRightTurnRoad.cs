@@ -19,7 +19,7 @@ public class LeftRightTurnRoad : RoadBase
 	{
 		base.Init (id);
 		// Defaults to the left exit until the player's choice calls this again.
-		Transform tmpTran = SetEndPointTran (true);
+		SetEndPointTran (true);
 	}
 
 	public Transform SetEndPointTran (bool left)

@@ -99,14 +99,13 @@ public class MonsterBase : ObstacleBase
     {
         while (base.gameObject.activeInHierarchy)
         {
-            while (MonoSingletonBase<GameData>.Instance.IsPause || (!MonoSingletonBase<GameData>.Instance.isStartRun || MonoSingletonBase<GameData>.Instance.IsDead))
+            while (MonoSingletonBase<GameData>.Instance.IsPause || !MonoSingletonBase<GameData>.Instance.isStartRun || MonoSingletonBase<GameData>.Instance.IsDead)
             {
                 yield return null;
             }
             base.transform.Translate(this.moveDir * this.moveSpeed * Time.deltaTime);
             yield return null;
         }
-        yield break;
     }
 
     /// <summary>
@@ -132,7 +131,6 @@ public class MonsterBase : ObstacleBase
             yield return null;
         }
         base.gameObject.SetActive(false);
-        yield break;
     }
 
     protected override void PlayHitObsAction()
