@@ -117,24 +117,24 @@ public class LevelData : IData {
     /// </summary>
     public string GetLevelGiftStr(PayType payType)
     {
-        string dropFruitStr = string.Empty;
+        string giftStr = string.Empty;
         string[] propArr = SingletonBase<PayJsonData>.Instance.GetContent(payType).Split('|');
         for (int i = 0; i < propArr.Length; i++)
         {
             string[] idToCount = propArr[i].Split('*');
             string rewardId = idToCount[0];
             string count = idToCount[1];
-            dropFruitStr += RewardData.Instance.GetName(int.Parse(rewardId));
-            dropFruitStr += '=' + RewardData.Instance.GetItemType(int.Parse(rewardId)).ToString();
-            dropFruitStr += '=' + RewardData.Instance.GetIconName(int.Parse(rewardId));
-            dropFruitStr += '=' + count;
+            giftStr += RewardData.Instance.GetName(int.Parse(rewardId));
+            giftStr += '=' + RewardData.Instance.GetItemType(int.Parse(rewardId)).ToString();
+            giftStr += '=' + RewardData.Instance.GetIconName(int.Parse(rewardId));
+            giftStr += '=' + count;
             if (i != propArr.Length - 1)
             {
-                dropFruitStr += '|';
+                giftStr += '|';
             }
         }
 
-        return dropFruitStr;
+        return giftStr;
     }
 
 
