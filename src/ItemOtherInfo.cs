@@ -235,9 +235,9 @@ public class ItemOtherInfo
         }
         else if (tran.GetComponent<UnSeeButterflyCoinProp>() != null)
         {
-            UnSeeButterflyCoinProp unseeBoosProp = tran.GetComponent<UnSeeButterflyCoinProp>();
+            UnSeeButterflyCoinProp butterflyCoinProp = tran.GetComponent<UnSeeButterflyCoinProp>();
             string info = string.Empty;
-            info += unseeBoosProp.propType.ToString();
+            info += butterflyCoinProp.propType.ToString();
             return info;
         }
         return string.Empty;
@@ -393,9 +393,9 @@ public class ItemOtherInfo
         }
         else if (tran.GetComponent<UnSeeButterflyCoinProp>() != null)
         {
-            UnSeeButterflyCoinProp unseeBoosProp = tran.GetComponent<UnSeeButterflyCoinProp>();
+            UnSeeButterflyCoinProp butterflyCoinProp = tran.GetComponent<UnSeeButterflyCoinProp>();
             string[] points = info.Split('&');
-            unseeBoosProp.propType = (UnSeeButterflyCoinProp.PropType)Enum.Parse(typeof(UnSeeButterflyCoinProp.PropType), points[0]);
+            butterflyCoinProp.propType = (UnSeeButterflyCoinProp.PropType)Enum.Parse(typeof(UnSeeButterflyCoinProp.PropType), points[0]);
         }
 
     }
