@@ -25,16 +25,15 @@ public class NormalFireCrackerProp : PropBase
         this.HideObj();
         // The world position is captured first so the firework spawns where the pickup was, before
         // x is recentred.
-        Vector3 position = base.transform.position;
+        Vector3 pickupPos = base.transform.position;
         Vector3 localPosition = base.transform.localPosition;
         // Recentring on local x makes the target point lie on the centre of the section,
         // forwardLen ahead.
         localPosition.x = 0f;
         base.transform.localPosition = localPosition;
         AudioManger.Instance.PlaySound(AudioManger.SoundName.LaunchFire);
-        Transform transform = this.itemPool.Spawn("NormalFireCrackerFlyAttackProp");
-        transform.position = position;
-        NormalFireCrackerFlyAttackProp component = transform.GetComponent<NormalFireCrackerFlyAttackProp>();
-        component.SetFire(base.transform.position + base.transform.forward * forwardLen);
+        Transform fireworkTran = this.itemPool.Spawn("NormalFireCrackerFlyAttackProp");
+        fireworkTran.position = pickupPos;
+        fireworkTran.GetComponent<NormalFireCrackerFlyAttackProp>().SetFire(base.transform.position + base.transform.forward * forwardLen);
     }
 }
