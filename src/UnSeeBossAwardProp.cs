@@ -56,11 +56,11 @@ public class UnSeeBossAwardProp : PropBase
         }
         if (!this.isChanged && Vector3.Distance(SingletonBase<BossManager>.Instance.currentBoss.transform.position, this.selfTran.position) < 8f)
         {
-            Vector3 from = SingletonBase<BossManager>.Instance.currentBoss.transform.position - this.selfTran.position;
-            float f = Vector3.Dot(this.selfTran.forward, from.normalized);
+            Vector3 toBoss = SingletonBase<BossManager>.Instance.currentBoss.transform.position - this.selfTran.position;
+            float dot = Vector3.Dot(this.selfTran.forward, toBoss.normalized);
             // A negative dot means the boss is behind the spawner's forward, so nothing is
             // revealed yet.
-            if (f < 0f)
+            if (dot < 0f)
             {
                 return;
             }
@@ -72,17 +72,16 @@ public class UnSeeBossAwardProp : PropBase
 
     private void CreateProp()
     {
-        string str = this.propType.ToString();
-        Transform transform = this.itemPool.Spawn(str);
-        transform.parent = this.selfTran.parent;
-        transform.position = this.selfTran.position;
+        Transform propTran = this.itemPool.Spawn(this.propType.ToString());
+        propTran.parent = this.selfTran.parent;
+        propTran.position = this.selfTran.position;
         // Added to the section's item list so the item is recycled with its section.
-        this.belongSection.itemList.Add(transform);
-        PropBase component = transform.GetComponent<PropBase>();
-        component.Init();
-        component.SetData(component.id);
+        this.belongSection.itemList.Add(propTran);
+        PropBase prop = propTran.GetComponent<PropBase>();
+        prop.Init();
+        prop.SetData(prop.id);
         // From makes the item drop 10 units from above onto the spawner with a bounce.
-        transform.DOMove(this.selfTran.position + new Vector3(0f, 10f, 0f), 1f, false).From<Tweener>().SetEase<Tweener>(Ease.OutBounce).OnComplete(new TweenCallback(this.Complete));
+        propTran.DOMove(this.selfTran.position + new Vector3(0f, 10f, 0f), 1f, false).From().SetEase(Ease.OutBounce).OnComplete(this.Complete);
         // The spawner hides right away; the completion particle uses its position, which still
         // holds.
         base.gameObject.SetActive(false);

@@ -54,17 +54,16 @@ public class UnSeeButterflyCoinProp : PropBase
         if (!this.isChanged && LittleButterflyProp.Instance != null && Vector3.Distance(LittleButterflyProp.Instance.transform.position, this.selfTran.position) < 3f)
         {
             this.isChanged = true;
-            string str = this.propType.ToString();
-            Transform transform = this.itemPool.Spawn(str);
-            transform.position = this.selfTran.position;
-            transform.parent = base.transform.parent;
-            this.belongSection.itemList.Add(transform);
-            PropBase component = transform.GetComponent<PropBase>();
+            Transform propTran = this.itemPool.Spawn(this.propType.ToString());
+            propTran.position = this.selfTran.position;
+            propTran.parent = base.transform.parent;
+            this.belongSection.itemList.Add(propTran);
+            PropBase prop = propTran.GetComponent<PropBase>();
             // Init runs as in the boss spawners, so a reused prop drops its earlier state.
-            component.Init();
-            component.SetData(component.id);
+            prop.Init();
+            prop.SetData(prop.id);
             // The item flies from 2 units above the butterfly to the spawner in 0.4 seconds.
-            transform.DOMove(LittleButterflyProp.Instance.transform.position + new Vector3(0f, 2f, 0f), 0.4f, false).From<Tweener>().SetEase<Tweener>(Ease.OutBounce).OnComplete(new TweenCallback(this.Complete));
+            propTran.DOMove(LittleButterflyProp.Instance.transform.position + new Vector3(0f, 2f, 0f), 0.4f, false).From().SetEase(Ease.OutBounce).OnComplete(this.Complete);
             LittleButterflyProp.Instance.PutAction();
             base.gameObject.SetActive(false);
         }

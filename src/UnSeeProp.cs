@@ -52,16 +52,15 @@ public class UnSeeProp : PropBase
         if (!this.isChanged && Vector3.Distance(SingletonBase<BossManager>.Instance.deadBigBoss.transform.position, this.selfTran.position) < 8f)
         {
             this.isChanged = true;
-            string str = this.propType.ToString();
-            Transform transform = this.itemPool.Spawn(str);
-            transform.parent = this.selfTran.parent;
-            transform.position = this.selfTran.position;
-            this.belongSection.itemList.Add(transform);
-            PropBase component = transform.GetComponent<PropBase>();
-            component.Init();
-            component.SetData(component.id);
+            Transform propTran = this.itemPool.Spawn(this.propType.ToString());
+            propTran.parent = this.selfTran.parent;
+            propTran.position = this.selfTran.position;
+            this.belongSection.itemList.Add(propTran);
+            PropBase prop = propTran.GetComponent<PropBase>();
+            prop.Init();
+            prop.SetData(prop.id);
             // The item drops from 16 units above with a bounce.
-            transform.DOMove(this.selfTran.position + new Vector3(0f, 16f, 0f), 1f, false).From<Tweener>().SetEase<Tweener>(Ease.OutBounce).OnComplete(new TweenCallback(this.Complete));
+            propTran.DOMove(this.selfTran.position + new Vector3(0f, 16f, 0f), 1f, false).From().SetEase(Ease.OutBounce).OnComplete(this.Complete);
             base.gameObject.SetActive(false);
         }
     }
