@@ -125,10 +125,9 @@ public class ToolController
     /// <returns></returns>
     public static Vector3 GetDropPosition(Vector3 o, float radius, float angle)
     {
-        // 0.017453292 converts degrees to radians; radius 2 at 90 degrees gives an offset of about
-        // (0, 2, 0) in the XY plane.
-        float X_distance = radius * Mathf.Cos(angle * 0.017453292f);//点x轴相对圆心的距离
-        float Y_distance = radius * Mathf.Sin(angle * 0.017453292f);//点y轴相对圆心的距离
+        // Radius 2 at 90 degrees gives an offset of about (0, 2, 0) in the XY plane.
+        float X_distance = radius * Mathf.Cos(angle * Mathf.Deg2Rad);//点x轴相对圆心的距离
+        float Y_distance = radius * Mathf.Sin(angle * Mathf.Deg2Rad);//点y轴相对圆心的距离
 
         return new Vector3() + o + new Vector3(X_distance, Y_distance, 0);
     }
