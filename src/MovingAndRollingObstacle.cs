@@ -7,8 +7,8 @@ public class MovingAndRollingObstacle : ObstacleBase
     float speed = 25;
 
     /// <summary>
-    /// Moves backward in local space at 25 units per second, starting as soon as it is spawned, not
-    /// on trigger.
+    /// Moves backward in local space at 25 units per second, starting when the player's item check
+    /// reaches it (PlayItemAnimation), not on its anim trigger.
     /// </summary>
     Vector3 runDirect = Vector3.back;
     public override void PlayItemAnimation()
