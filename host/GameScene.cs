@@ -1,6 +1,6 @@
 // The level scene "GameScene" as the scene file would hold it (the project has no scene files): its root
 // objects, the pools with the prefabs that need a script, and the player with its check colliders. Roots whose
-// contents the first commit doesn't show are blank placeholders; the game's code does the rest.
+// contents aren't known are blank placeholders; the game's code does the rest.
 using System;
 using PathologicalGames;
 using UnityEngine;
@@ -237,15 +237,14 @@ public static class GameScene
         }
         if (item is ZhiZhuObs) AnimCollider(item, 6);
         if (item is TalkBianFuObs || item is TalkHaMaObs) AnimCollider(item, 10);
-        if (item is TalkBianFuObs) ((TalkBianFuObs)item).itemCollider = tran.Find("Collider").GetComponent<BoxCollider>();
-        if (item is TalkHaMaObs)
+        if (item is TalkBianFuObs bianFu) bianFu.itemCollider = tran.Find("Collider").GetComponent<BoxCollider>();
+        if (item is TalkHaMaObs haMa)
         {
-            ((TalkHaMaObs)item).itemCollider = tran.Find("Collider").GetComponent<BoxCollider>();
-            ((TalkHaMaObs)item).shadow = Child(tran, "Shadow", Vector3.zero).gameObject;
+            haMa.itemCollider = tran.Find("Collider").GetComponent<BoxCollider>();
+            haMa.shadow = Child(tran, "Shadow", Vector3.zero).gameObject;
         }
-        if (item is BossBase)
+        if (item is BossBase boss)
         {
-            BossBase boss = (BossBase)item;
             BoxCollider body = boss.gameObject.AddComponent<BoxCollider>();
             body.center = new Vector3(0, 1, 0);
             body.size = new Vector3(6, 4, 2);
