@@ -60,8 +60,7 @@ public class PlayerTurnController : MonoBehaviour
     /// <returns></returns>
     public Vector3 GetPlayerCenterPos()
     {
-        Vector3 pos = Instance.GetTargetPos(PlayerController.Instance.transform.position, PlayerController.Instance.GetPlayerDir(), LaneType.Center, 0);
-        return pos;
+        return Instance.GetTargetPos(PlayerController.Instance.transform.position, PlayerController.Instance.GetPlayerDir(), LaneType.Center, 0);
     }
 
     /// <summary>

@@ -119,8 +119,7 @@ public class SpacePlayerMoveController : MonoBehaviour
             RotatePlayer(preMousePos.x, curMousePos.x);
             // The player moves by the finger's world-space delta, so it follows the finger 1:1,
             // then gets clamped.
-            Vector3 pos = LimitPlayerInView(transform.position + (curMousePos - preMousePos));
-            transform.position = pos;
+            transform.position = LimitPlayerInView(transform.position + (curMousePos - preMousePos));
             preMousePos = curMousePos;
         }
 
