@@ -26,7 +26,7 @@ public class UnSeeBossAwardProp : PropBase
 
     private SpawnPool itemPool;
 
-    public UnSeeBossAwardProp.PropType propType;
+    public PropType propType;
 
     private bool isChanged;
 

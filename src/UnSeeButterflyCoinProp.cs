@@ -19,7 +19,7 @@ public class UnSeeButterflyCoinProp : PropBase
         ProtectShieldProp
     }
 
-    public UnSeeButterflyCoinProp.PropType propType;
+    public PropType propType;
 
     public bool isEndPath;
 

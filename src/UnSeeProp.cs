@@ -22,7 +22,7 @@ public class UnSeeProp : PropBase
 
     private SpawnPool itemPool;
 
-    public UnSeeProp.PropType propType;
+    public PropType propType;
 
     private bool isChanged;
 

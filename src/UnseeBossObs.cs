@@ -18,7 +18,7 @@ public class UnseeBossObs : PropBase
         JumpObstacle,
     }
 
-    public UnseeBossObs.ObsType obsType;
+    public ObsType obsType;
 
     public bool isChangeLane;
 
