@@ -523,7 +523,7 @@ public class CharacterDetailBox : UIBoxBase
     public void UpgradeToFullLevel()
     {
         // In GameScene the index is first synced to the saved selection. The labels are refreshed
-        // only in MainScene.
+        // only in UIScene.
         if (GlobalConst.SceneName == SceneStyle.GameScene)
         {
             SetModelIndexBySelected();

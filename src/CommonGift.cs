@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Common gift panel (通用礼包界面).
-/// The first commit does not show its content, so it only closes: Hide tells UIManager, and
+/// It shows no content of its own, so it only closes: Hide tells UIManager, and
 /// the back key hides it.
 /// </summary>
 public class CommonGift : UIBoxBase

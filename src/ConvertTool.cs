@@ -6,8 +6,7 @@ using System;
 public static class ConvertTool
 {
     /// <summary>
-    /// "1|2|3" with '|' gives {1, 2, 3}. An empty or null string gives null, which callers check
-    /// (DropItemManager.cs:118).
+    /// "1|2|3" with '|' gives {1, 2, 3}. An empty or null string gives null, which callers check.
     /// </summary>
     public static T[] StringToAnyTypeArray<T>(string str, char separator)
     {

@@ -118,7 +118,7 @@ public class DialogBox : UIBoxBase {
         dialogShowIndex = 0;
         middleDialogIndex = 1;
 
-        // The Loading scene uses the current challenge level; other scenes use the selected level.
+        // The menu scene uses the current challenge level; a level run uses the selected level.
         if (GlobalConst.SceneName == SceneStyle.UIScene)
         {
             curLevel = SingletonBase<PlayerData>.Instance.GetCurrentChallengeLevel();    

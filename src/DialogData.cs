@@ -105,7 +105,7 @@ public class DialogData : IData {
         middle1list.Clear();
         middle2list.Clear();
         endlist.Clear();
-        // Row ids run from 1 to GetDataRow() - 1.
+        // Reads rows 1 to GetDataRow() - 1; the last row is left out.
         for (int i = 1; i <= GetDataRow() - 1; i++)
         {
             if (GetLevelId(i) != levelid)

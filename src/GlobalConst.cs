@@ -6,7 +6,7 @@ using UnityEngine;
 public static class GlobalConst
 {
     /// <summary>
-    /// True until the first scene has created PlatformSetting and LoadingPage (UIManager.cs:540).
+    /// True until the first scene has created PlatformSetting and LoadingPage.
     /// </summary>
     public static bool FirstIn = true;
 
@@ -36,8 +36,7 @@ public static class GlobalConst
     public static int MaxLevelCount = 5;
 
     /// <summary>
-    /// Clearing this story level opens endless mode; the menu guides end at level 5
-    /// (GameGuideBox.cs:526, ScoreBox.cs:443).
+    /// Clearing this story level opens endless mode.
     /// </summary>
     public static int UnLockWuJinLevel = 5;
 
