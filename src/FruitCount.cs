@@ -10,33 +10,33 @@ public class FruitCount : MonoBehaviour {
     /// </summary>
     public void SetFruitCount(PlayerData.ItemType itemType)
     {
-        int num = 0;
+        int count = 0;
 
         switch (itemType)
         {
             case PlayerData.ItemType.Apple:
-                num = MonoSingletonBase<GameData>.Instance.appleConut;
+                count = MonoSingletonBase<GameData>.Instance.appleConut;
                 break;
             case PlayerData.ItemType.Pear:
-                num = MonoSingletonBase<GameData>.Instance.pearConut;
+                count = MonoSingletonBase<GameData>.Instance.pearConut;
                 break;
             case PlayerData.ItemType.Banana:
-                num = MonoSingletonBase<GameData>.Instance.bananaConut;
+                count = MonoSingletonBase<GameData>.Instance.bananaConut;
                 break;
             case PlayerData.ItemType.Grape:
-                num = MonoSingletonBase<GameData>.Instance.grapeConut;
+                count = MonoSingletonBase<GameData>.Instance.grapeConut;
                 break;
             case PlayerData.ItemType.Radish:
-                num = MonoSingletonBase<GameData>.Instance.radishConut;
+                count = MonoSingletonBase<GameData>.Instance.radishConut;
                 break;
         }
 
-        if (num > 0)
+        if (count > 0)
         {
             this.gameObject.SetActive(true);
             // The sprite name is the lowercase enum name, so Apple needs a sprite named "apple".
             iconSprite.SetSprite(itemType.ToString().ToLower());
-            countText.text = "X" + num;
+            countText.text = "X" + count;
         }
         else
         {

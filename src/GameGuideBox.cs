@@ -601,8 +601,8 @@ public class GameGuideBox : UIBoxBase
 
         // At challenge level 3, going back only lowers the camera depth. Other levels chain to the
         // model box guide with bubble 3.
-        int num = SingletonBase<PlayerData>.Instance.GetCurrentChallengeLevel();
-        if (num == 3)
+        int level = SingletonBase<PlayerData>.Instance.GetCurrentChallengeLevel();
+        if (level == 3)
         {
             ActorCameraController.Instance.SetCameraDepth(2);
         }

@@ -147,9 +147,9 @@ public class GameRewardBox : UIBoxBase
             for (int i = 0; i < arr.Length; i++)
             {
                 string[] temp = arr[i].Split('=');
-                var s1 = temp[0];
+                var itemName = temp[0];
                 var count = int.Parse(temp[3]);
-                awardListStr += count + s1;
+                awardListStr += count + itemName;
                 if (i < arr.Length - 1)
                 {
                     awardListStr += "、";

@@ -92,9 +92,9 @@ public class GameUIManager : MonoBehaviour
                 Instantiate(Resources.Load("UIScene/PlatformSetting")) as GameObject;
             go.SetActive(true);
 
-            GameObject gameObject = Instantiate(Resources.Load("UIScene/LoadingPage")) as GameObject;
+            GameObject loadingPageGO = Instantiate(Resources.Load("UIScene/LoadingPage")) as GameObject;
             GlobalConst.SceneName = SceneStyle.GameScene;
-            gameObject.GetComponent<LoadingPage>().InitScene();
+            loadingPageGO.GetComponent<LoadingPage>().InitScene();
         }
 
         boxPrefabPool = PoolManager.Pools["BoxPrefabPool"];
