@@ -371,7 +371,6 @@ public class CharacterDetailBox : UIBoxBase
     /// <param name="showIndex">入场动画Index</param>
     private void EnterShowAnimationCallBack(int showIndex)
     {
-        int type = IDTool.GetModelType(allModelState[modelIndex]);
         playerShowPS[modelIndex].ShowZhanShiPS(showIndex);
     }
 

@@ -26,8 +26,6 @@ public class DialogData : IData {
         }
     }
 
-    static Dictionary<string, int> iv;
-
     protected override string GetProperty(string name, int id)
     {
         return base.GetProperty(name, id);
@@ -76,8 +74,7 @@ public class DialogData : IData {
         // Splits on '*' and uses fields 1 to 3, so text before the first '*' is ignored;
         // "*1.5*-2*0" gives (1.5, -2, 0). Fewer than four fields throws.
         string[] poss = imagePosition.Split('*');
-        Vector3 pos = new Vector3(float.Parse(poss[1]), float.Parse(poss[2]), float.Parse(poss[3]));
-        return pos;
+        return new Vector3(float.Parse(poss[1]), float.Parse(poss[2]), float.Parse(poss[3]));
     }
 
     public float GetImageScale(int Id)

@@ -29,9 +29,7 @@ public class GuideTextData : IData
 	{
 		string prop = GetProperty("IsShow", id);
 		// bool.Parse accepts only true or false, in any letter case. An empty cell throws.
-		bool flag = bool.Parse(prop);
-		
-		return flag;
+		return bool.Parse(prop);
 	}
 
 	public string GetText(int id)
@@ -45,9 +43,7 @@ public class GuideTextData : IData
 		
 		// Element 0 is skipped: "p*1*2*3" gives (1, 2, 3). Fewer than four parts throws.
 		string[] ss = prop.Split(new char[]{'*'});
-		Vector3 pos = new Vector3(float.Parse(ss[1]), float.Parse(ss[2]), float.Parse(ss[3]));
-		
-		return pos;
+		return new Vector3(float.Parse(ss[1]), float.Parse(ss[2]), float.Parse(ss[3]));
 	}
 
 	public float GetXScale(int id)
