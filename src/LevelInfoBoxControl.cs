@@ -28,7 +28,7 @@ public class LevelInfoBoxControl : UIBoxBase
 	public override void Show ()
 	{
 		// At most one gift box opens, in this priority order. The level guide shows only when none
-		// opens and the challenge level is 4 or below. The box itself always opens.
+		// opens, the challenge level is 4 or below and the guide step isn't done. The box itself always opens.
 		if (AutoGiftChecker.IsCTypeNewPlayerBagEnabled) {
 			CollectInfoEvent.SendGiftEvent (CollectInfoEvent.EventType.Gift_NewPlayerGift, GiftEventType.Auto);
 			UIManager.Instance.Show (UIBoxType.NewPlayerGiftBox);
