@@ -371,7 +371,6 @@ public class CharacterDetailBox : UIBoxBase
     /// <param name="showIndex">入场动画Index</param>
     private void EnterShowAnimationCallBack(int showIndex)
     {
-        int type = IDTool.GetModelType(allModelState[modelIndex]);
         playerShowPS[modelIndex].ShowZhanShiPS(showIndex);
     }
 
@@ -523,7 +522,7 @@ public class CharacterDetailBox : UIBoxBase
     public void UpgradeToFullLevel()
     {
         // In GameScene the index is first synced to the saved selection. The labels are refreshed
-        // only in MainScene.
+        // only in UIScene.
         if (GlobalConst.SceneName == SceneStyle.GameScene)
         {
             SetModelIndexBySelected();
