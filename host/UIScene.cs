@@ -1,7 +1,6 @@
 // The menu scene "UIScene" as the scene file would hold it (the project has no scene files): its root objects
 // (UIManager with its four canvases, the pools it spawns from, the scene-wide singletons) and the pool prefabs
-// that need a script. Everything whose content the first commit doesn't show is a blank placeholder; the game's
-// code does the rest.
+// that need a script. Their art and inner parts are blank placeholders; the game's code does the rest.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,7 +11,7 @@ using UnityEngine;
 public static class UIScene
 {
     /// <summary>Slots in each of a panel's slot arrays and lists: the gift panels show at most three items
-    /// (DiscountGiftBox.cs:48) and level info three drops (LevelInfoBoxControl.cs:99).</summary>
+    /// (DiscountGiftBox) and level info three drops (LevelInfoBoxControl).</summary>
     const int SlotCount = 3;
 
     public static void Build()

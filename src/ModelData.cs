@@ -83,7 +83,7 @@ public class ModelData : IData
     }
 
     /// <summary>
-    /// The ModelPool prefab, dawa to qiwa (PlayerShowParticleController.cs:24).
+    /// The ModelPool prefab, dawa to qiwa (PlayerShowParticleController).
     /// </summary>
     public string GetPrefabName(int id)
     {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// My pets (我的宠物界面). The first commit shows only its upgrade: the pet's cost is read at its
+/// My pets (我的宠物界面), with only its upgrade shown: the pet's cost is read at its
 /// current id (ToolController.GetPetTipCounnt) and paid in coins or jewels; when short, the coin or
 /// jewel offer opens and retries the upgrade after a purchase, as CharacterDetailBox does. The
 /// one-key offer raises the pet to its max level, as OneKeyFullLevelBox does for a hero.

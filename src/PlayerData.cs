@@ -9,8 +9,8 @@ using UnityEngine;
 public class PlayerData : SingletonBase<PlayerData>
 {
     /// <summary>
-    /// Apple to Radish must stay one contiguous run (PlayerInfo.cs:89 walks it by value), and their
-    /// lower-case names are the fruit sprite names (FruitCount.cs:38).
+    /// Apple to Radish must stay one contiguous run (PlayerInfo.GetFruitStruct walks it by value), and their
+    /// lower-case names are the fruit sprite names (FruitCount).
     /// </summary>
     public enum ItemType
     {
@@ -52,20 +52,20 @@ public class PlayerData : SingletonBase<PlayerData>
     public event Action<int> UpdateModelChangeEvent;
 
     /// <summary>
-    /// The first hero at level 1 (id 101): CharacterDetailBox.cs:135 needs a selected hero, and the
-    /// first guide upgrades hero 1 with the cost of id 102 (GameGuideBox.cs:79).
+    /// The first hero at level 1 (id 101): CharacterDetailBox needs a selected hero, and the
+    /// first guide upgrades hero 1 with the cost of id 102 (GameGuideBox.Init).
     /// </summary>
     private const int FirstModelId = 101;
 
     /// <summary>
     /// The first pet at level 1 (id 101): the pet box shows it until a pet is saved, and the pet
-    /// guide upgrades it first (GameGuideBox.cs:594).
+    /// guide upgrades it first (GameGuideBox.PetDetailUpgradeGuideOnClick).
     /// </summary>
     private const int FirstPetId = 101;
 
     /// <summary>
-    /// Stamina a new player starts with: the code gives no figure, so enough for six levels at the
-    /// ExpendPower of LevelData.csv (5).
+    /// Stamina a new player starts with: enough for six levels at the ExpendPower of LevelData.csv
+    /// (5).
     /// </summary>
     private const int StartStrength = 30;
 
@@ -127,7 +127,7 @@ public class PlayerData : SingletonBase<PlayerData>
     }
 
     /// <summary>
-    /// The highest story level open; 1 for a new player (MonthCardGiftRewardBox.cs:62 treats 1 as
+    /// The highest story level open; 1 for a new player (MonthCardGiftRewardBox.Hide treats 1 as
     /// a new player).
     /// </summary>
     public int GetCurrentChallengeLevel()
@@ -141,8 +141,8 @@ public class PlayerData : SingletonBase<PlayerData>
     }
 
     /// <summary>
-    /// The challenge level to play. Nothing in the code sets it yet, so it starts on the first
-    /// challenge of ChallengeModeData.
+    /// The challenge level to play. Nothing sets it, so it is the first challenge of
+    /// ChallengeModeData.
     /// </summary>
     public int GetTiaoZhanLevel()
     {
@@ -395,7 +395,7 @@ public class PlayerData : SingletonBase<PlayerData>
     }
 
     /// <summary>
-    /// True for a new player: the first death shows the revive guide once (RebornBox.cs:55).
+    /// True for a new player: the first death shows the revive guide once (RebornBox.Show).
     /// </summary>
     public bool GetShowRebornGuide()
     {

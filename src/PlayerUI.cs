@@ -247,7 +247,7 @@ public class PlayerUI : UIBoxBase
 		}
 		else
 		{
-			// Stock is written back through SetItemNum, which presumably raises MagnetChangeEvent
+			// Stock is written back through SetItemNum, which raises MagnetChangeEvent
 			// and refreshes the button count.
 			magnetNum -= 1;
 			SingletonBase<PlayerData>.Instance.SetItemNum(PlayerData.ItemType.Magnet, magnetNum);

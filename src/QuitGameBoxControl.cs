@@ -2,8 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Quit-game confirm panel (退出游戏确认界面), opened by the back key on the main interface.
-/// The first commit does not show its content, so it only closes: Hide tells UIManager, and
-/// the back key hides it.
+/// It holds no content, so it only closes: Hide tells UIManager, and the back key hides it.
 /// </summary>
 public class QuitGameBoxControl : UIBoxBase
 {

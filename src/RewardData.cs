@@ -1,5 +1,5 @@
 /// <summary>
-/// Rewards named by id in gift, star and mission strings. Reward 1 is coin (TiaoZhanScoreBox.cs:107).
+/// Rewards named by id in gift, star and mission strings. Reward 1 is coin (TiaoZhanScoreBox.SetProp).
 /// </summary>
 public class RewardData : IData
 {
@@ -33,7 +33,7 @@ public class RewardData : IData
     }
 
     /// <summary>
-    /// The sprite name, and for fruit also the ItemPool prefab that drops (DropItemManager.cs:152).
+    /// The sprite name, and for fruit also the ItemPool prefab that drops (DropItemManager.DropFruit).
     /// </summary>
     public string GetIconName(int id)
     {

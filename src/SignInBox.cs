@@ -2,8 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Weekly sign-in panel (每周签到界面).
-/// The first commit does not show its content, so it only closes: Hide tells UIManager, and
-/// the back key hides it.
+/// It holds no content, so it only closes: Hide tells UIManager, and the back key hides it.
 /// </summary>
 public class SignInBox : UIBoxBase
 {

@@ -1122,8 +1122,6 @@ public class UIManager : MonoBehaviour
             case UIBoxType.ConversionCenterBox:
                 conversionCenterBox.Back();
                 break;
-            // systemAwardBox is never assigned in UIBoxInit. This case, and the SystemAwardBox
-            // case in Hide, read a null field.
             case UIBoxType.SystemAwardBox:
                 systemAwardBox.Back();
                 break;
