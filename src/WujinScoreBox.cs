@@ -60,12 +60,12 @@ public class WujinScoreBox : UIBoxBase
                 // The X position depends on the total fruit count and this slot's index.
                 child.localPosition = new Vector3(GlobalConst.GetFruitPosX(fruitCount, i), 0f, 0f);
                 child.gameObject.SetActive(true);
-                tk2dSprite component = child.GetComponent<tk2dSprite>();
-                tk2dTextMesh component2 = child.Find("CountText").GetComponent<tk2dTextMesh>();
-                component2.text = "X" + fruitStruct.itemCount;
+                tk2dSprite sprite = child.GetComponent<tk2dSprite>();
+                tk2dTextMesh countText = child.Find("CountText").GetComponent<tk2dTextMesh>();
+                countText.text = "X" + fruitStruct.itemCount;
                 // The sprite name is the lower-cased item type name, so sprites must be named to
                 // match.
-                component.SetSprite(fruitStruct.itemType.ToString().ToLower());
+                sprite.SetSprite(fruitStruct.itemType.ToString().ToLower());
                 SingletonBase<PlayerData>.Instance.AddItemNum(fruitStruct.itemType, fruitStruct.itemCount);
             }
             else
@@ -80,8 +80,8 @@ public class WujinScoreBox : UIBoxBase
     {
         // Coins and score are rounded from the run's float totals and awarded as they are. The
         // bonus percentages are only displayed here.
-        int num = Mathf.RoundToInt(MonoSingletonBase<GameData>.Instance.CollectCoin);
-        int num3 = Mathf.RoundToInt(MonoSingletonBase<GameData>.Instance.ScoreCount);
+        int coins = Mathf.RoundToInt(MonoSingletonBase<GameData>.Instance.CollectCoin);
+        int score = Mathf.RoundToInt(MonoSingletonBase<GameData>.Instance.ScoreCount);
         if (QualitySetting.IsHighQuality)
         {
             WuJinWinPS.Play();
@@ -89,21 +89,21 @@ public class WujinScoreBox : UIBoxBase
         // Shown as a whole percent, so 0.25 shows 25.
         addCoinPercent.text = Mathf.RoundToInt(MonoSingletonBase<GameData>.Instance.coinAddPercent * 100f) + "%加成";
         addScorePercent.text = Mathf.RoundToInt(MonoSingletonBase<GameData>.Instance.scoreAddPercent * 100f) + "%加成";
-        coinCount.text = num.ToString();
-        scoreCount.text = num3.ToString();
-        SingletonBase<PlayerData>.Instance.AddItemNum(PlayerData.ItemType.Coin, num);
-        SingletonBase<PlayerData>.Instance.AddItemNum(PlayerData.ItemType.Score, num3);
+        coinCount.text = coins.ToString();
+        scoreCount.text = score.ToString();
+        SingletonBase<PlayerData>.Instance.AddItemNum(PlayerData.ItemType.Coin, coins);
+        SingletonBase<PlayerData>.Instance.AddItemNum(PlayerData.ItemType.Score, score);
         // Fruit items are awarded inside SetLevelGet as their slots are filled.
         SetLevelGet();
         // The comparison is strictly greater, so equalling the best score leaves it unchanged.
-        if (num3 > SingletonBase<PlayerData>.Instance.GetWuJinHighestScroe())
+        if (score > SingletonBase<PlayerData>.Instance.GetWuJinHighestScroe())
         {
-            SingletonBase<PlayerData>.Instance.SetWuJinHighestScroe(num3);
+            SingletonBase<PlayerData>.Instance.SetWuJinHighestScroe(score);
         }
         if (PlatformSetting.Instance.isOpenGamePlayingActivity)
         {
             // The activity score is a running total across runs.
-            SingletonBase<PlayerData>.Instance.SetGamePlayingActivityScore(num3 + SingletonBase<PlayerData>.Instance.GetGamePlayingActivityScore());
+            SingletonBase<PlayerData>.Instance.SetGamePlayingActivityScore(score + SingletonBase<PlayerData>.Instance.GetGamePlayingActivityScore());
         }
         // Started by name, so renaming the coroutine breaks this without a compile error.
         StartCoroutine("InitWuJinDataIE");
