@@ -53,8 +53,7 @@ public class TiaoZhanScoreBox : UIBoxBase
 
     private void InitTiaozhanData()
     {
-        string iconNameByLevel = ChallengeModeData.Instance.GetIconNameByLevel(SingletonBase<PlayerData>.Instance.GetTiaoZhanLevel());
-        bossSprite.SetSprite(iconNameByLevel);
+        bossSprite.SetSprite(ChallengeModeData.Instance.GetIconNameByLevel(SingletonBase<PlayerData>.Instance.GetTiaoZhanLevel()));
         // Must run before the coin lines below. Reward coins are added to coin here, so they also
         // get the coin bonus. SetProp also writes score, which the next lines overwrite.
         SetProp();
@@ -95,12 +94,12 @@ public class TiaoZhanScoreBox : UIBoxBase
         score = Mathf.RoundToInt(score * (1f + MonoSingletonBase<GameData>.Instance.scoreAddPercent));
         rewardId = TiaoZhanScoreData.Instance.GetScoreId(SingletonBase<PlayerData>.Instance.GetTiaoZhanLevel().ToString(), score);
         var rewardList = TiaoZhanRewardData.Instance.GetRewardList(rewardId);
-        int num = 0;
+        int shownCount = 0;
         for (int i = 0; i < rewardList.Count; i++)
         {
             // Stops after three items, so entries listed after the third item are skipped, coin
             // entries included. Coin entries before that don't take a slot.
-            if (num >= 3)
+            if (shownCount >= 3)
             {
                 break;
             }
@@ -110,32 +109,32 @@ public class TiaoZhanScoreBox : UIBoxBase
                 continue;
             }
             string iconName = RewardData.Instance.GetIconName(rewardList[i].id);
-            propSpriteArray[num].SetSprite(iconName);
-            propCountArray[num].text = "X" + rewardList[i].count;
-            propSpriteArray[num].gameObject.SetActive(true);
+            propSpriteArray[shownCount].SetSprite(iconName);
+            propCountArray[shownCount].text = "X" + rewardList[i].count;
+            propSpriteArray[shownCount].gameObject.SetActive(true);
             // Items are granted as they are shown.
             SingletonBase<PlayerData>.Instance.AddItemNum(RewardData.Instance.GetItemType(rewardList[i].id), rewardList[i].count);
-            num++;
+            shownCount++;
         }
         // Row start and spacing. Two items sit at -60 and 40, and three at -90, -10 and 70. Zero
         // or one item uses the three-item values.
-        float num2 = -90f;
-        float num3 = 80f;
-        if (num == 2)
+        float startX = -90f;
+        float spacing = 80f;
+        if (shownCount == 2)
         {
-            num2 = -60f;
-            num3 = 100f;
+            startX = -60f;
+            spacing = 100f;
         }
-        else if (num == 3)
+        else if (shownCount == 3)
         {
-            num2 = -90f;
-            num3 = 80f;
+            startX = -90f;
+            spacing = 80f;
         }
         // Every slot is repositioned, visible or not. The array must hold at least as many slots
         // as items shown.
         for (int j = 0; j < propSpriteArray.Length; j++)
         {
-            if (j <= num - 1)
+            if (j <= shownCount - 1)
             {
                 propSpriteArray[j].gameObject.SetActive(true);
             }
@@ -144,7 +143,7 @@ public class TiaoZhanScoreBox : UIBoxBase
                 propSpriteArray[j].gameObject.SetActive(false);
             }
             Vector3 localPosition = propSpriteArray[j].transform.localPosition;
-            localPosition.x = num2 + (float)j * num3;
+            localPosition.x = startX + j * spacing;
             propSpriteArray[j].transform.localPosition = localPosition;
         }
     }
