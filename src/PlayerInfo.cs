@@ -180,7 +180,7 @@ public class PlayerInfo : MonoBehaviour
                 yield return null;
 
             useTime -= Time.deltaTime;
-            energyProgress.SetProgress((float)useTime / skillTime);
+            energyProgress.SetProgress(useTime / skillTime);
 
             yield return null;
         }

@@ -146,10 +146,10 @@ public class ScoreBox : UIBoxBase {
 
         if (MonoSingletonBase<GameData>.Instance.isWin) {
             CollectInfoEvent.SendEventWithCount(CollectInfoEvent.EventType.Level_, CurLevel.ToString(), "关卡结果", "胜利", "星星数目", StarCount.ToString());
-            CollectInfoEvent.FinishLevel((int)CurLevel);
+            CollectInfoEvent.FinishLevel(CurLevel);
         } else {
             CollectInfoEvent.SendEventWithCount(CollectInfoEvent.EventType.Level_, CurLevel.ToString(), "关卡结果", "失败", "星星数目", StarCount.ToString());
-            CollectInfoEvent.FailLevel((int)CurLevel);
+            CollectInfoEvent.FailLevel(CurLevel);
         }
     }
 
