@@ -15,7 +15,7 @@ public class NotEnoughTip: SingletonMonoBehaviour<NotEnoughTip>
         }
 
         tip.gameObject.SetActive(true);
-        tip.text = GetNameByItemType(type);
+        tip.text = GetNameByPayType(type);
 
         tip.transform.localScale = Vector3.zero;
         tip.transform.DOScale(Vector3.one, 0.5f).SetEase(Ease.OutBack);
@@ -36,7 +36,7 @@ public class NotEnoughTip: SingletonMonoBehaviour<NotEnoughTip>
     /// <summary>
     /// Any pay type not listed falls back to the coin message.
     /// </summary>
-    private string GetNameByItemType(PayType type)
+    private string GetNameByPayType(PayType type)
     {
         if (type == PayType.CoinGift)
         {

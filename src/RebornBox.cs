@@ -139,8 +139,8 @@ public class RebornBox : UIBoxBase
 				trans.localPosition = new Vector3(GlobalConst.GetFruitPosX(count, i), 0, 0);
 				trans.gameObject.SetActive(true);
 				tk2dSprite sp = trans.GetComponent<tk2dSprite>();
-				tk2dTextMesh text = trans.Find("CountText").GetComponent<tk2dTextMesh>();
-				text.text = "X" + f.itemCount.ToString();
+				tk2dTextMesh countText = trans.Find("CountText").GetComponent<tk2dTextMesh>();
+				countText.text = "X" + f.itemCount.ToString();
 				// The sprite name is the lowercased item type name, so sprite assets must follow
 				// that naming.
 				sp.SetSprite(f.itemType.ToString().ToLower());
