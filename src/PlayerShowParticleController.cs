@@ -12,7 +12,7 @@ public class PlayerShowParticleController : MonoBehaviour {
     private ParticleSystem showPS1;
     private ParticleSystem showPS2;
     private ParticleSystem alwaysShowPS;
-    private Transform find;
+    private Transform foundTran;
     Dictionary<string,string> psParentName;
 
     /// <summary>
@@ -43,8 +43,8 @@ public class PlayerShowParticleController : MonoBehaviour {
         }
         Object tempGo = Resources.Load("PlayerParticle/"+modelName + "_zhanshi",typeof(GameObject));
         GameObject entity = Instantiate(tempGo) as GameObject;
-        // FindParent keeps the first match in find, so it must be cleared before each search.
-        find = null;
+        // FindParent keeps the first match in foundTran, so it must be cleared before each search.
+        foundTran = null;
         entity.transform.parent = FindParent(modelTran, psParentName[modelName]);
         entity.transform.localPosition = Vector3.zero;
         entity.transform.localEulerAngles = Vector3.zero;
@@ -65,20 +65,20 @@ public class PlayerShowParticleController : MonoBehaviour {
     /// </summary>
     Transform FindParent(Transform parentTran, string name)
     {
-        if (find != null)
+        if (foundTran != null)
         {
-            return find;
+            return foundTran;
         }
         if (parentTran.name.CompareTo(name)==0)
         {
-            find = parentTran;
-            return find;
+            foundTran = parentTran;
+            return foundTran;
         }
         for (int i =0;i < parentTran.childCount;i++)
         {
             FindParent(parentTran.GetChild(i), name);
         }
-        return find;
+        return foundTran;
     }
     //激活常驻展示特效
     public void ShowAlwaysPS()

@@ -541,11 +541,11 @@ public class UIManager : MonoBehaviour
         if (GlobalConst.FirstIn)
         {
             GlobalConst.FirstIn = false;
-            GameObject PlatformSetting = Instantiate(Resources.Load("UIScene/PlatformSetting")) as GameObject;
-            PlatformSetting.SetActive(true);
-            GameObject LoadingPage = Instantiate(Resources.Load("UIScene/LoadingPage")) as GameObject;
+            GameObject go = Instantiate(Resources.Load("UIScene/PlatformSetting")) as GameObject;
+            go.SetActive(true);
+            GameObject loadingPageGO = Instantiate(Resources.Load("UIScene/LoadingPage")) as GameObject;
             GlobalConst.SceneName = SceneStyle.UIScene;
-            LoadingPage.GetComponentInChildren<LoadingPage>().InitScene();
+            loadingPageGO.GetComponentInChildren<LoadingPage>().InitScene();
         }
         // The pool must be fetched before the coroutine starts, because CreateUIBox spawns from
         // spUIModules on the coroutine's first frame.
