@@ -27,6 +27,11 @@ public class DoubleCoinBox : UIBoxBase
     public Transform[] tranGiftItemArr;
     public Transform tranBtnContainer;
 
+    /// <summary>
+    /// Kept so RevertShowIE can stop an unfinished entrance.
+    /// </summary>
+    private Coroutine showCoroutine;
+
     public override void Init()
     {
         Instance = this;
@@ -37,7 +42,7 @@ public class DoubleCoinBox : UIBoxBase
         // The pay configuration decides the button layout and calls SetCancelBtn to apply it.
         PayUIConfigurator.PayUIConfig(PayType.DoubleCoinGift, TitleText, HintText1, HintText2, DescText1, DescText2, goGetBtn, goCancelBtn, CloseBtSprite, SetCancelBtn);
         CollectInfoEvent.SendGiftEvent(CollectInfoEvent.EventType.Gift_DoubleCoin, GiftEventType.Show);
-        StartCoroutine(ShowIE());
+        showCoroutine = StartCoroutine(ShowIE());
     }
 
     /// <summary>
@@ -146,7 +151,7 @@ public class DoubleCoinBox : UIBoxBase
 
     void RevertShowIE()
     {
-        StopCoroutine(ShowIE());
+        StopCoroutine(showCoroutine);
         for (int i = 0; i < tranGiftItemArr.Length; i++)
         {
             tranGiftItemArr[i].gameObject.SetActive(true);
